@@ -153,3 +153,64 @@ public enum itemType
     CRAFTING,
     WEAPON
 }
+
+/// <summary>
+/// Chase difficulty of the chasing monsters, read from PlayerManager.feralDiff (0..5).
+/// </summary>
+public enum feralDifficult
+{
+    RANDOM,
+    SIMPLE,
+    AMATEUR,
+    VETERN,
+    PROFESSIONAL,
+    ARCHAEOLOGY
+}
+
+/// <summary>
+/// Maps with their own music (SoundEngine.setMapMusic), compared with mapEngine.CURRENTMAP.
+/// </summary>
+public enum MAPINVOLVED
+{
+    WHISPER_WOODS_ENTRANCE,
+    WHISPER_WOODS,
+    WHISPER_CAVE,
+    KARST_INTENRIOR,
+    TAZIR,
+    DERLIN,
+    ICECAP_INTERIOR,
+    LITHOPOLIS,
+    LITHOPOLIS_GATE,
+    OUTSKIRTS,
+    VALLEY_OF_HOWL,
+    MINE_SHAFT,
+    LITHOPOLIS_HOUSE,
+    INN,
+    INN_ROOM,
+    TOWNHALL,
+    TOWNHALL_OFFICE,
+    UNDERGROUND,
+    UNDERGROUND_PLACE,
+    STEINER,
+    SNIP_SNAP,
+    SNIP_SNAP_FORT,
+    CHAMBER,
+    CAVERN,
+    CROSSROADS,
+    OLAM
+}
+
+/// <summary>
+/// Attack and spell effects (indices into SoundEngine.SoundFX) that lower the music during a battle turn.
+/// </summary>
+public enum SOUNDEFFECTS
+{
+    SWORD_SWISH,
+    CROSSCHOP,
+    FIRE_SPELL,
+    HEAL_SPELL,
+    ROCK_GOLEM,
+    GROUP_TAUNT,
+    APPARATE,
+    SOUL_RAKE
+}

@@ -153,6 +153,7 @@ public partial class GameManager : MonoBehaviour {
         save.language = gameLanguage;
         save.textSpeed = gameTextSpeed;
         save.fullScreen = true;
+        save.animationsOff = gameAnimationsOff;
 
         bf.Serialize(file, save);
         file.Close();
@@ -272,6 +273,7 @@ public partial class GameManager : MonoBehaviour {
                 newGamePlus = save.newGamePlus;
             }
             mapEngine.Instance.checkPuzzleData();
+            petdog = save.petDog;
 
             //get current map for reference when encountering mobs
             mapEngine.Instance.CURRENTMAP = save.currentMap;

@@ -34,7 +34,7 @@ public partial class GameManager : MonoBehaviour
 
 	public Renderer playersprite;
 
-	public GAMESTATE gameState = GAMESTATE.TITLE;
+	public GAMESTATE gameState = GAMESTATE.TITLE_MENU;
 
 	public bool newGamePlus = false;
 

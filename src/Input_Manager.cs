@@ -313,7 +313,7 @@ public class Input_Manager : MonoBehaviour
                 // specialAction(-1, 0, 0). Nothing checks whether the intro already finished.
                 case GAMESTATE.PRETITLE:
                     print("PRESSED");
-                    StopCoroutine(GameManager.Instance.introCo);
+                    GameManager.Instance.StopCoroutine(GameManager.Instance.introCo);
                     StartCoroutine(GameManager.Instance.specialAction(-1, 0, 0));
 
                     break;
@@ -1095,8 +1095,7 @@ public class Input_Manager : MonoBehaviour
                                         if (GameManager.Instance.tempName.Length > 0)
                                         {
                                             SoundEngine.Instance.playEffect(21);
-                                            // START on the rival grid starts the game without
-                                            // calling setRivalName, unlike CONFIRM on entry 27.
+                                            GameManager.Instance.setRivalName(GameManager.Instance.tempName);
                                             GameManager.Instance.StartGame();
                                             GameManager.Instance.menuOption = 0;
                                         }

@@ -1490,7 +1490,7 @@ public class NPC : MonoBehaviour {
     /// the current values.
     /// </summary>
     public void setFeral() {
-        feralDifficult diff = GameManager.Instance.player.feralDiff;
+        feralDifficult diff = (feralDifficult)GameManager.Instance.player.feralDiff;
         switch (diff) {
             case feralDifficult.RANDOM:
                 break;

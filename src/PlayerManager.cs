@@ -382,7 +382,7 @@ public class PlayerManager : MonoBehaviour
     /// </summary>
     void grassCounter()
     {
-        if(!mapEngine.Instance.safeSpace())
+        if(monsterEncounter && !mapEngine.Instance.safeSpace())
         {
             if(!MONSTEREVENT)
             { 

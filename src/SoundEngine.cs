@@ -203,7 +203,7 @@ public class SoundEngine : MonoBehaviour
         StartCoroutine(LowerMusicVolume(value, fade));
     }
 
-    public void lowerMusicTemp(int value, bool fade) {
+    public void lowerMusicTemp(int value, bool fade = false) {
         StartCoroutine(LowerMusicTemp(value, fade));
     }
 

@@ -9,7 +9,7 @@ public partial class mapEngine : MonoBehaviour
     /// Runs one action on the character at objNPC[tag]; tag must be a valid index into objNPC or
     /// the lookup throws before any action runs.
     /// </summary>
-    public void objInteract(int tag, int parameter)
+    public void objInteract(int tag, int parameter = 1)
     {
         NPC objectNPC = objNPC[tag].GetComponent<NPC>();
         // Parameter 3 has no case and, like any other unlisted value, falls through to default and

@@ -113,10 +113,10 @@ public partial class mapEngine : MonoBehaviour
     {
         return ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[num];
     }
-    public void solvePuzzle(int num)
+    public void solvePuzzle(int changepuzzle)
     {
-        print("SOLVE: " + num);
-        ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[num] = true;
+        print("SOLVE: " + changepuzzle);
+        ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[changepuzzle] = true;
     }
     public void notSolvePuzzle(int num)
     {

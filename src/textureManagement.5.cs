@@ -1731,10 +1731,9 @@ public partial class textureManagement : MonoBehaviour {
 							// At level 2 or higher in tree 0, the mage preview halves the cost
 							// using integer division. For example, a cost of 7 shows 3 spent.
 							if(GameManager.Instance.player.playerClass == PlayerManager.CLASS.MAGE && GameManager.Instance.player.getSkillValues()[0] >= 2){
-								// The preview reads the spell at menuOption with no SelectY added.
-								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - (GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.menuOption).manaCost/2)), battleHexis);
+								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - (GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.menuOption + SelectY).manaCost/2)), battleHexis);
 							}else{
-								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.menuOption).manaCost), battleHexis);
+								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.menuOption + SelectY).manaCost), battleHexis);
 							}
 							battleHexis.normal.textColor = Color.black;
 							for(int x = 0; x < getSpellCount(); x++){
@@ -1767,16 +1766,16 @@ public partial class textureManagement : MonoBehaviour {
 							break;
 						case battleEngine.MENUSTATE.TARGET:
 							battleHexis.normal.textColor = Color.white;
-							// A command that targets ALL shows the plain MP readout instead of the
-							// blinking cost preview.
-							if(battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].type != PlayerManager.CLASS.ALL){
+							// Only a spell shows the blinking cost preview; an attack shows the plain
+							// MP readout.
+							if(battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].type == commandType.SPELL){
 								if((int)Time.time%2!=0){
 									battleHexis.normal.textColor = redColor;
 								}
 							if(GameManager.Instance.player.playerClass == PlayerManager.CLASS.MAGE && GameManager.Instance.player.getSkillValues()[0] >= 2){
-								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - (GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.menuOption).manaCost/2)) ,battleHexis);
+								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - (GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move).manaCost/2)) ,battleHexis);
 							}else{
-								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.menuOption).manaCost),battleHexis);
+								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move).manaCost),battleHexis);
 							}
 							}else{
 								battleHexis.alignment = TextAnchor.UpperRight;

@@ -584,7 +584,7 @@ public partial class textureManagement : MonoBehaviour
     /// rate is 0.01/duration and one step is taken per frame, so the fade lasts 100*duration frames
     /// rather than duration seconds; a duration of 1 means 100 frames.
     /// </summary>
-    public IEnumerator screenFade(bool on, float duration)
+    public IEnumerator screenFade(bool on, float duration = 1f)
     {
         battleTransition.TransitionMaterial = screenEffects[0];
         screenFadeRunning = true;
@@ -1157,7 +1157,7 @@ public partial class textureManagement : MonoBehaviour
         BattleSpells[slot] = Instantiate(battleSpells[ID],new Vector3(x,y),Quaternion.identity);
     }
 
-    public void destroySpell(int slot)
+    public void destroySpell(int slot = 0)
     {
         if(BattleSpells[slot] != null)
         {
