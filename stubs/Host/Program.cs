@@ -1,0 +1,37 @@
+// Stands in for the Unity player: runs the game's scene (SceneBuilder) and reads pad buttons from
+// standard input. Usage: Host [data folder]  (or the environment variable GAME_DATA; else the
+// engine stand-in's default folder). Each line: a button (UP, DOWN, LEFT, RIGHT, A, BACK, START,
+// SELECT) or WAIT seconds; after each line the text drawn on screen is printed, top to bottom.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        Game.Start(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_DATA") ?? Application.persistentDataPath);
+        EngineLoop.Run(6f);
+        Show();
+        string line;
+        while ((line = Console.ReadLine()) != null) {
+            var word = line.Trim().ToUpperInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (word.Length == 0) continue;
+            if (word[0] == "WAIT" && word.Length == 2 && float.TryParse(word[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+                EngineLoop.Run(seconds);
+            else if (Array.IndexOf(Pad.Buttons, word[0]) >= 0 && word.Length == 1)
+                Pad.Press(word[0]);
+            else {
+                Console.WriteLine("? " + line.Trim() + "  (buttons: " + string.Join(" ", Pad.Buttons) + "; WAIT seconds)");
+                continue;
+            }
+            Show();
+        }
+    }
+
+    static void Show()
+    {
+        Console.WriteLine(EngineLoop.ScreenText());
+        Console.WriteLine("----");
+    }
+}
