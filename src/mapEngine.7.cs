@@ -262,5 +262,6 @@ public partial class mapEngine : MonoBehaviour
         light = false;
         _instance = this;
         npcTag = 0;
+        loadMapData();
     }
 }
