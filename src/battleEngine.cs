@@ -103,8 +103,10 @@ public partial class battleEngine : MonoBehaviour {
         currentState = BATTLESTATE.INITIALIZER;
         if(team.All(m => m.hardStatus == status.OUT)) {
             yield return say(team[0].name + " IS OUT.");
-            resetBattle();
             gm.player.gameOver();
+            // The game over fades to black in 1.25 s; the battle's leftovers go after that.
+            yield return new WaitForSeconds(1.25f);
+            resetBattle();
             yield break;
         }
 
@@ -153,6 +155,7 @@ public partial class battleEngine : MonoBehaviour {
         RUNNING = true;
         GameManager gm = GameManager.Instance;
         int speed = gm.player.team[pickSwitch].stats["SPEED"];
+        if(hasPerk(gm.player.team[pickSwitch], 20)) speed *= 2; // RUN CHANCE IS GREATER.
         int foe = gm.cpuTeam.Where(m => m.hardStatus != status.OUT).Max(m => m.stats["SPEED"]);
         escaped = !storyBattle && Random.Range(0, speed + foe) < speed;
         yield return say(storyBattle ? "YOU CAN'T ESCAPE!" : escaped ? "YOU GOT AWAY SAFELY." : "YOU COULDN'T GET AWAY.");
@@ -205,6 +208,7 @@ public partial class battleEngine : MonoBehaviour {
         if(defender.softStatus[sftStatus.DEFENDING] > 0) {
             damage /= 2;
         }
+        if(defender.softStatus[sftStatus.DEFENDING] > 0 && hasPerk(defender, 10)) damage /= 2; // DEFEND IS GREATLY IMPROVED.
         return Mathf.Max(1, damage);
     }
 
@@ -216,6 +220,7 @@ public partial class battleEngine : MonoBehaviour {
         if(accuracy < 0) {
             return true;
         }
+        if(hasPerk(defender, 22)) accuracy -= 10; // INCREASED EVASION
         return Random.Range(0, 100) < accuracy - defender.buff["EVA"];
     }
 
