@@ -1,0 +1,128 @@
+// Stand-in for the Unity engine (not the engine): renderers, sprites, textures, materials, cameras,
+// animators and other components that only keep the values set on them. Nothing is drawn.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+		internal int widthValue, heightValue;
+
+		public int width { get { return widthValue; } }
+
+		public int height { get { return heightValue; } }
+	}
+
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height)
+		{
+			widthValue = width;
+			heightValue = height;
+		}
+	}
+
+	public class Sprite : Object { }
+
+	public class Font : Object { }
+
+	// Property values by name, read back as they were set.
+	public class Material : Object
+	{
+		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+
+		public Material() { }
+
+		public Material(Material source)
+		{
+			name = source.name;
+			floats = new Dictionary<string, float>(source.floats);
+			colors = new Dictionary<string, Color>(source.colors);
+			textures = new Dictionary<string, Texture>(source.textures);
+		}
+
+		public Color color { get { return colors.TryGetValue("_Color", out Color c) ? c : Color.white; } set { colors["_Color"] = value; } }
+
+		public float GetFloat(string name) { return floats.TryGetValue(name, out float f) ? f : 0f; }
+
+		public void SetFloat(string name, float value) { floats[name] = value; }
+
+		public void SetColor(string name, Color value) { colors[name] = value; }
+
+		public void SetTexture(string name, Texture value) { textures[name] = value; }
+	}
+
+	public class Renderer : Component
+	{
+		public Material sharedMaterial;
+		[NonSerialized] Material instance;
+		bool enabledValue = true;
+
+		// Set by whoever builds the object (the stand-in measures no sprite).
+		public Bounds bounds { get; set; }
+
+		public bool enabled { get { return enabledValue; } set { enabledValue = value; } }
+
+		// Like Unity, the first read gives this renderer its own copy of the shared material.
+		public Material material
+		{
+			get
+			{
+				if (instance == null) instance = sharedMaterial == null ? new Material() : new Material(sharedMaterial);
+				return instance;
+			}
+		}
+
+		public string sortingLayerName { get; set; }
+
+		public int sortingOrder { get; set; }
+	}
+
+	public class SpriteRenderer : Renderer
+	{
+		public Sprite sprite { get; set; }
+
+		public Color color { get; set; } = Color.white;
+
+		public bool flipX { get; set; }
+
+		public bool flipY { get; set; }
+	}
+
+	public class Camera : Behaviour
+	{
+		public float orthographicSize { get; set; } = 5f;
+
+		public Color backgroundColor { get; set; }
+	}
+
+	public class Canvas : Behaviour
+	{
+		public Camera worldCamera { get; set; }
+	}
+
+	public class Collider2D : Behaviour { }
+
+	// Parameters by name, read back as they were set; unset ones read as false or 0.
+	public class Animator : Behaviour
+	{
+		Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		Dictionary<string, int> ints = new Dictionary<string, int>();
+		Dictionary<string, float> floats = new Dictionary<string, float>();
+
+		public float speed { get; set; } = 1f;
+
+		public bool GetBool(string name) { return bools.TryGetValue(name, out bool b) && b; }
+
+		public void SetBool(string name, bool value) { bools[name] = value; }
+
+		public int GetInteger(string name) { return ints.TryGetValue(name, out int i) ? i : 0; }
+
+		public void SetInteger(string name, int value) { ints[name] = value; }
+
+		public void SetFloat(string name, float value) { floats[name] = value; }
+	}
+}
