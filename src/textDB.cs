@@ -452,7 +452,7 @@ public class textDB : MonoBehaviour {
         "YOUR BAG IS FULL.", // 423
         "YOU LOOK HUNGRY. WANT SOMETHING TO EAT?", // 424
         "OKAY. COME BACK IF YOU GET HUNGRY.", // 425
-        "HP AND MP RESTORED. GAME SAVED.", // 426
+        "YOU FEEL RESTED.", // 426
         "AN ORB SHINES IN THE STATUE.", // 427
         "THE STATUE ALREADY HOLDS AN ORB.", // 428
         "YOU HEAR A CLICK SOMEWHERE.", // 429
@@ -460,7 +460,7 @@ public class textDB : MonoBehaviour {
         "YOU SHOULDN'T BE HERE.", // 431
         "SO YOU MUST BE", // 432
         "THE FIRE IS LIT.", // 433
-        "...? WHO ARE YOU?", // 434
+        "... IS THAT REALLY YOU?", // 434
         "LEAVE ME ALONE.", // 435
         "I SAID LEAVE ME ALONE!", // 436
         "YOU WON'T GET PAST ME!", // 437
@@ -558,8 +558,8 @@ public class textDB : MonoBehaviour {
         "GOLD", // 529
         "NEW POWER OBTAINED!", // 530
         "", // 531
-        "YOU CAN'T CARRY ANY MORE", // 532
-        "ITEMS.", // 533
+        "THERE IS NO ROOM IN YOUR", // 532
+        "BAG.", // 533
         "AH,", // 534
         "WELCOME! TAKE A LOOK AT MY WARES.", // 535
         "IS BACK! TAKE A LOOK.", // 536
@@ -585,7 +585,7 @@ public class textDB : MonoBehaviour {
         "THE PORTALS WILL TAKE YOU WHERE YOU NEED TO GO.", // 556
         "EVEN AS A GBLN, YOU ARE WELCOME HERE.", // 557
         " WILL BE DIFFERENT!", // 558
-        "HP AND MP FULLY RESTORED.", // 559
+        "FULLY HEALED!", // 559
         "YOU ARE FREE TO GO.", // 560
         "YES", // 561
         "NO", // 562
@@ -881,7 +881,7 @@ public class textDB : MonoBehaviour {
         "BOTAS", // 229
         "DE GUERRA", // 230
         "COLLAR", // 231
-        "CORAZON FERREO", // 232
+        "CORAZON", // 232
         "ARMADURA", // 233
         "CORTA", // 234
         "ANTIDOTO", // 235
@@ -1075,7 +1075,7 @@ public class textDB : MonoBehaviour {
         "TU BOLSA ESTA LLENA.", // 423
         "PARECES HAMBRIENTO. QUIERES COMER ALGO?", // 424
         "BUENO. VUELVE SI TIENES HAMBRE.", // 425
-        "HP Y MP RECUPERADOS. PARTIDA GUARDADA.", // 426
+        "DESCANSASTE.", // 426
         "UN ORBE BRILLA EN LA ESTATUA.", // 427
         "LA ESTATUA YA TIENE UN ORBE.", // 428
         "OYES UN CLIC EN ALGUN LUGAR.", // 429
@@ -1083,7 +1083,7 @@ public class textDB : MonoBehaviour {
         "NO DEBERIAS ESTAR AQUI.", // 431
         "ASI QUE TU ERES", // 432
         "EL FUEGO ESTA ENCENDIDO.", // 433
-        "...? QUIEN ERES?", // 434
+        "... DE VERDAD ERES TU?", // 434
         "DEJAME EN PAZ.", // 435
         "DIJE QUE ME DEJES EN PAZ!", // 436
         "NO PASARAS!", // 437
@@ -1181,8 +1181,8 @@ public class textDB : MonoBehaviour {
         "ORO", // 529
         "NUEVO PODER OBTENIDO!", // 530
         "", // 531
-        "NO TE CABEN MAS OBJETOS DE TIPO", // 532
-        "EN LA BOLSA.", // 533
+        "NO HAY ESPACIO PARA MAS DE TIPO", // 532
+        "EN TU BOLSA.", // 533
         "AH,", // 534
         "BIENVENIDO! MIRA MIS PRODUCTOS.", // 535
         "HA VUELTO! ECHA UN VISTAZO.", // 536
@@ -1208,7 +1208,7 @@ public class textDB : MonoBehaviour {
         "LOS PORTALES TE LLEVARAN A DONDE NECESITES.", // 556
         "AUNQUE SEAS UN GBLN, ERES BIENVENIDO AQUI.", // 557
         " SERA DIFERENTE!", // 558
-        "HP Y MP RECUPERADOS.", // 559
+        "TOTALMENTE CURADO!", // 559
         "ERES LIBRE DE IRTE.", // 560
         "SI", // 561
         "NO", // 562
@@ -1503,7 +1503,7 @@ public class textDB : MonoBehaviour {
         "BOTAS", // 229
         "DE GUERRA", // 230
         "COLAR", // 231
-        "CORACAO FERREO", // 232
+        "CORACAO", // 232
         "ARMADURA", // 233
         "CURTA", // 234
         "ANTIDOTO", // 235
@@ -1697,7 +1697,7 @@ public class textDB : MonoBehaviour {
         "SUA BOLSA ESTA CHEIA.", // 423
         "VOCE PARECE COM FOME. QUER COMER ALGO?", // 424
         "TA BOM. VOLTE SE FICAR COM FOME.", // 425
-        "HP E MP RECUPERADOS. JOGO SALVO.", // 426
+        "VOCE DESCANSOU.", // 426
         "UM ORBE BRILHA NA ESTATUA.", // 427
         "A ESTATUA JA TEM UM ORBE.", // 428
         "VOCE OUVE UM CLIQUE EM ALGUM LUGAR.", // 429
@@ -1705,7 +1705,7 @@ public class textDB : MonoBehaviour {
         "VOCE NAO DEVERIA ESTAR AQUI.", // 431
         "ENTAO VOCE E", // 432
         "O FOGO ESTA ACESO.", // 433
-        "...? QUEM E VOCE?", // 434
+        "... E VOCE MESMO?", // 434
         "ME DEIXE EM PAZ.", // 435
         "EU DISSE PARA ME DEIXAR EM PAZ!", // 436
         "VOCE NAO VAI PASSAR!", // 437
@@ -1803,8 +1803,8 @@ public class textDB : MonoBehaviour {
         "OURO", // 529
         "NOVO PODER OBTIDO!", // 530
         "", // 531
-        "NAO CABEM MAIS ITENS DO TIPO", // 532
-        "NA BOLSA.", // 533
+        "NAO HA ESPACO PARA MAIS DO TIPO", // 532
+        "NA SUA BOLSA.", // 533
         "AH,", // 534
         "BEM-VINDO! VEJA MEUS PRODUTOS.", // 535
         "VOLTOU! DE UMA OLHADA.", // 536
@@ -1830,7 +1830,7 @@ public class textDB : MonoBehaviour {
         "OS PORTAIS TE LEVARAO AONDE PRECISAR.", // 556
         "MESMO COMO GBLN, VOCE E BEM-VINDO AQUI.", // 557
         " SERA DIFERENTE!", // 558
-        "HP E MP RECUPERADOS.", // 559
+        "TOTALMENTE CURADO!", // 559
         "VOCE ESTA LIVRE PARA IR.", // 560
         "SIM", // 561
         "NAO", // 562
