@@ -1,16 +1,23 @@
 // Stands in for the Unity player: runs the game's scene (SceneBuilder) and reads pad buttons from
 // standard input. Usage: Host [data folder]  (or the environment variable GAME_DATA; else the
 // engine stand-in's default folder). Each line: a button (UP, DOWN, LEFT, RIGHT, A, BACK, START,
-// SELECT) or WAIT seconds; after each line the text drawn on screen is printed, top to bottom.
+// SELECT) or WAIT seconds; after each line the text drawn on screen is printed, top to bottom,
+// then a line "---- " with the game's state (on a map: the map and the player's cell). The game's log (Debug.Log, print, errors) goes to
+// Player.log in the data folder, as a Unity player's does. The game's Application.Quit ends the
+// program.
 using System;
 using System.Globalization;
+using System.IO;
 using UnityEngine;
 
 public static class Program
 {
     public static void Main(string[] args)
     {
-        Game.Start(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_DATA") ?? Application.persistentDataPath);
+        string folder = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_DATA") ?? Application.persistentDataPath;
+        Directory.CreateDirectory(folder);
+        Console.SetError(new StreamWriter(Path.Combine(folder, "Player.log")) { AutoFlush = true });
+        Game.Start(folder);
         EngineLoop.Run(6f);
         Show();
         string line;
@@ -26,12 +33,14 @@ public static class Program
                 continue;
             }
             Show();
+            if (EngineLoop.QuitRequested) break;
         }
     }
 
     static void Show()
     {
         Console.WriteLine(EngineLoop.ScreenText());
-        Console.WriteLine("----");
+        GameManager gm = GameManager.Instance;
+        Console.WriteLine("---- " + gm.gameState + (gm.gameState == GAMESTATE.MAP ? " map " + mapEngine.Instance.CURRENTMAP + " row " + -gm.player.ppy + " col " + gm.player.ppx : ""));
     }
 }
