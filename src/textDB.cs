@@ -4,8 +4,8 @@ using UnityEngine;
 /// The game's text table: every message, prompt and menu label, by key, in the language of GameManager.gameLanguage.
 /// "SPA" reads SPA, "BRA" reads BRA, and any other code reads ENG. Each array holds keys 0 to 616 in order, so
 /// the line of key n is entry n; C# requires exactly 617 initializers for new string[617]. A key that no
-/// caller reads is an empty string. The fonts draw only unaccented capitals, so SPA and BRA are written
-/// without accents.
+/// caller reads is an empty string. The bitmap font (setBMF) has glyphs only for 0-9 and A-Z and characterLength
+/// knows no accented letters, so SPA and BRA are written in plain capitals without accents.
 /// </summary>
 public class textDB : MonoBehaviour {
 
