@@ -395,14 +395,14 @@ public partial class GameManager : MonoBehaviour
 						yield return null;
 					Move deleted = player.team [0].getSpell (menuOption);
 					yield return new WaitForSeconds(0.05f);
-					setQuestion (TEXTDB.getText (301) + " " + deleted.name + "?");
+					setQuestion (TEXTDB.getText (301) + " " + deleted.getName() + "?");
 					while (textDisplay)
 						yield return null;
 					// textDisplay is forced on here and cleared only on the cancel path; on the
 					// yes path, setandtype takes it over.
 					textDisplay = true;
 					if (ANSWER == 0) {
-						setandtype (TEXTDB.getText (302) + " " + deleted.name + ".");
+						setandtype (TEXTDB.getText (302) + " " + deleted.getName() + ".");
 						while (Instance.textDisplay)
 							yield return null;
 						player.team [0].removeSpell (deleted);

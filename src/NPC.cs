@@ -965,7 +965,7 @@ public class NPC : MonoBehaviour {
                     GameManager.Instance.player.keySpells[2] = true;
                     GameManager.Instance.player.equippedSpell = 3;
                     GameManager.Instance.addItem(36);
-                    battleEngine.Instance.textureMNG.GameMessage(GameManager.Instance.TEXTDB.getText(255) + " " + GameManager.Instance.TEXTDB.getText(256), GameManager.Instance.TEXTDB.getText(530), 9);
+                    battleEngine.Instance.textureMNG.GameMessage(GameManager.Instance.getItem(36).getName(), GameManager.Instance.TEXTDB.getText(530), 9);
                 }
 
                 if (GameManager.Instance.player.gridY == 4 && GameManager.Instance.player.gridX == 1) {

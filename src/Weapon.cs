@@ -142,8 +142,7 @@ public class Weapon
 	}
 
 	/// <summary>
-	/// Same ID-to-key table as Item.getName, so the shared TEXTDB keys must keep the same meaning
-	/// for both items and weapons.
+	/// Outside English the name is built from the same keys as nameOne and nameTwo.
 	/// </summary>
 	public string getName()
 	{
@@ -158,102 +157,8 @@ public class Weapon
 		}
 		else
 		{
-			switch(ID)
-			{
-				case 0:
-					return GameManager.Instance.TEXTDB.getText(235); 
-				case 1: 
-					return GameManager.Instance.TEXTDB.getText(236)+" "+GameManager.Instance.TEXTDB.getText(237); 
-				case 2: 
-					return GameManager.Instance.TEXTDB.getText(238); 
-				case 3: 
-					return GameManager.Instance.TEXTDB.getText(240)+" "+GameManager.Instance.TEXTDB.getText(239); 
-				case 4: 
-					return GameManager.Instance.TEXTDB.getText(242)+" "+GameManager.Instance.TEXTDB.getText(241); 
-				case 5: 
-					return GameManager.Instance.TEXTDB.getText(243); 
-				case 6: 
-					return GameManager.Instance.TEXTDB.getText(245)+" "+GameManager.Instance.TEXTDB.getText(244); 
-				case 7: 
-					return GameManager.Instance.TEXTDB.getText(208); 
-				case 8: 
-					return GameManager.Instance.TEXTDB.getText(246); 
-				case 9: 
-					return GameManager.Instance.TEXTDB.getText(247); 
-				case 10:
-					return GameManager.Instance.TEXTDB.getText(207)+" "+GameManager.Instance.TEXTDB.getText(206);
-				case 11:
-					return GameManager.Instance.TEXTDB.getText(209)+" "+GameManager.Instance.TEXTDB.getText(208);
-				case 12:
-					return GameManager.Instance.TEXTDB.getText(209)+" "+GameManager.Instance.TEXTDB.getText(210);
-				case 13:
-					return GameManager.Instance.TEXTDB.getText(211)+" "+GameManager.Instance.TEXTDB.getText(208);
-				case 14:
-					return GameManager.Instance.TEXTDB.getText(209)+" "+GameManager.Instance.TEXTDB.getText(212);
-				case 15:
-					return GameManager.Instance.TEXTDB.getText(219)+" "+GameManager.Instance.TEXTDB.getText(207);
-				case 16:
-					return GameManager.Instance.TEXTDB.getText(216);
-				case 17:
-					return GameManager.Instance.TEXTDB.getText(217);
-				case 18:
-					return GameManager.Instance.TEXTDB.getText(218);
-				case 19:
-					return GameManager.Instance.TEXTDB.getText(249)+" "+GameManager.Instance.TEXTDB.getText(248);
-				case 20:
-					return GameManager.Instance.TEXTDB.getText(240)+" "+GameManager.Instance.TEXTDB.getText(250);
-				case 23:
-					return GameManager.Instance.TEXTDB.getText(252)+" "+GameManager.Instance.TEXTDB.getText(251);
-				case 24:
-					return GameManager.Instance.TEXTDB.getText(219)+" "+GameManager.Instance.TEXTDB.getText(220);
-				case 25:
-					return GameManager.Instance.TEXTDB.getText(209)+" "+GameManager.Instance.TEXTDB.getText(221);
-				case 26:
-					return GameManager.Instance.TEXTDB.getText(209)+" "+GameManager.Instance.TEXTDB.getText(222);
-				case 27:
-					return GameManager.Instance.TEXTDB.getText(224)+" "+GameManager.Instance.TEXTDB.getText(223);
-				case 28:
-					return GameManager.Instance.TEXTDB.getText(226)+" "+GameManager.Instance.TEXTDB.getText(225);
-				case 29:
-					return GameManager.Instance.TEXTDB.getText(227);
-				case 30:
-					return GameManager.Instance.TEXTDB.getText(229)+" "+GameManager.Instance.TEXTDB.getText(228);
-				case 31:
-					return GameManager.Instance.TEXTDB.getText(229)+" "+GameManager.Instance.TEXTDB.getText(230);
-				case 32:
-					return GameManager.Instance.TEXTDB.getText(231);
-				case 33:
-					return GameManager.Instance.TEXTDB.getText(233)+" "+GameManager.Instance.TEXTDB.getText(232);
-				case 34:
-					return GameManager.Instance.TEXTDB.getText(220)+" "+GameManager.Instance.TEXTDB.getText(234);
-				case 35:
-					return GameManager.Instance.TEXTDB.getText(253)+" "+GameManager.Instance.TEXTDB.getText(254);
-				case 36:
-					return GameManager.Instance.TEXTDB.getText(256)+" "+GameManager.Instance.TEXTDB.getText(255);
-				case 37:
-					return GameManager.Instance.TEXTDB.getText(258)+" "+GameManager.Instance.TEXTDB.getText(257);
-				case 38:
-					return GameManager.Instance.TEXTDB.getText(237)+" "+GameManager.Instance.TEXTDB.getText(259);
-				case 39:
-					return GameManager.Instance.TEXTDB.getText(240)+" "+GameManager.Instance.TEXTDB.getText(260);
-				case 40:
-					return GameManager.Instance.TEXTDB.getText(261)+" "+GameManager.Instance.TEXTDB.getText(262);
-				case 41:
-					return GameManager.Instance.TEXTDB.getText(264)+" "+GameManager.Instance.TEXTDB.getText(263);
-				case 42:
-					return GameManager.Instance.TEXTDB.getText(242)+" "+GameManager.Instance.TEXTDB.getText(265);
-				case 43:
-					return GameManager.Instance.TEXTDB.getText(237)+" "+GameManager.Instance.TEXTDB.getText(266);
-				case 44:
-					return GameManager.Instance.TEXTDB.getText(267);
-				case 45:
-					return GameManager.Instance.TEXTDB.getText(242)+" "+GameManager.Instance.TEXTDB.getText(268);
-				case 46:
-					return GameManager.Instance.TEXTDB.getText(269)+" "+GameManager.Instance.TEXTDB.getText(270);
-				case 47:
-					return GameManager.Instance.TEXTDB.getText(237)+" "+GameManager.Instance.TEXTDB.getText(271);
-			}
-			return "";
+			string two = nameTwo();
+			return two == "" ? nameOne() : nameOne() + " " + two;
 		}
 	}
 
