@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// Spells, battle items, statuses and perks through the game's own classes: the host's scene, battles
+// started as the map starts them, the FIGHT menu driven by pad presses, frames run with simulated time.
+public class SpellTests
+{
+    static battleEngine Engine => battleEngine.Instance;
+    static GameManager GM => GameManager.Instance;
+    static monster Lead => GM.player.team[0];
+    static monster Foe => GM.cpuTeam[0];
+
+    // A new game on the given map with the lead at the given level, class and skill points bought.
+    static void NewGame(int map, int level, PlayerManager.CLASS playerClass, params int[] nodes)
+    {
+        Game.Start(Path.Combine(Path.GetTempPath(), "spelltests-" + Guid.NewGuid().ToString("N")));
+        GM.PRETITLE = false;
+        EngineLoop.Run(0.5f);
+        mapEngine.Instance.CURRENTMAP = map;
+        mapEngine.Instance.buildMap();
+        GM.player.getStartingPoint();
+        GM.insertMonster(100, level, false);
+        GM.player.playerClass = playerClass;
+        GM.player.skillPoints = nodes.Length;
+        foreach (int node in nodes) GM.player.assignSkillPoint(node);
+        Lead.stats["HP"] = Lead.stats["MAX HP"];
+        Lead.stats["MP"] = Lead.stats["MAX MP"];
+        GM.gameState = GAMESTATE.MAP;
+        GM.player.abletoMove = true;
+        UnityEngine.Random.InitState(11);
+    }
+
+    // A wild battle with the species, up to the first menu; a tough foe gets HP to spare and never dodges.
+    static void StartBattle(int species, bool tough = false)
+    {
+        GM.player.callBattle(species);
+        RunUntil(() => Engine.currentState == battleEngine.BATTLESTATE.DECISION, 20);
+        if (tough) {
+            Foe.stats["MAX HP"] = Foe.stats["HP"] = 1000;
+            Foe.buff["EVA"] = -100;
+        }
+    }
+
+    static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += 0.1f) EngineLoop.Run(0.1f);
+        Assert.True(done());
+    }
+
+    static void Press(params string[] buttons)
+    {
+        foreach (string b in buttons) Pad.Press(b);
+    }
+
+    static void EndOfTurn()
+    {
+        RunUntil(() => (Engine.currentState == battleEngine.BATTLESTATE.DECISION && !GM.textDisplay) || !GM.inBattle, 40);
+    }
+
+    // Wins wild battles by attacking until the lead knows the spell (a drop after a victory).
+    static void WinSpell(int species, int spellID)
+    {
+        for (int battle = 0; battle < 12 && !Lead.getSpellSet().Exists(s => s.ID == spellID); battle++) {
+            StartBattle(species);
+            for (int round = 0; round < 40 && GM.inBattle; round++) {
+                Lead.stats["HP"] = Lead.stats["MAX HP"];
+                if (Engine.currentState == battleEngine.BATTLESTATE.DECISION && !GM.textDisplay) Press("A", "A", "A");
+                else if (Engine.textureMNG.SHOWSTATS) Press("A");
+                else EngineLoop.Run(0.5f);
+            }
+            RunUntil(() => GM.player.abletoMove, 10);
+        }
+        Assert.Contains(Lead.getSpellSet(), s => s.ID == spellID);
+    }
+
+    // A mage with SPELL DROP RATE IS HIGHER and MANA COST IS REDUCED BY HALF wins THUNDER CLAW, then
+    // casts it: half its 3 MP (rounded down) is paid and the damage is the attack rule's at power 65.
+    [Fact]
+    public void WonDamagingSpellIsCastAtTheHalvedCost()
+    {
+        NewGame(5, 20, PlayerManager.CLASS.MAGE, 0, 0);
+        WinSpell(6, 5);
+        Assert.True(Lead.getSpellCount() <= 3);
+        Lead.stats["MP"] = 10;
+        StartBattle(6, true);
+        int expected = Engine.damageCalc(Lead, Foe, 65, false);
+        Press("A", "DOWN", "A", "A");
+        Assert.Equal(battleEngine.MENUSTATE.TARGET, Engine.menuSwitch);
+        Press("A");
+        EndOfTurn();
+        Assert.Equal(9, Lead.stats["MP"]);
+        Assert.Equal(1000 - expected, Foe.stats["HP"]);
+    }
+
+    // HEAL (won from WETBEARD) restores 40 HP; a SMALL POTION from the bag restores 30 and is used up.
+    // The foe sleeps through both rounds, then wakes up.
+    [Fact]
+    public void HealingSpellAndPotionRestoreHPWhileTheFoeSleeps()
+    {
+        NewGame(5, 20, PlayerManager.CLASS.MAGE, 0);
+        WinSpell(26, 24);
+        StartBattle(12);
+        Foe.hardStatus = status.ASLEEP;
+        Foe.statusTimer = 2;
+        Lead.stats["HP"] = 10;
+        Lead.stats["MP"] = Lead.stats["MAX MP"];
+        Press("A", "DOWN", "A");
+        for (int i = 0; Lead.getSpell(i).ID != 24; i++) Press("DOWN");
+        Press("A");
+        EndOfTurn();
+        Assert.Equal(50, Lead.stats["HP"]);
+        Assert.Equal(status.ASLEEP, Foe.hardStatus);
+
+        GM.addItem(1);
+        Lead.stats["HP"] = 10;
+        Press("A", "DOWN", "DOWN", "DOWN", "A", "A");
+        EndOfTurn();
+        Assert.Equal(40, Lead.stats["HP"]);
+        Assert.Equal(0, GM.player.getItemCount());
+        Assert.Equal(status.NONE, Foe.hardStatus);
+    }
+
+    // Poison takes an eighth of MAX HP at the end of each round, shows PSN on the HUD, and an ANTIDOTE cures it.
+    [Fact]
+    public void PoisonHurtsEachRoundUntilAnAntidoteCuresIt()
+    {
+        NewGame(5, 20, PlayerManager.CLASS.FIGHTER);
+        StartBattle(12);
+        Foe.hardStatus = status.ASLEEP;
+        Foe.statusTimer = 5;
+        Lead.hardStatus = status.POISONED;
+        int hp = Lead.stats["HP"];
+        EngineLoop.Frame();
+        Assert.Contains("PSN", EngineLoop.ScreenText());
+        Press("A", "DOWN", "DOWN", "A");
+        EndOfTurn();
+        Assert.Equal(hp - Lead.stats["MAX HP"] / 8, Lead.stats["HP"]);
+
+        GM.addItem(0);
+        Press("A", "DOWN", "DOWN", "DOWN", "A", "A");
+        EndOfTurn();
+        Assert.Equal(status.NONE, Lead.hardStatus);
+        Assert.Equal(hp - Lead.stats["MAX HP"] / 8, Lead.stats["HP"]);
+        Assert.DoesNotContain("PSN", EngineLoop.ScreenText());
+    }
+
+    // ATTACK BECOMES A COMBO MOVE: the combo graphic shows, and each A pressed adds a hit of half power.
+    [Fact]
+    public void FighterComboAddsAHitForEachPress()
+    {
+        NewGame(5, 20, PlayerManager.CLASS.FIGHTER, 0);
+        StartBattle(12, true);
+        Lead.stats["SPEED"] = 1000;
+        int expected = Engine.damageCalc(Lead, Foe, 50, false) + 3 * Engine.damageCalc(Lead, Foe, 25, false);
+        Press("A", "A", "A");
+        RunUntil(() => Engine.COMBOATTACK, 10);
+        Press("A", "A", "A");
+        EndOfTurn();
+        Assert.Equal(1000 - expected, Foe.stats["HP"]);
+    }
+}
