@@ -24,17 +24,21 @@ public static class Pad
 {
     public static readonly string[] Buttons = { "UP", "DOWN", "LEFT", "RIGHT", "A", "BACK", "START", "SELECT" };
 
-    // Presses the button, holds it for one frame, releases it, then lets 0.3 s pass (A ignores a
-    // new press for 0.25 s).
+    // How long a finger rests on the button: long enough for a turn and a step on the map, shorter
+    // than a step (0.24 s), so one press walks one tile.
+    public const float Tap = 0.1f;
+
+    // Presses the button, holds it for Tap, releases it, then lets 0.3 s pass (A ignores a new
+    // press for 0.25 s).
     public static void Press(string button)
     {
         var input = Input_Manager.Instance;
         switch (button) {
-            case "UP": input.onPointerDown_UP(); EngineLoop.Frame(); input.onPointerUp_UP(); break;
-            case "DOWN": input.onPointerDown_DOWN(); EngineLoop.Frame(); input.onPointerUp_DOWN(); break;
-            case "LEFT": input.onPointerDown_LEFT(); EngineLoop.Frame(); input.onPointerUp_LEFT(); break;
-            case "RIGHT": input.onPointerDown_RIGHT(); EngineLoop.Frame(); input.onPointerUp_Right(); break;
-            case "A": input.onPointerDown_A(); EngineLoop.Frame(); input.onPointerUp_A(); break;
+            case "UP": input.onPointerDown_UP(); EngineLoop.Run(Tap); input.onPointerUp_UP(); break;
+            case "DOWN": input.onPointerDown_DOWN(); EngineLoop.Run(Tap); input.onPointerUp_DOWN(); break;
+            case "LEFT": input.onPointerDown_LEFT(); EngineLoop.Run(Tap); input.onPointerUp_LEFT(); break;
+            case "RIGHT": input.onPointerDown_RIGHT(); EngineLoop.Run(Tap); input.onPointerUp_Right(); break;
+            case "A": input.onPointerDown_A(); EngineLoop.Run(Tap); input.onPointerUp_A(); break;
             case "BACK": input.RETURN(); break;
             case "START": input.START(); break;
             case "SELECT": input.SELECT(); break;
