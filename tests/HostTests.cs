@@ -17,10 +17,12 @@ public class HostTests
         Assert.True(File.Exists(Path.Combine(folder, "optionsFile.dat")));
         EngineLoop.Run(5f);
         Assert.Equal(GAMESTATE.PRETITLE, GM.gameState);
+        Assert.Contains(GameObject.FindGameObjectsWithTag("BACKGROUND"), g => g.name == "scene2(Clone)");
 
         Pad.Press("A");
         EngineLoop.Run(3f);
         Assert.Equal(GAMESTATE.TITLE_MENU, GM.gameState);
+        Assert.Contains(GM.TEXTDB.getText(589), EngineLoop.ScreenText());
         Pad.Press("A");
         Pad.Press("A");
         Assert.Equal(GAMESTATE.CREATION, GM.gameState);
