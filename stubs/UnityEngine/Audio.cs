@@ -3,12 +3,12 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		readonly float lengthValue;
+		float lengthValue;
 
-		public AudioClip(string name, float length)
+		// Only the length (samples over frequency) is kept; there is no sound data.
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
 		{
-			this.name = name;
-			lengthValue = length;
+			return new AudioClip { name = name, lengthValue = frequency > 0 ? (float)lengthSamples / frequency : 0f };
 		}
 
 		public float length { get { return lengthValue; } }

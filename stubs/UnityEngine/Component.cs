@@ -84,6 +84,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		[NonSerialized] internal bool awoken, started;
+		[NonSerialized] internal EngineLoop.Messages messages;
 		[NonSerialized] internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.Start(this, routine); }

@@ -36,30 +36,64 @@ namespace UnityEngine
 		internal static List<GUIRecord> drawing = new List<GUIRecord>();
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		static readonly List<MonoBehaviour> awake = new List<MonoBehaviour>(); // awoken, not yet started
 		static readonly List<Coroutine> running = new List<Coroutine>();
 		static readonly List<Object> pendingDestroy = new List<Object>();
-		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<Type, Messages> messages = new Dictionary<Type, Messages>();
+
+		// The engine messages a behaviour type declares, found once per type.
+		internal sealed class Messages
+		{
+			internal readonly MethodInfo awake, start, update, onGUI;
+
+			internal Messages(Type type)
+			{
+				awake = Find(type, "Awake");
+				start = Find(type, "Start");
+				update = Find(type, "Update");
+				onGUI = Find(type, "OnGUI");
+			}
+
+			static MethodInfo Find(Type type, string name)
+			{
+				MethodInfo method = null;
+				for (Type t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType)
+					method = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+				return method;
+			}
+		}
 
 		// One frame: Start, Update, coroutines, OnGUI, deferred Destroy, then a pending scene load.
 		public static void Frame()
 		{
-			foreach (MonoBehaviour m in behaviours.ToArray())
-				if (Live(m) && m.awoken && !m.started)
+			MonoBehaviour[] toStart = awake.ToArray();
+			awake.Clear();
+			foreach (MonoBehaviour m in toStart)
+				if (m.destroyed) continue;
+				else if (Live(m))
 				{
 					m.started = true;
-					Send(m, "Start");
+					Send(m, m.messages.start);
 				}
-			foreach (MonoBehaviour m in behaviours.ToArray())
-				if (Live(m) && m.started) Send(m, "Update");
+				else awake.Add(m);
+			// Behaviours are only removed at the end of a frame, so a count taken now is a snapshot.
+			for (int i = 0, n = behaviours.Count; i < n; i++)
+			{
+				MonoBehaviour m = behaviours[i];
+				if (m.messages.update != null && m.started && Live(m)) Send(m, m.messages.update);
+			}
 			foreach (Coroutine c in running.ToArray())
 				if (!c.done && c.waitingOn == null && frame >= c.readyFrame && time + 1e-6 >= c.readyTime) Step(c);
 			drawing = new List<GUIRecord>();
-			foreach (MonoBehaviour m in behaviours.ToArray())
-				if (Live(m) && m.started)
+			for (int i = 0, n = behaviours.Count; i < n; i++)
+			{
+				MonoBehaviour m = behaviours[i];
+				if (m.messages.onGUI != null && m.started && Live(m))
 				{
 					GUI.ResetState();
-					Send(m, "OnGUI");
+					Send(m, m.messages.onGUI);
 				}
+			}
 			Drawn = drawing;
 			while (pendingDestroy.Count > 0)
 			{
@@ -67,6 +101,8 @@ namespace UnityEngine
 				pendingDestroy.RemoveAt(0);
 				DestroyNow(o);
 			}
+			objects.RemoveAll(g => g.destroyed);
+			behaviours.RemoveAll(m => m.destroyed);
 			if (loadPending)
 			{
 				loadPending = false;
@@ -110,7 +146,16 @@ namespace UnityEngine
 
 		internal static void Register(GameObject g) { objects.Add(g); }
 
-		internal static void Register(MonoBehaviour m) { behaviours.Add(m); }
+		internal static void Register(MonoBehaviour m)
+		{
+			if (!messages.TryGetValue(m.GetType(), out Messages found))
+			{
+				found = new Messages(m.GetType());
+				messages[m.GetType()] = found;
+			}
+			m.messages = found;
+			behaviours.Add(m);
+		}
 
 		internal static IEnumerable<GameObject> Objects(bool activeOnly)
 		{
@@ -121,18 +166,12 @@ namespace UnityEngine
 		{
 			if (m.awoken || m.destroyed) return;
 			m.awoken = true;
-			Send(m, "Awake");
+			awake.Add(m);
+			Send(m, m.messages.awake);
 		}
 
-		static void Send(MonoBehaviour m, string message)
+		static void Send(MonoBehaviour m, MethodInfo method)
 		{
-			var key = (m.GetType(), message);
-			if (!messages.TryGetValue(key, out MethodInfo method))
-			{
-				for (Type t = m.GetType(); method == null && t != typeof(MonoBehaviour); t = t.BaseType)
-					method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-				messages[key] = method;
-			}
 			if (method == null) return;
 			try { method.Invoke(m, null); }
 			catch (TargetInvocationException e) { Report(e.InnerException); }
@@ -225,8 +264,8 @@ namespace UnityEngine
 				Debug.Log("Destroying the transform component is not allowed");
 			else if (o is Component c)
 			{
-				DestroyComponent(c);
 				if (c.gameObjectValue != null) c.gameObjectValue.components.Remove(c);
+				DestroyComponent(c);
 			}
 			else o.destroyed = true;
 		}
@@ -236,17 +275,12 @@ namespace UnityEngine
 			foreach (Transform child in g.transform.children.ToArray()) DestroyTree(child.gameObject);
 			foreach (Component c in g.components) DestroyComponent(c);
 			g.destroyed = true;
-			objects.Remove(g);
 		}
 
 		static void DestroyComponent(Component c)
 		{
 			c.destroyed = true;
-			if (c is MonoBehaviour m)
-			{
-				StopAll(m);
-				behaviours.Remove(m);
-			}
+			if (c is MonoBehaviour m) StopAll(m);
 		}
 
 		static void DestroyAll()
@@ -259,6 +293,7 @@ namespace UnityEngine
 			}
 			objects.Clear();
 			behaviours.Clear();
+			awake.Clear();
 			running.Clear();
 		}
 	}

@@ -77,11 +77,12 @@ namespace UnityEngine
 			throw new ArgumentException("Instantiate needs a GameObject or a Component on one");
 		}
 
-		// The clone's root is always active (templates are kept inactive so that they get no Awake,
-		// no Update and are not found); Awake then runs on the clone's components.
+		// The clone is built inactive, then takes the template's own active flag: Awake runs on the
+		// clone's components if it is active in the hierarchy (a template kept under an inactive
+		// holder gets none).
 		static T Finish<T>(T original, GameObject src, GameObject clone) where T : Object
 		{
-			clone.SetActive(true);
+			clone.SetActive(src.activeSelf);
 			if (original is GameObject) return clone as T;
 			return clone.GetComponent(original.GetType()) as T;
 		}

@@ -23,7 +23,21 @@ namespace UnityEngine
 		}
 	}
 
-	public class Sprite : Object { }
+	public class Sprite : Object
+	{
+		internal Rect rect;
+		internal float pixelsPerUnit;
+
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+		{
+			return new Sprite { name = texture == null ? null : texture.name, rect = rect, pixelsPerUnit = pixelsPerUnit };
+		}
+	}
+
+	public class Shader : Object
+	{
+		public static Shader Find(string name) { return new Shader { name = name }; }
+	}
 
 	public class Font : Object { }
 
@@ -34,7 +48,9 @@ namespace UnityEngine
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 
-		public Material() { }
+		internal Material() { }
+
+		public Material(Shader shader) { }
 
 		public Material(Material source)
 		{
@@ -61,8 +77,21 @@ namespace UnityEngine
 		[NonSerialized] Material instance;
 		bool enabledValue = true;
 
-		// Set by whoever builds the object (the stand-in measures no sprite).
-		public Bounds bounds { get; set; }
+		// A sprite's size in world units (its rect over pixels per unit, times the scales), centred on the object.
+		public Bounds bounds
+		{
+			get
+			{
+				var size = new Vector3(0, 0, 0);
+				if (this is SpriteRenderer r && r.sprite != null && r.sprite.pixelsPerUnit > 0)
+				{
+					size = new Vector3(r.sprite.rect.width / r.sprite.pixelsPerUnit, r.sprite.rect.height / r.sprite.pixelsPerUnit, 0);
+					for (Transform t = transform; t != null; t = t.parent)
+						size = new Vector3(size.x * Math.Abs(t.localScale.x), size.y * Math.Abs(t.localScale.y), 0);
+				}
+				return new Bounds(transform.position, size);
+			}
+		}
 
 		public bool enabled { get { return enabledValue; } set { enabledValue = value; } }
 
