@@ -11,7 +11,8 @@ public class MapTests
     static GameManager GM => GameManager.Instance;
     static PlayerManager Player => GM.player;
 
-    // A new game's state on the given map at its start point, with one monster in the team.
+    // The state a continued game has on the given map at its start point (the title background
+    // removed, the map built), with one monster in the team.
     static string OnMap(int map, string folder = null)
     {
         folder = folder ?? Path.Combine(Path.GetTempPath(), "maptests-" + Guid.NewGuid().ToString("N"));
@@ -19,6 +20,7 @@ public class MapTests
         GM.PRETITLE = false;
         EngineLoop.Run(0.5f);
         GM.insertMonster(100, 5, false);
+        Map.destroyBG(0);
         Map.CURRENTMAP = map;
         Map.buildMap();
         Player.getStartingPoint();
@@ -53,6 +55,7 @@ public class MapTests
         Step("DOWN");
         Assert.Equal(2, Map.CURRENTMAP);
         Assert.Equal((0, 14), Cell);
+        Assert.Empty(EngineLoop.Errors);
     }
 
     // Ground is walkable; the empty last column, a character and a tile the player reads from below
@@ -99,6 +102,7 @@ public class MapTests
         Step("UP");
         EngineLoop.Run(2f);
         Assert.Equal(GAMESTATE.BLACKSMITH, GM.gameState);
+        Assert.Empty(EngineLoop.Errors);
 
         OnMap(2);
         Map.getPuzzleArray(5)[2] = true;
@@ -106,6 +110,7 @@ public class MapTests
         Step("UP");
         EngineLoop.Run(2f);
         Assert.Equal(GAMESTATE.SHOP, GM.gameState);
+        Assert.Empty(EngineLoop.Errors);
     }
 
     // A chest that map 9 places opens when faced from above; its flag is kept in the save, at the
@@ -133,5 +138,6 @@ public class MapTests
         Map.CURRENTMAP = 9;
         Map.buildMap();
         Assert.Equal(1, Map.getNPC(0).GetComponent<NPC>().state);
+        Assert.Empty(EngineLoop.Errors);
     }
 }
