@@ -64,6 +64,8 @@ namespace UnityEngine
 		}
 
 		// One frame: Start, Update, coroutines, OnGUI, deferred Destroy, then a pending scene load.
+		// Code a host runs between two calls belongs to the coming frame, as an input event's
+		// handler would: a coroutine it starts resumes from the frame after that one.
 		public static void Frame()
 		{
 			MonoBehaviour[] toStart = awake.ToArray();

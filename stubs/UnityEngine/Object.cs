@@ -48,7 +48,6 @@ namespace UnityEngine
 			GameObject src = RootOf(original);
 			GameObject clone = Clone(src);
 			clone.transform.localPosition = src.transform.position;
-			clone.transform.eulerAngles = src.transform.eulerAngles;
 			return Finish(original, src, clone);
 		}
 
