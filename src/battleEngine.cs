@@ -129,11 +129,11 @@ public partial class battleEngine : MonoBehaviour {
         foreach(monster m in cpu) {
             yield return victoryDrops(m);
         }
-        // A story battle (not a mimic chest, 10000 and up) returns to the event that called it: the NPC
-        // whose ID is battleID / 100 runs its event again with the next state. Events 281 and 318 do not
-        // wait for the battle, and 26501 has no return step.
+        // A story battle returns to the event that called it: the NPC whose ID is battleID / 100 runs its
+        // event again with the next state. Not so the mimic chests (10000, 10001), events 281 and 318, which
+        // do not wait for the battle, and 26501, which has no return step.
         NPC caller = null;
-        if(isFeral && battleID < 10000 && battleID % 100 == 0 && battleID != 28100 && battleID != 31800) {
+        if(isFeral && battleID % 100 == 0 && battleID != 10000 && battleID != 28100 && battleID != 31800) {
             foreach(GameObject o in GameObject.FindGameObjectsWithTag("NPC")) {
                 if(o.GetComponent<NPC>() != null && o.GetComponent<NPC>().ID == battleID / 100) {
                     caller = o.GetComponent<NPC>();

@@ -108,6 +108,21 @@ public class BattleTests
         Assert.True(GM.player.abletoMove);
     }
 
+    // Event 264 (state 0) starts story battle 26400; won, the event runs again in state 1 on the map.
+    [Fact]
+    public void AStoryBattleWonReturnsToTheEventThatCalledIt()
+    {
+        NewGame(5, 60);
+        NPC warlord = Array.Find(GameObject.FindGameObjectsWithTag("NPC"), o => o.GetComponent<NPC>().ID == 264).GetComponent<NPC>();
+        warlord.interact();
+        for (int i = 0; i < 20 && !GM.inBattle; i++) { if (GM.textDisplay) Pad.Press("A"); else Run(0.5f); }
+        bool statsShown = false;
+        Assert.True(FightToTheEnd(ref statsShown));
+        for (int i = 0; i < 40 && !(warlord.state == 2 && GM.player.abletoMove); i++) { if (GM.textDisplay) Pad.Press("A"); else Run(0.5f); }
+        Assert.Equal(2, warlord.state);
+        Assert.True(mapEngine.Instance.getPuzzle(4));
+    }
+
     // The commands act by priority, then speed: a slow attacker acts after the enemy, a defender first.
     [Fact]
     public void TurnOrderIsPriorityThenSpeed()
