@@ -44,9 +44,12 @@ public partial class mapEngine
                 line(17, 2, 3, 283, 283, 268, 268, 268, 268, 271, 271, 310), line(25, 2, 3, 268, 268, 311, 310, 311, 269, 268, 268)),
             map(3, "FOREST", false, 30, 96, 3, null),
             map(4, "MAP 4", true, 15, 11, 1, new int[] { 10, 7, GROUND }),
+            // Map 5: tag 28 must be the last object (its build moves it to slot 29 and fills 28-32).
             map(5, "WOODWRKSHP", true, 30, 77, 7, new int[] { 57, 29, GROUND }, at(5, 20, 263), line(10, 5, 1, 261, 261, 261, 261),
                 at(34, 7, 266), at(41, 8, 265), line(45, 5, 1, 261, 261, 261, 261, 261, 261), at(47, 10, 264),
                 line(50, 5, 1, ids(12, 261)), at(52, 10, 276), line(55, 5, 1, 261, 261)),
+            // Map 6: chests at cells 232 (tag 3), 262 (tag 6), 708, 1075, 1637; orb statues tags 13, 14; tag 24
+            // on the warp cell (18, 5); its fires light at build and re-read tags 13 and 14, so they come later.
             map(6, "HOUSE 1", true, 45, 55, 9, null, at(2, 20, 267), line(3, 10, 4, 286, 286), at(5, 7, 275),
                 line(5, 11, 4, 286, 286), at(5, 37, 275), line(8, 16, 2, ids(6, 286)), line(10, 20, 2, 259, 259),
                 line(13, 16, 3, ids(4, 273)), at(15, 33, 275), line(16, 16, 2, ids(4, 286)), at(18, 5, 286), at(20, 16, 286),
@@ -55,11 +58,13 @@ public partial class mapEngine
             map(8, "RESHALL", false, 10, 8, 1, new int[] { 7, 4, GROUND }, line(1, 1, 2, 286, 273, 286, 273)),
             map(9, "DUNGEON 1", false, 60, 40, 4, new int[] { 10, 59, GROUND, 11, 59, GROUND },
                 at(2, 26, 275), at(12, 32, 275), at(21, 53, 275), at(26, 51, 275)),
+            // Map 10: six objects (tags 0-5), since its warp pad takes slot 6 before the loop.
             map(10, "SH: DESKS", false, 30, 41, 3, null, at(1, 14, 275), at(9, 4, 275), at(27, 11, 257), at(27, 13, 257),
                 at(28, 15, 257), at(29, 14, 257)),
             map(11, "SH", true, 15, 33, 1, new int[] { 28, 14, GROUND, 29, 14, GROUND }),
             map(12, "BEACH HOUSE", true, 15, 33, 1, new int[] { 32, 7, GROUND }, line(10, 3, 1, 283, 268, 283, 268, 283, 283, 268, 268)),
             map(13, "GASTCAVE", true, 75, 33, 5, new int[] { 28, 74, GROUND, 29, 74, GROUND }, at(5, 5, 262)),
+            // Map 14: tags up to 103 (104-106 are chests built later), the build reads tag 89.
             map(14, "DUNGEON 4", true, 60, 77, 16, null,
                 rows(2, 16, 2, 21, ids(101, 286, 6, 276, 7, 276, 8, 273, 9, 273, 10, 273, 11, 273, 12, 273, 13, 275, 14, 273, 18, 273,
                     19, 273, 20, 273, 23, 273, 24, 273, 25, 273, 30, 275, 43, 305, 89, 259, 90, 259, 98, 275, 99, 298, 100, 299)),
@@ -68,6 +73,7 @@ public partial class mapEngine
             map(16, "BEACH", false, 40, 64, 5, null, line(30, 2, 2, ids(7, 286, 0, 307, 2, 275, 6, 275))),
             map(17, "CASTLE TO DOCKS", false, 70, 48, 5, new int[] { 47, 14, GROUND },
                 line(20, 2, 3, ids(19, 258, 6, 275, 8, 286, 9, 286, 13, 286, 14, 286, 16, 286, 17, 286, 18, 275))),
+            // Map 18: tags 0-104 (the build moves 76, 81, 87, 92 and 104); 111 and 120-125 are built later.
             map(18, "ROOM 4", true, 90, 66, 15, null,
                 rows(2, 1, 2, 44, ids(105, 286, 38, 273, 62, 273, 65, 273, 84, 273, 86, 273, 88, 273, 91, 273, 50, 306, 83, 306,
                     94, 306, 72, 308, 95, 308, 99, 308, 82, 275))),
@@ -75,10 +81,12 @@ public partial class mapEngine
             map(20, "INNER VOLCANO", false, 30, 32, 5, null, at(10, 10, 275), at(30, 26, 262)),
             map(21, "HOUSE 3", true, 15, 22, 1, null, at(12, 10, 268)),
             map(22, "ROOM 3", true, 75, 33, 5, new int[] { 32, 7, GROUND }, line(20, 10, 2, 273, 273)),
+            // Map 23: its floor loop reads tags 0 and 27; tag 15 sits on the lock at cell 1147.
             map(23, "ROOM 2", true, 90, 33, 5, new int[] { 32, 87, GROUND }, line(10, 62, 1, ids(15, 273, 0, 268, 14, 259)),
                 at(12, 67, 286), line(14, 62, 1, ids(12, 286)), at(28, 65, 262)),
             map(24, "FOREST TWO", false, 70, 32, 5, new int[] { 2, 69, GROUND, 3, 69, GROUND, 31, 2, GROUND, 31, 3, GROUND },
                 line(10, 20, 2, ids(24, 268, 1, 283, 18, 283, 23, 283, 13, 275, 19, 275, 22, 275))),
+            // Map 25: tags 0-27 (slot 33 is built later); 4-9 take tile sprites, 25 and 26 are unlit fires.
             map(25, "ROOM 1", false, 52, 40, 10, null,
                 line(32, 12, 1, ids(28, 273, 1, 275, 4, 302, 5, 302, 6, 302, 7, 302, 8, 302, 9, 302, 12, 286, 14, 286, 15, 286,
                     18, 275, 27, 275))),
