@@ -67,6 +67,7 @@ public class BattleTests
             else Run(0.5f);
         }
         Run(3f);
+        Assert.Empty(EngineLoop.Errors);
         return !GM.inBattle;
     }
 
