@@ -50,11 +50,6 @@ public partial class battleEngine : MonoBehaviour {
         List<monster> team = gm.player.team;
         storyBattle = isFeral;
         escaped = false;
-        // Maps without wild monsters leave cpuTeam empty: there is nothing to fight.
-        if(cpu.Count == 0) {
-            gm.player.exitBattle();
-            yield break;
-        }
         // Battle 28100 puts the player's own monster in cpuTeam; the fight is against a copy of it.
         for(int i = 0; i < cpu.Count; i++) {
             if(team.Contains(cpu[i])) {
@@ -153,15 +148,18 @@ public partial class battleEngine : MonoBehaviour {
     /// </summary>
     public IEnumerator run() {
         RUNNING = true;
+        // The menus close while the attempt is told.
+        currentState = BATTLESTATE.INITIALIZER;
         GameManager gm = GameManager.Instance;
         int speed = gm.player.team[pickSwitch].stats["SPEED"];
-        if(hasPerk(gm.player.team[pickSwitch], 20)) speed *= 2; // RUN CHANCE IS GREATER.
+        // The perk RUN CHANCE IS GREATER doubles it.
+        if(hasPerk(gm.player.team[pickSwitch], 20)) {
+            speed *= 2;
+        }
         int foe = gm.cpuTeam.Where(m => m.hardStatus != status.OUT).Max(m => m.stats["SPEED"]);
         escaped = !storyBattle && Random.Range(0, speed + foe) < speed;
         yield return say(storyBattle ? "YOU CAN'T ESCAPE!" : escaped ? "YOU GOT AWAY SAFELY." : "YOU COULDN'T GET AWAY.");
-        if(escaped) {
-            currentState = BATTLESTATE.INITIALIZER;
-        } else {
+        if(!escaped) {
             startTurn(false);
         }
         RUNNING = false;
