@@ -12,6 +12,9 @@ public partial class battleEngine : MonoBehaviour {
     // Spell slots of a player's monster; the perk SPELL SLOTS ARE DOUBLED gives 6, the size of the save's spell list.
     const int SPELLSLOTS = 3;
 
+    // Whether the foes are caught by surprise in the first round: -1 until rolled in the battle, then 1 or 0.
+    int surprise = -1;
+
     // True when m is on the player's side and the player has bought the perk nodeText[node].
     bool hasPerk(monster m, int node) {
         PlayerManager player = GameManager.Instance.player;
@@ -350,6 +353,7 @@ public partial class battleEngine : MonoBehaviour {
 
     // Battle end: buffs and the statuses that last a battle are gone (HEALBLOCK back at 1); hard statuses stay.
     void clearBattleStatus() {
+        surprise = -1;
         foreach (monster m in GameManager.Instance.player.team) {
             foreach (string key in new List<string>(m.buff.Keys))
                 m.buff[key] = 0;
@@ -425,8 +429,13 @@ public partial class battleEngine : MonoBehaviour {
 
     // False when a status keeps the monster from acting this turn.
     bool canAct(monster m) {
+        // CHANCE TO SURPRISE FOES: one battle in four, the foes lose their first round.
+        if (surprise < 0)
+            surprise = hasPerk(GameManager.Instance.player.team[0], 21) && Random.Range(0, 4) == 0 ? 1 : 0;
         string msg = null;
-        if (m.hardStatus == status.ASLEEP)
+        if (surprise == 1 && GameManager.Instance.cpuTeam.Contains(m))
+            msg = m.name + " IS CAUGHT BY SURPRISE.";
+        else if (m.hardStatus == status.ASLEEP)
             msg = m.name + " IS FAST ASLEEP.";
         else if (m.hardStatus == status.FROZEN)
             msg = m.name + " IS FROZEN SOLID.";
@@ -469,6 +478,7 @@ public partial class battleEngine : MonoBehaviour {
 
     // End of a round: status damage, statuses wearing off, and the perk RESTORE HP AND MP IN BATTLE.
     IEnumerator endOfRound() {
+        surprise = 0;
         List<monster> all = new List<monster>(GameManager.Instance.player.team);
         all.AddRange(GameManager.Instance.cpuTeam);
         foreach (monster m in all) {
