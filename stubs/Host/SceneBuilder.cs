@@ -27,6 +27,8 @@ public static class SceneBuilder
         var bodySprite = body.AddComponent<SpriteRenderer>();
         body.AddComponent<Animator>();
         var player = playerObj.AddComponent<PlayerManager>();
+        // One tile, on the player's cell: the object stands offset units above it.
+        Box(playerObj).offset = new Vector2(0, -player.offset);
 
         // Cameras: the map camera has exactly two children, one of them the "SpriteLight" camera.
         var playerCamObj = Root("playerCam");
@@ -84,7 +86,10 @@ public static class SceneBuilder
         textureMNG.monsterSprite = Prefabs("monster", MonsterSprites, "MONSTER");
         foreach (var m in textureMNG.monsterSprite) m.AddComponent<Animator>();
         textureMNG.feralSprite = Prefabs("feral", Ferals, "FERAL");
-        for (int k = 0; k < Ferals; k++) textureMNG.feralSprite[k].AddComponent<NPC>().ID = 400 + k;
+        for (int k = 0; k < Ferals; k++) {
+            textureMNG.feralSprite[k].AddComponent<NPC>().ID = 400 + k;
+            Box(textureMNG.feralSprite[k]); // touching the player starts the battle
+        }
         textureMNG.screenEffects = screenEffects;
         textureMNG.hudElements = Texs("hud", HudElements);
         textureMNG.bitMapCharacters = Prefabs("glyph", Glyphs, null);
@@ -118,7 +123,12 @@ public static class SceneBuilder
         }
         Child(map.NPC[273 - 257], "spotlight").SetActive(false);
         Child(map.NPC[274 - 257], "spotlight").SetActive(false);
-        for (int i = 0; i < 3; i++) Child(map.NPC[313 - 257], "block" + i).AddComponent<SpriteRenderer>();
+        // The blocks that fireBlock turns carry no NPC, so touching one hurts the player.
+        for (int i = 0; i < 3; i++) {
+            var block = Child(map.NPC[313 - 257], "block" + i);
+            block.AddComponent<SpriteRenderer>();
+            Box(block);
+        }
 
         var input = Root("Input_Manager").AddComponent<Input_Manager>();
         input.player = player;
@@ -134,6 +144,14 @@ public static class SceneBuilder
         var go = new GameObject(name);
         go.transform.parent = parent.transform;
         return go;
+    }
+
+    // A tile-sized trigger box: objects in neighbouring cells do not touch.
+    static Collider2D Box(GameObject go)
+    {
+        var box = go.AddComponent<Collider2D>();
+        box.size = new Vector2(16, 16);
+        return box;
     }
 
     static GameObject Prefab(string name, string tag, bool sprite = true)

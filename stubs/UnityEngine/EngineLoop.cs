@@ -40,11 +40,13 @@ namespace UnityEngine
 		static readonly List<Coroutine> running = new List<Coroutine>();
 		static readonly List<Object> pendingDestroy = new List<Object>();
 		static readonly Dictionary<Type, Messages> messages = new Dictionary<Type, Messages>();
+		static readonly List<Collider2D> colliders = new List<Collider2D>();
+		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
 		// The engine messages a behaviour type declares, found once per type.
 		internal sealed class Messages
 		{
-			internal readonly MethodInfo awake, start, update, onGUI;
+			internal readonly MethodInfo awake, start, update, onGUI, onTriggerEnter2D;
 
 			internal Messages(Type type)
 			{
@@ -52,18 +54,20 @@ namespace UnityEngine
 				start = Find(type, "Start");
 				update = Find(type, "Update");
 				onGUI = Find(type, "OnGUI");
+				onTriggerEnter2D = Find(type, "OnTriggerEnter2D", typeof(Collider2D));
 			}
 
-			static MethodInfo Find(Type type, string name)
+			static MethodInfo Find(Type type, string name, params Type[] parameters)
 			{
 				MethodInfo method = null;
 				for (Type t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType)
-					method = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+					method = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, parameters, null);
 				return method;
 			}
 		}
 
-		// One frame: Start, Update, coroutines, OnGUI, deferred Destroy, then a pending scene load.
+		// One frame: Start, Update, coroutines, trigger contacts, OnGUI, deferred Destroy, then a
+		// pending scene load.
 		// Code a host runs between two calls belongs to the coming frame, as an input event's
 		// handler would: a coroutine it starts resumes from the frame after that one.
 		public static void Frame()
@@ -86,6 +90,7 @@ namespace UnityEngine
 			}
 			foreach (Coroutine c in running.ToArray())
 				if (!c.done && c.waitingOn == null && frame >= c.readyFrame && time + 1e-6 >= c.readyTime) Step(c);
+			Contacts();
 			drawing = new List<GUIRecord>();
 			for (int i = 0, n = behaviours.Count; i < n; i++)
 			{
@@ -105,6 +110,7 @@ namespace UnityEngine
 			}
 			objects.RemoveAll(g => g.destroyed);
 			behaviours.RemoveAll(m => m.destroyed);
+			colliders.RemoveAll(c => c.destroyed);
 			if (loadPending)
 			{
 				loadPending = false;
@@ -172,10 +178,44 @@ namespace UnityEngine
 			Send(m, m.messages.awake);
 		}
 
-		static void Send(MonoBehaviour m, MethodInfo method)
+		internal static void Register(Collider2D c) { colliders.Add(c); }
+
+		// Sends OnTriggerEnter2D to the behaviours of both objects on the frame two enabled colliders
+		// on active objects start to overlap (boxes that only share an edge do not).
+		static void Contacts()
+		{
+			var live = colliders.Where(c => !c.destroyed && c.enabledValue && c.gameObjectValue != null && c.gameObjectValue.activeInHierarchy).ToArray();
+			var now = new HashSet<(Collider2D, Collider2D)>();
+			for (int i = 0; i < live.Length; i++)
+				for (int j = i + 1; j < live.Length; j++)
+				{
+					Collider2D a = live[i], b = live[j];
+					if (a.gameObjectValue == b.gameObjectValue || !Overlap(a, b)) continue;
+					now.Add((a, b));
+					if (touching.Contains((a, b))) continue;
+					Trigger(a.gameObjectValue, b);
+					Trigger(b.gameObjectValue, a);
+				}
+			touching = now;
+		}
+
+		static bool Overlap(Collider2D a, Collider2D b)
+		{
+			Vector3 pa = a.transform.position, pb = b.transform.position;
+			float dx = Math.Abs(pa.x + a.offset.x - pb.x - b.offset.x), dy = Math.Abs(pa.y + a.offset.y - pb.y - b.offset.y);
+			return dx < (a.size.x + b.size.x) / 2 - 1e-3f && dy < (a.size.y + b.size.y) / 2 - 1e-3f;
+		}
+
+		static void Trigger(GameObject g, Collider2D other)
+		{
+			foreach (Component c in g.components.ToArray())
+				if (c is MonoBehaviour m && !m.destroyed) Send(m, m.messages.onTriggerEnter2D, other);
+		}
+
+		static void Send(MonoBehaviour m, MethodInfo method, params object[] args)
 		{
 			if (method == null) return;
-			try { method.Invoke(m, null); }
+			try { method.Invoke(m, args); }
 			catch (TargetInvocationException e) { Report(e.InnerException); }
 		}
 
@@ -297,6 +337,8 @@ namespace UnityEngine
 			behaviours.Clear();
 			awake.Clear();
 			running.Clear();
+			colliders.Clear();
+			touching.Clear();
 		}
 	}
 }

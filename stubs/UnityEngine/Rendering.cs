@@ -133,7 +133,16 @@ namespace UnityEngine
 		public Camera worldCamera { get; set; }
 	}
 
-	public class Collider2D : Behaviour { }
+	// Every collider acts as a trigger: a box of size world units centred on the object's position
+	// plus offset (rotation and scale are not applied). EngineLoop.Frame sends OnTriggerEnter2D when
+	// two of them start to overlap.
+	public class Collider2D : Behaviour
+	{
+		public Vector2 offset;
+		public Vector2 size = new Vector2(1, 1);
+
+		internal Collider2D() { EngineLoop.Register(this); }
+	}
 
 	// Parameters by name, read back as they were set; unset ones read as false or 0.
 	public class Animator : Behaviour

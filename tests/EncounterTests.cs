@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// A random encounter through the game's own classes: a step on the forest draws a chasing monster,
+// and its contact with the player (the stand-in's trigger check) starts the battle.
+public class EncounterTests
+{
+    static GameManager GM => GameManager.Instance;
+
+    [Fact]
+    public void AChasingMonsterThatReachesThePlayerStartsABattle()
+    {
+        Game.Start(Path.Combine(Path.GetTempPath(), "encountertests-" + Guid.NewGuid().ToString("N")));
+        GM.PRETITLE = false;
+        EngineLoop.Run(0.5f);
+        GM.insertMonster(100, 5, false);
+        mapEngine.Instance.CURRENTMAP = 3;
+        mapEngine.Instance.buildMap();
+        GM.player.getStartingPoint();
+        GM.gameState = GAMESTATE.MAP;
+        GM.player.abletoMove = true;
+        GM.player.warpPlayer(50, 14);
+        UnityEngine.Random.InitState(7);
+        GM.player.monsterappear = 1;
+
+        Pad.Press("UP");
+        GameObject[] monsters = GameObject.FindGameObjectsWithTag("FERAL");
+        Assert.Single(monsters);
+        // It appears on another cell (the player's object stands 4 units above its own) and the
+        // player stays put, so only the chase can bring the two together.
+        Vector3 start = monsters[0].transform.position, player = GM.player.transform.position;
+        Assert.True(Math.Abs(start.x - player.x) + Math.Abs(start.y - player.y + GM.player.offset) >= 16);
+        // The forest's first monster comes with a message; the chase waits until it is read.
+        while (GM.textDisplay) Pad.Press("A");
+        for (int i = 0; i < 200 && GM.gameState != GAMESTATE.BATTLE; i++) EngineLoop.Run(0.1f);
+
+        Assert.Equal(GAMESTATE.BATTLE, GM.gameState);
+        Assert.False(monsters[0]);
+        Assert.Equal(player, GM.player.transform.position);
+        Assert.Empty(EngineLoop.Errors);
+    }
+}
