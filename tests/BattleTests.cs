@@ -14,17 +14,7 @@ public class BattleTests
     // A new game's state on the given map (as the intro leaves it), with the lead at the given level.
     static void NewGame(int map, int level)
     {
-        Game.Start(Path.Combine(Path.GetTempPath(), "battletests-" + Guid.NewGuid().ToString("N")));
-        GM.PRETITLE = false;
-        EngineLoop.Run(0.5f);
-        mapEngine.Instance.CURRENTMAP = map;
-        mapEngine.Instance.buildMap();
-        GM.player.getStartingPoint();
-        GM.insertMonster(100, level, false);
-        GM.player.updateStats();
-        Lead.stats["HP"] = Lead.stats["MAX HP"];
-        GM.gameState = GAMESTATE.MAP;
-        GM.player.abletoMove = true;
+        OnMap.Start(map, level);
         UnityEngine.Random.InitState(7);
         Seen.Clear();
     }

@@ -12,15 +12,7 @@ public class EncounterTests
     [Fact]
     public void AChasingMonsterThatReachesThePlayerStartsABattle()
     {
-        Game.Start(Path.Combine(Path.GetTempPath(), "encountertests-" + Guid.NewGuid().ToString("N")));
-        GM.PRETITLE = false;
-        EngineLoop.Run(0.5f);
-        GM.insertMonster(100, 5, false);
-        mapEngine.Instance.CURRENTMAP = 3;
-        mapEngine.Instance.buildMap();
-        GM.player.getStartingPoint();
-        GM.gameState = GAMESTATE.MAP;
-        GM.player.abletoMove = true;
+        OnMap.Start(3);
         GM.player.warpPlayer(50, 14);
         UnityEngine.Random.InitState(7);
         GM.player.monsterappear = 1;

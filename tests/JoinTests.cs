@@ -10,26 +10,10 @@ public class JoinTests
 {
     static GameManager GM => GameManager.Instance;
 
-    static string NewFolder() => Path.Combine(Path.GetTempPath(), "jointests-" + Guid.NewGuid().ToString("N"));
-
-    // A new game's state on the forest (map 3), which has random encounters.
-    static void OnForest(string folder)
-    {
-        Game.Start(folder);
-        GM.PRETITLE = false;
-        EngineLoop.Run(0.5f);
-        GM.insertMonster(100, 5, false);
-        mapEngine.Instance.CURRENTMAP = 3;
-        mapEngine.Instance.buildMap();
-        GM.player.getStartingPoint();
-        GM.gameState = GAMESTATE.MAP;
-        GM.player.abletoMove = true;
-    }
-
     [Fact]
     public void RandomEncountersFollowTheEncounterSwitch()
     {
-        OnForest(NewFolder());
+        OnMap.Start(3); // the forest, which has random encounters
         GM.player.warpPlayer(50, 14);
         GM.player.setEncounter(false);
         GM.player.monsterappear = 1;
@@ -45,7 +29,7 @@ public class JoinTests
     [Fact]
     public void TheDogIsKeptAcrossSaveAndLoad()
     {
-        OnForest(NewFolder());
+        OnMap.Start(3); // the forest, which has random encounters
         GM.petdog = 3;
         GM.SaveData();
         GM.petdog = 0;
@@ -56,7 +40,7 @@ public class JoinTests
     [Fact]
     public void AnimationsOffIsKeptInTheOptionsFile()
     {
-        string folder = NewFolder();
+        string folder = OnMap.NewFolder();
         Game.Start(folder);
         EngineLoop.Run(1f);
         // Skip the intro, open the options, turn animations off on row 5, accept on row 8.

@@ -11,24 +11,6 @@ public class MapTests
     static GameManager GM => GameManager.Instance;
     static PlayerManager Player => GM.player;
 
-    // The state a continued game has on the given map at its start point (the title background
-    // removed, the map built), with one monster in the team.
-    static string OnMap(int map, string folder = null)
-    {
-        folder = folder ?? Path.Combine(Path.GetTempPath(), "maptests-" + Guid.NewGuid().ToString("N"));
-        Game.Start(folder);
-        GM.PRETITLE = false;
-        EngineLoop.Run(0.5f);
-        GM.insertMonster(100, 5, false);
-        Map.destroyBG(0);
-        Map.CURRENTMAP = map;
-        Map.buildMap();
-        Player.getStartingPoint();
-        GM.gameState = GAMESTATE.MAP;
-        Player.abletoMove = true;
-        return folder;
-    }
-
     static (int row, int col) Cell => (-Player.ppy, Player.ppx);
 
     // Presses the button, then lets a portal's fade and rebuild finish.
@@ -42,7 +24,7 @@ public class MapTests
     [Fact]
     public void TheTownsNorthExitLeadsIntoTheForestAndBack()
     {
-        OnMap(2);
+        OnMap.Start(2);
         Assert.Equal((14, 14), Cell);
         for (int row = 13; row >= 0; row--) {
             Step("UP");
@@ -63,7 +45,7 @@ public class MapTests
     [Fact]
     public void OnlyGroundAndPassableObjectsCanBeEntered()
     {
-        OnMap(2);
+        OnMap.Start(2);
         Player.warpPlayer(10, 47);
         Step("RIGHT");
         Assert.Equal((10, 48), Cell);
@@ -81,7 +63,7 @@ public class MapTests
     [Fact]
     public void EachTownDoorLeadsToItsRoomAndBack()
     {
-        OnMap(2);
+        OnMap.Start(2);
         foreach (var (door, room) in new[] { ((5, 23), (15, 34)), ((20, 24), (31, 37)), ((4, 26), (7, 34)), ((20, 5), (23, 34)) }) {
             Player.warpPlayer(door.Item1, door.Item2);
             Step("UP");
@@ -97,14 +79,14 @@ public class MapTests
     [Fact]
     public void TheSmithyAndShopDoorsOpenThem()
     {
-        OnMap(2);
+        OnMap.Start(2);
         Player.warpPlayer(12, 3);
         Step("UP");
         EngineLoop.Run(2f);
         Assert.Equal(GAMESTATE.BLACKSMITH, GM.gameState);
         Assert.Empty(EngineLoop.Errors);
 
-        OnMap(2);
+        OnMap.Start(2);
         Map.getPuzzleArray(5)[2] = true;
         Player.warpPlayer(30, 17);
         Step("UP");
@@ -118,7 +100,7 @@ public class MapTests
     [Fact]
     public void AnOpenedChestStaysOpenAcrossSaveAndLoad()
     {
-        string folder = OnMap(9);
+        string folder = OnMap.Start(9);
         Player.warpPlayer(1, 25);
         Step("RIGHT");
         Player.setDirection(2);

@@ -15,20 +15,12 @@ public class SpellTests
     // A new game on the given map with the lead at the given level, class and skill points bought.
     static void NewGame(int map, int level, PlayerManager.CLASS playerClass, params int[] nodes)
     {
-        Game.Start(Path.Combine(Path.GetTempPath(), "spelltests-" + Guid.NewGuid().ToString("N")));
-        GM.PRETITLE = false;
-        EngineLoop.Run(0.5f);
-        mapEngine.Instance.CURRENTMAP = map;
-        mapEngine.Instance.buildMap();
-        GM.player.getStartingPoint();
-        GM.insertMonster(100, level, false);
+        OnMap.Start(map, level);
         GM.player.playerClass = playerClass;
         GM.player.skillPoints = nodes.Length;
         foreach (int node in nodes) GM.player.assignSkillPoint(node);
         Lead.stats["HP"] = Lead.stats["MAX HP"];
         Lead.stats["MP"] = Lead.stats["MAX MP"];
-        GM.gameState = GAMESTATE.MAP;
-        GM.player.abletoMove = true;
         UnityEngine.Random.InitState(11);
     }
 
