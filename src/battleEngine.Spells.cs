@@ -41,19 +41,20 @@ public partial class battleEngine : MonoBehaviour {
     IEnumerator castSpell(Command c) {
         monster caster = fighter(c.cpuSide, c.ID);
         Move spell = caster.getSpell(c.move);
+        textDB text = GameManager.Instance.TEXTDB;
         // ROCK STORM (effect 45, NEEDS TO CHARGE) spends its MP and a turn charging, then strikes on its next cast.
         bool strike = spell.effect == 45 && caster.softStatus[sftStatus.CHARGED] > 0;
         if (!strike) {
             if (spellCost(caster, spell) > caster.stats["MP"]) {
-                yield return say(caster.name + " DOES NOT HAVE ENOUGH MP.");
+                yield return say(caster.name + " " + text.getText(338));
                 yield break;
             }
             GameManager.Instance.removeMonsterMP(caster, spellCost(caster, spell));
         }
-        yield return say(caster.name + " USED " + spell.getName() + "!");
+        yield return say(caster.name + " " + text.getText(339) + " " + spell.getName() + "!");
         if (spell.effect == 45 && !strike) {
             caster.softStatus[sftStatus.CHARGED] = 1;
-            yield return say(caster.name + " IS CHARGING.");
+            yield return say(caster.name + " " + text.getText(340));
             yield break;
         }
         caster.softStatus[sftStatus.CHARGED] = 0;
@@ -85,7 +86,7 @@ public partial class battleEngine : MonoBehaviour {
         for (int i = 0; i < targets.Count; i++) {
             monster target = targets[i];
             if (!hits[i]) {
-                yield return say(target.name + " AVOIDED THE ATTACK.");
+                yield return say(target.name + " " + text.getText(341));
                 continue;
             }
             int dealt = 0;
@@ -98,7 +99,7 @@ public partial class battleEngine : MonoBehaviour {
                 yield return applyDamage(target, dealt, GameManager.Instance.gameAnimationsOff ||
                     !(c.cpuSide ? new List<int> { 2, 18 } : new List<int> { 0, 1, 2, 3, 4, 5, 6, 17, 18, 19, 21, 22, 23, 27, 29, 31 }).Contains(spell.ID));
                 if (strikes > 1)
-                    yield return say("HIT " + strikes + " TIMES!");
+                    yield return say(text.getText(342) + " " + strikes + " " + text.getText(343));
                 yield return hurtPerks(caster, target, spell.kind);
             }
             if (target.stats["HP"] > 0 || spell.effect == 43)
@@ -126,21 +127,22 @@ public partial class battleEngine : MonoBehaviour {
     // What a spell's effect code does to its target after the damage (the codes the data uses; their
     // meaning follows the descriptions of the moves that carry them).
     IEnumerator spellEffect(monster caster, monster target, Move spell, int dealt) {
+        textDB text = GameManager.Instance.TEXTDB;
         switch (spell.effect) {
             case 34: // HEAL: RESTORES 40 HP.
                 int healed = healMonster(caster, hasPerk(caster, 9) ? 60 : 40);
-                yield return say(healed > 0 ? caster.name + " RESTORED " + healed + " HP." : "NOTHING HAPPENED.");
+                yield return say(healed > 0 ? caster.name + " " + text.getText(344) + " " + healed + " " + text.getText(345) : text.getText(21));
                 yield break;
             case 43: // LIFE DRAIN: ABSORB HP, half the damage dealt.
                 if (dealt > 0 && healMonster(caster, System.Math.Max(1, dealt / 2)) > 0)
-                    yield return say(caster.name + " ABSORBED HP.");
+                    yield return say(caster.name + " " + text.getText(346));
                 yield break;
         }
         // A damaging spell's effect that fails or does nothing says nothing.
         bool says = spell.kind == moveKind.STATUS;
         if (spell.effect == 0 || !effectRoll(spell)) {
             if (says)
-                yield return say("BUT IT FAILED.");
+                yield return say(text.getText(347));
             yield break;
         }
         switch (spell.effect) {
@@ -153,10 +155,10 @@ public partial class battleEngine : MonoBehaviour {
             case 3: // CONFUSE
                 if (target.softStatus[sftStatus.CONFUSED] > 0) {
                     if (says)
-                        yield return say("BUT IT FAILED.");
+                        yield return say(text.getText(347));
                 } else {
                     target.softStatus[sftStatus.CONFUSED] = Random.Range(2, 5);
-                    yield return say(target.name + " IS CONFUSED.");
+                    yield return say(target.name + " " + text.getText(348));
                 }
                 break;
             case 5:
@@ -201,7 +203,7 @@ public partial class battleEngine : MonoBehaviour {
                 int mana = target.stats["MP"] / 2;
                 GameManager.Instance.removeMonsterMP(target, mana);
                 caster.stats["MP"] = System.Math.Min(caster.stats["MAX MP"], caster.stats["MP"] + mana);
-                yield return say(caster.name + " WITHDREW " + mana + " MP.");
+                yield return say(caster.name + " " + text.getText(349) + " " + mana + " " + text.getText(350));
                 break;
             case 48: // MUD THROW: the foe's evasion falls
                 yield return buffStat(target, "EVA", -1, says);
@@ -214,7 +216,7 @@ public partial class battleEngine : MonoBehaviour {
                 break;
             default: // 39 (CHRM), 101 and 102 are given no meaning by the code.
                 if (says)
-                    yield return say("NOTHING HAPPENED.");
+                    yield return say(text.getText(21));
                 break;
         }
     }
@@ -231,11 +233,12 @@ public partial class battleEngine : MonoBehaviour {
 
     // Gives a hard status to a monster that has none (says is false when a failure goes unsaid).
     IEnumerator inflict(monster m, status s, bool says) {
+        textDB text = GameManager.Instance.TEXTDB;
         // RESISTANCE TO BRN AND PSN: half of those fail; CAN'T BE SLOWED OR PRZ.
         if (m.hardStatus != status.NONE || ((s == status.BURNED || s == status.POISONED) && hasPerk(m, 15) && Random.Range(0, 2) == 0) ||
             (s == status.PARALYZED && hasPerk(m, 23))) {
             if (says)
-                yield return say("BUT IT FAILED.");
+                yield return say(text.getText(347));
             yield break;
         }
         m.hardStatus = s;
@@ -243,19 +246,19 @@ public partial class battleEngine : MonoBehaviour {
         m.statusTimer = Random.Range(1, 4);
         switch (s) {
             case status.ASLEEP:
-                yield return say(m.name + " FELL ASLEEP.");
+                yield return say(m.name + " " + text.getText(351));
                 break;
             case status.BURNED:
-                yield return say(m.name + " WAS BURNED.");
+                yield return say(m.name + " " + text.getText(352));
                 break;
             case status.FROZEN:
-                yield return say(m.name + " WAS FROZEN.");
+                yield return say(m.name + " " + text.getText(353));
                 break;
             case status.PARALYZED:
-                yield return say(m.name + " IS PARALYZED.");
+                yield return say(m.name + " " + text.getText(354));
                 break;
             case status.POISONED:
-                yield return say(m.name + " WAS POISONED.");
+                yield return say(m.name + " " + text.getText(355));
                 break;
         }
     }
@@ -263,20 +266,21 @@ public partial class battleEngine : MonoBehaviour {
     // Raises (steps > 0) or lowers a buff by steps of a quarter of the stat (10 for EVA, the hit roll's
     // percent), at most 3 steps either way; the battle stats add monster.buff to monster.stats.
     IEnumerator buffStat(monster m, string key, int steps, bool says = true) {
+        textDB text = GameManager.Instance.TEXTDB;
         // YOUR DEF STAT CAN'T BE LOWERED; CAN'T BE SLOWED OR PRZ; RESISTANCE TO DEBUFFS: half of the others fail.
         if (steps < 0 && ((key == "DEF" && hasPerk(m, 13)) || (key == "SPEED" && hasPerk(m, 23)) || (hasPerk(m, 16) && Random.Range(0, 2) == 0))) {
-            yield return say(m.name + " RESISTED.");
+            yield return say(m.name + " " + text.getText(356));
             yield break;
         }
         int step = key == "EVA" ? 10 : System.Math.Max(1, m.stats[key] / 4);
         int buff = System.Math.Clamp(m.buff[key] + steps * step, -3 * step, 3 * step);
         if (buff == m.buff[key]) {
             if (says)
-                yield return say("NOTHING HAPPENED.");
+                yield return say(text.getText(21));
             yield break;
         }
         m.buff[key] = buff;
-        yield return say(m.name + "'S " + key + (steps > 0 ? " ROSE." : " FELL."));
+        yield return say(m.name + text.getText(357) + " " + key + " " + text.getText(steps > 0 ? 358 : 359));
     }
 
     // Perks that act when a player's monster takes damage from a foe's spell or attack (kind PHYSICAL for an attack).
@@ -290,12 +294,12 @@ public partial class battleEngine : MonoBehaviour {
             // MAGIC DAMAGE RESTORES MP: a quarter of MAX MP.
             if (hasPerk(target, 18) && target.stats["MP"] < target.stats["MAX MP"]) {
                 target.stats["MP"] = System.Math.Min(target.stats["MAX MP"], target.stats["MP"] + System.Math.Max(1, target.stats["MAX MP"] / 4));
-                yield return say(target.name + " RESTORED MP.");
+                yield return say(target.name + " " + GameManager.Instance.TEXTDB.getText(360));
             }
             // CHANCE TO CONFUSE MAGIC USERS: one in four.
             if (hasPerk(target, 17) && attacker.softStatus[sftStatus.CONFUSED] == 0 && Random.Range(0, 4) == 0) {
                 attacker.softStatus[sftStatus.CONFUSED] = Random.Range(2, 5);
-                yield return say(attacker.name + " IS CONFUSED.");
+                yield return say(attacker.name + " " + GameManager.Instance.TEXTDB.getText(348));
             }
         }
     }
@@ -305,11 +309,12 @@ public partial class battleEngine : MonoBehaviour {
     IEnumerator attackPerks(Command c, monster actor, monster target) {
         if (moveHits || target.hardStatus == status.OUT)
             yield break;
+        textDB text = GameManager.Instance.TEXTDB;
         if (c.cpuSide) {
             yield return hurtPerks(actor, target, moveKind.PHYSICAL);
             // GAIN COUNTER ATTACK: one attack in three is struck back.
             if (hasPerk(target, 24) && actor.hardStatus != status.OUT && Random.Range(0, 3) == 0) {
-                yield return say(target.name + " COUNTERS.");
+                yield return say(target.name + " " + text.getText(361));
                 yield return applyDamage(actor, damageCalc(target, actor, ATTACKPOWER, false), true);
             }
             yield break;
@@ -330,23 +335,23 @@ public partial class battleEngine : MonoBehaviour {
                 dealt += damageCalc(actor, target, ATTACKPOWER / 2, false);
             COMBOATTACK = false;
             if (combo > 0) {
-                yield return say("COMBO " + (combo + 1) + " HITS!");
+                yield return say(text.getText(362) + " " + (combo + 1) + " " + text.getText(363));
                 yield return applyDamage(target, dealt, true);
             }
         }
         // PIERCING ATT DAMAGE: a quarter of the attacker's ATT more, whatever the defence.
         if (hasPerk(actor, 4) && target.hardStatus != status.OUT) {
-            yield return say("THE ATTACK PIERCES.");
+            yield return say(text.getText(364));
             yield return applyDamage(target, System.Math.Max(1, (actor.stats["ATT"] + actor.buff["ATT"]) / 4), true);
         }
         // ATTACK HAS BLEED EFFECT: the foe bleeds for 3 rounds.
         if (hasPerk(actor, 1) && target.hardStatus != status.OUT && target.softStatus[sftStatus.BLEED] == 0) {
             target.softStatus[sftStatus.BLEED] = 3;
-            yield return say(target.name + " IS BLEEDING.");
+            yield return say(target.name + " " + text.getText(365));
         }
         // CHANCE TO K.O. WEAKENED FOES: one in four when the foe has a quarter of its MAX HP or less.
         if (hasPerk(actor, 3) && target.hardStatus != status.OUT && target.stats["HP"] * 4 <= target.stats["MAX HP"] && Random.Range(0, 4) == 0) {
-            yield return say(target.name + " IS KNOCKED OUT.");
+            yield return say(target.name + " " + text.getText(366));
             yield return applyDamage(target, target.stats["HP"], true);
         }
     }
@@ -373,7 +378,7 @@ public partial class battleEngine : MonoBehaviour {
             yield break;
         Item item = GameManager.Instance.player.getItem(c.move);
         textDB text = GameManager.Instance.TEXTDB;
-        yield return say(user.name + " USED " + item.getName() + ".");
+        yield return say(user.name + " " + text.getText(339) + " " + item.getName() + ".");
         bool used = true;
         switch (item.ID) {
             case 0:
@@ -432,19 +437,20 @@ public partial class battleEngine : MonoBehaviour {
         // CHANCE TO SURPRISE FOES: one battle in four, the foes lose their first round.
         if (surprise < 0)
             surprise = hasPerk(GameManager.Instance.player.team[0], 21) && Random.Range(0, 4) == 0 ? 1 : 0;
+        textDB text = GameManager.Instance.TEXTDB;
         string msg = null;
         if (surprise == 1 && GameManager.Instance.cpuTeam.Contains(m))
-            msg = m.name + " IS CAUGHT BY SURPRISE.";
+            msg = m.name + " " + text.getText(367);
         else if (m.hardStatus == status.ASLEEP)
-            msg = m.name + " IS FAST ASLEEP.";
+            msg = m.name + " " + text.getText(368);
         else if (m.hardStatus == status.FROZEN)
-            msg = m.name + " IS FROZEN SOLID.";
+            msg = m.name + " " + text.getText(369);
         else if (m.hardStatus == status.PARALYZED && Random.Range(0, 4) == 0)
-            msg = m.name + " IS PARALYZED. IT CAN'T MOVE.";
+            msg = m.name + " " + text.getText(370);
         else if (m.softStatus[sftStatus.CONFUSED] > 0 && Random.Range(0, 3) == 0) {
             // A confused monster may hurt itself instead, for an eighth of its MAX HP, keeping at least 1 HP.
             m.stats["HP"] = System.Math.Max(1, m.stats["HP"] - System.Math.Max(1, m.stats["MAX HP"] / 8));
-            msg = m.name + " HURT ITSELF IN ITS CONFUSION.";
+            msg = m.name + " " + text.getText(371);
         }
         if (msg == null)
             return true;
@@ -479,6 +485,7 @@ public partial class battleEngine : MonoBehaviour {
     // End of a round: status damage, statuses wearing off, and the perk RESTORE HP AND MP IN BATTLE.
     IEnumerator endOfRound() {
         surprise = 0;
+        textDB text = GameManager.Instance.TEXTDB;
         List<monster> all = new List<monster>(GameManager.Instance.player.team);
         all.AddRange(GameManager.Instance.cpuTeam);
         foreach (monster m in all) {
@@ -486,33 +493,33 @@ public partial class battleEngine : MonoBehaviour {
                 continue;
             // Burn takes a sixteenth of MAX HP each round, poison an eighth, a bleeding wound a sixteenth.
             if (m.hardStatus == status.BURNED)
-                yield return statusDamage(m, m.stats["MAX HP"] / 16, " IS HURT BY ITS BURN.");
+                yield return statusDamage(m, m.stats["MAX HP"] / 16, text.getText(372));
             if (m.hardStatus == status.POISONED)
-                yield return statusDamage(m, m.stats["MAX HP"] / 8, " IS HURT BY POISON.");
+                yield return statusDamage(m, m.stats["MAX HP"] / 8, text.getText(373));
             if (m.softStatus[sftStatus.BLEED] > 0) {
                 m.softStatus[sftStatus.BLEED]--;
-                yield return statusDamage(m, m.stats["MAX HP"] / 16, " IS BLEEDING.");
+                yield return statusDamage(m, m.stats["MAX HP"] / 16, text.getText(365));
             }
             if (m.stats["HP"] <= 0)
                 continue;
             if ((m.hardStatus == status.ASLEEP || m.hardStatus == status.FROZEN || m.hardStatus == status.PARALYZED) && --m.statusTimer <= 0) {
-                string msg = m.hardStatus == status.ASLEEP ? " WOKE UP." : m.hardStatus == status.FROZEN ? " THAWED OUT." : " CAN MOVE AGAIN.";
+                string msg = text.getText(m.hardStatus == status.ASLEEP ? 374 : m.hardStatus == status.FROZEN ? 375 : 376);
                 m.hardStatus = status.NONE;
-                yield return say(m.name + msg);
+                yield return say(m.name + " " + msg);
             }
             if (m.softStatus[sftStatus.CONFUSED] > 0 && --m.softStatus[sftStatus.CONFUSED] == 0)
-                yield return say(m.name + " IS NO LONGER CONFUSED.");
+                yield return say(m.name + " " + text.getText(377));
             // RESTORE HP AND MP IN BATTLE: a sixteenth of each.
             if (hasPerk(m, 19) && (m.stats["HP"] < m.stats["MAX HP"] || m.stats["MP"] < m.stats["MAX MP"])) {
                 healMonster(m, System.Math.Max(1, m.stats["MAX HP"] / 16));
                 m.stats["MP"] = System.Math.Min(m.stats["MAX MP"], m.stats["MP"] + System.Math.Max(1, m.stats["MAX MP"] / 16));
-                yield return say(m.name + " RESTORED HP AND MP.");
+                yield return say(m.name + " " + text.getText(378));
             }
         }
     }
 
     IEnumerator statusDamage(monster m, int amount, string msg) {
-        yield return say(m.name + msg);
+        yield return say(m.name + " " + msg);
         yield return applyDamage(m, System.Math.Max(1, amount), true);
     }
 
@@ -527,11 +534,11 @@ public partial class battleEngine : MonoBehaviour {
             if (known.ID == spell.ID)
                 yield break;
         if (lead.getSpellCount() >= (hasPerk(lead, 8) ? SPELLSLOTS * 2 : SPELLSLOTS)) {
-            yield return say(defeated.name + " DROPPED " + spell.getName() + ", BUT YOUR SPELL SLOTS ARE FULL.");
+            yield return say(defeated.name + " " + GameManager.Instance.TEXTDB.getText(379) + " " + spell.getName() + ", " + GameManager.Instance.TEXTDB.getText(380));
             yield break;
         }
         lead.addSpell(spell);
         SoundEngine.Instance.playEffect(24);
-        yield return say(lead.name + " LEARNED " + spell.getName() + "!");
+        yield return say(lead.name + " " + GameManager.Instance.TEXTDB.getText(381) + " " + spell.getName() + "!");
     }
 }

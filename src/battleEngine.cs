@@ -63,7 +63,7 @@ public partial class battleEngine : MonoBehaviour {
         while(inTransition) {
             yield return null;
         }
-        yield return say((gm.checkVowel(cpu[0].name) ? "AN " : "A ") + cpu[0].name + " APPEARS.");
+        yield return say(gm.TEXTDB.getText(gm.checkVowel(cpu[0].name) ? 326 : 325) + " " + cpu[0].name + " " + gm.TEXTDB.getText(327));
 
         while(true) {
             startDecision();
@@ -97,7 +97,7 @@ public partial class battleEngine : MonoBehaviour {
         }
         currentState = BATTLESTATE.INITIALIZER;
         if(team.All(m => m.hardStatus == status.OUT)) {
-            yield return say(team[0].name + " IS OUT.");
+            yield return say(team[0].name + " " + gm.TEXTDB.getText(328));
             gm.player.gameOver();
             // The game over fades to black in 1.25 s; the battle's leftovers go after that.
             yield return new WaitForSeconds(1.25f);
@@ -120,7 +120,7 @@ public partial class battleEngine : MonoBehaviour {
         }
         yield return gm.gainEXP(team[0], exp);
         gm.player.money += gold;
-        yield return say("YOU FOUND " + gold + " " + gm.TEXTDB.getText(529) + ".");
+        yield return say(gm.TEXTDB.getText(329) + " " + gold + " " + gm.TEXTDB.getText(529) + ".");
         foreach(monster m in cpu) {
             yield return victoryDrops(m);
         }
@@ -158,7 +158,7 @@ public partial class battleEngine : MonoBehaviour {
         }
         int foe = gm.cpuTeam.Where(m => m.hardStatus != status.OUT).Max(m => m.stats["SPEED"]);
         escaped = !storyBattle && Random.Range(0, speed + foe) < speed;
-        yield return say(storyBattle ? "YOU CAN'T ESCAPE!" : escaped ? "YOU GOT AWAY SAFELY." : "YOU COULDN'T GET AWAY.");
+        yield return say(gm.TEXTDB.getText(storyBattle ? 330 : escaped ? 331 : 332));
         if(!escaped) {
             startTurn(false);
         }
@@ -237,13 +237,13 @@ public partial class battleEngine : MonoBehaviour {
             }
         }
         defender.stats["HP"] = Mathf.Max(0, defender.stats["HP"] - damage);
-        yield return say(defender.name + " TAKES " + damage + " DAMAGE.");
+        yield return say(defender.name + " " + gm.TEXTDB.getText(333) + " " + damage + " " + gm.TEXTDB.getText(334));
         if(outCheck(defender)) {
             if(enemy >= 0) {
                 StartCoroutine(textureMNG.destroyMonsterSprite(enemy));
                 yield return new WaitForSeconds(0.5f);
             }
-            yield return say(defender.name + " IS OUT.");
+            yield return say(defender.name + " " + gm.TEXTDB.getText(328));
         }
     }
 
@@ -323,7 +323,7 @@ public partial class battleEngine : MonoBehaviour {
                 break;
             case commandType.DEFEND:
                 actor.softStatus[sftStatus.DEFENDING] = 1;
-                yield return say(actor.name + " DEFENDS.");
+                yield return say(actor.name + " " + GameManager.Instance.TEXTDB.getText(335));
                 break;
             case commandType.ITEM:
                 yield return useBattleItem(c);
@@ -338,11 +338,11 @@ public partial class battleEngine : MonoBehaviour {
             c.target = foes.FindIndex(m => m.hardStatus != status.OUT);
         }
         monster target = foes[c.target];
-        yield return say(actor.name + " ATTACKS.");
+        yield return say(actor.name + " " + GameManager.Instance.TEXTDB.getText(336));
         moveHits = !hitRoll(actor, target, ATTACKACCURACY);
         yield return textureMNG.animateBattleSpell(-1);
         if(moveHits) {
-            yield return say(actor.name + " MISSED.");
+            yield return say(actor.name + " " + GameManager.Instance.TEXTDB.getText(337));
         } else {
             yield return applyDamage(target, damageCalc(actor, target, ATTACKPOWER, false), GameManager.Instance.gameAnimationsOff);
         }

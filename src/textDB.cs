@@ -23,7 +23,9 @@ public class textDB : MonoBehaviour {
     // Keys 107-131 are the skill names (107 + tree offset + level), 132-205 the move names and descriptions
     // (132 + 2*ID and 133 + 2*ID), 206-271 the item and weapon name parts and 272-292 the item descriptions.
     // English reads names and descriptions from the Item, Weapon and Move fields, so those keys matter here only
-    // where a caller reads them directly (214 in the battle menu, 255/256, 261/262 and 267 in NPC.cs).
+    // where a caller reads them directly (214 in the battle menu, 261/262 and 267 in NPC.cs).
+    // Keys 325-381 are the battle engine's messages (battleEngine.cs, battleEngine.Spells.cs), which put the names
+    // and numbers between them; 357 follows the name with no space. Keys 382-410 are read by no caller.
     private string[] ENG = new string[617]
     {
         "LONG AGO, TWO PEOPLES SHARED THIS LAND.", // 0
@@ -351,63 +353,63 @@ public class textDB : MonoBehaviour {
         "YOU CAN'T CARRY ANY MORE.", // 322
         "HERE IS YOUR NEW", // 323
         "I CAN'T FORGE ANYTHING FROM THOSE.", // 324
-        "", // 325
-        "", // 326
-        "", // 327
-        "", // 328
-        "", // 329
-        "", // 330
-        "", // 331
-        "", // 332
-        "", // 333
-        "", // 334
-        "", // 335
-        "", // 336
-        "", // 337
-        "", // 338
-        "", // 339
-        "", // 340
-        "", // 341
-        "", // 342
-        "", // 343
-        "", // 344
-        "", // 345
-        "", // 346
-        "", // 347
-        "", // 348
-        "", // 349
-        "", // 350
-        "", // 351
-        "", // 352
-        "", // 353
-        "", // 354
-        "", // 355
-        "", // 356
-        "", // 357
-        "", // 358
-        "", // 359
-        "", // 360
-        "", // 361
-        "", // 362
-        "", // 363
-        "", // 364
-        "", // 365
-        "", // 366
-        "", // 367
-        "", // 368
-        "", // 369
-        "", // 370
-        "", // 371
-        "", // 372
-        "", // 373
-        "", // 374
-        "", // 375
-        "", // 376
-        "", // 377
-        "", // 378
-        "", // 379
-        "", // 380
-        "", // 381
+        "A", // 325
+        "AN", // 326
+        "APPEARS.", // 327
+        "IS OUT.", // 328
+        "YOU FOUND", // 329
+        "YOU CAN'T ESCAPE!", // 330
+        "YOU GOT AWAY SAFELY.", // 331
+        "YOU COULDN'T GET AWAY.", // 332
+        "TAKES", // 333
+        "DAMAGE.", // 334
+        "DEFENDS.", // 335
+        "ATTACKS.", // 336
+        "MISSED.", // 337
+        "DOES NOT HAVE ENOUGH MP.", // 338
+        "USED", // 339
+        "IS CHARGING.", // 340
+        "AVOIDED THE ATTACK.", // 341
+        "HIT", // 342
+        "TIMES!", // 343
+        "RESTORED", // 344
+        "HP.", // 345
+        "ABSORBED HP.", // 346
+        "BUT IT FAILED.", // 347
+        "IS CONFUSED.", // 348
+        "WITHDREW", // 349
+        "MP.", // 350
+        "FELL ASLEEP.", // 351
+        "WAS BURNED.", // 352
+        "WAS FROZEN.", // 353
+        "IS PARALYZED.", // 354
+        "WAS POISONED.", // 355
+        "RESISTED.", // 356
+        "'S", // 357
+        "ROSE.", // 358
+        "FELL.", // 359
+        "RESTORED MP.", // 360
+        "COUNTERS.", // 361
+        "COMBO", // 362
+        "HITS!", // 363
+        "THE ATTACK PIERCES.", // 364
+        "IS BLEEDING.", // 365
+        "IS KNOCKED OUT.", // 366
+        "IS CAUGHT BY SURPRISE.", // 367
+        "IS FAST ASLEEP.", // 368
+        "IS FROZEN SOLID.", // 369
+        "IS PARALYZED. IT CAN'T MOVE.", // 370
+        "HURT ITSELF IN ITS CONFUSION.", // 371
+        "IS HURT BY ITS BURN.", // 372
+        "IS HURT BY POISON.", // 373
+        "WOKE UP.", // 374
+        "THAWED OUT.", // 375
+        "CAN MOVE AGAIN.", // 376
+        "IS NO LONGER CONFUSED.", // 377
+        "RESTORED HP AND MP.", // 378
+        "DROPPED", // 379
+        "BUT YOUR SPELL SLOTS ARE FULL.", // 380
+        "LEARNED", // 381
         "", // 382
         "", // 383
         "", // 384
@@ -974,63 +976,63 @@ public class textDB : MonoBehaviour {
         "NO PUEDES LLEVAR NADA MAS.", // 322
         "AQUI TIENES:", // 323
         "NO PUEDO FORJAR NADA CON ESO.", // 324
-        "", // 325
-        "", // 326
-        "", // 327
-        "", // 328
-        "", // 329
-        "", // 330
-        "", // 331
-        "", // 332
-        "", // 333
-        "", // 334
-        "", // 335
-        "", // 336
-        "", // 337
-        "", // 338
-        "", // 339
-        "", // 340
-        "", // 341
-        "", // 342
-        "", // 343
-        "", // 344
-        "", // 345
-        "", // 346
-        "", // 347
-        "", // 348
-        "", // 349
-        "", // 350
-        "", // 351
-        "", // 352
-        "", // 353
-        "", // 354
-        "", // 355
-        "", // 356
-        "", // 357
-        "", // 358
-        "", // 359
-        "", // 360
-        "", // 361
-        "", // 362
-        "", // 363
-        "", // 364
-        "", // 365
-        "", // 366
-        "", // 367
-        "", // 368
-        "", // 369
-        "", // 370
-        "", // 371
-        "", // 372
-        "", // 373
-        "", // 374
-        "", // 375
-        "", // 376
-        "", // 377
-        "", // 378
-        "", // 379
-        "", // 380
-        "", // 381
+        "UN", // 325
+        "UN", // 326
+        "APARECE.", // 327
+        "ESTA FUERA DE COMBATE.", // 328
+        "ENCONTRASTE", // 329
+        "NO PUEDES ESCAPAR!", // 330
+        "ESCAPASTE SIN PROBLEMAS.", // 331
+        "NO PUDISTE ESCAPAR.", // 332
+        "RECIBE", // 333
+        "DE DANO.", // 334
+        "SE DEFIENDE.", // 335
+        "ATACA.", // 336
+        "FALLO.", // 337
+        "NO TIENE SUFICIENTE MP.", // 338
+        "USO", // 339
+        "SE ESTA CARGANDO.", // 340
+        "ESQUIVO EL ATAQUE.", // 341
+        "GOLPEO", // 342
+        "VECES!", // 343
+        "RECUPERO", // 344
+        "HP.", // 345
+        "ABSORBIO HP.", // 346
+        "PERO FALLO.", // 347
+        "ESTA CONFUNDIDO.", // 348
+        "EXTRAJO", // 349
+        "MP.", // 350
+        "SE QUEDO DORMIDO.", // 351
+        "FUE QUEMADO.", // 352
+        "FUE CONGELADO.", // 353
+        "ESTA PARALIZADO.", // 354
+        "FUE ENVENENADO.", // 355
+        "RESISTIO.", // 356
+        ":", // 357
+        "SUBIO.", // 358
+        "BAJO.", // 359
+        "RECUPERO MP.", // 360
+        "CONTRAATACA.", // 361
+        "COMBO", // 362
+        "GOLPES!", // 363
+        "EL ATAQUE PERFORA.", // 364
+        "ESTA SANGRANDO.", // 365
+        "QUEDO NOQUEADO.", // 366
+        "ES TOMADO POR SORPRESA.", // 367
+        "ESTA PROFUNDAMENTE DORMIDO.", // 368
+        "ESTA CONGELADO POR COMPLETO.", // 369
+        "ESTA PARALIZADO. NO PUEDE MOVERSE.", // 370
+        "SE HIRIO EN SU CONFUSION.", // 371
+        "SUFRE POR SU QUEMADURA.", // 372
+        "SUFRE POR EL VENENO.", // 373
+        "SE DESPERTO.", // 374
+        "SE DESCONGELO.", // 375
+        "PUEDE MOVERSE DE NUEVO.", // 376
+        "YA NO ESTA CONFUNDIDO.", // 377
+        "RECUPERO HP Y MP.", // 378
+        "SOLTO", // 379
+        "PERO TUS HUECOS DE HECHIZO ESTAN LLENOS.", // 380
+        "APRENDIO", // 381
         "", // 382
         "", // 383
         "", // 384
@@ -1596,63 +1598,63 @@ public class textDB : MonoBehaviour {
         "VOCE NAO PODE CARREGAR MAIS NADA.", // 322
         "AQUI ESTA:", // 323
         "NAO POSSO FORJAR NADA COM ISSO.", // 324
-        "", // 325
-        "", // 326
-        "", // 327
-        "", // 328
-        "", // 329
-        "", // 330
-        "", // 331
-        "", // 332
-        "", // 333
-        "", // 334
-        "", // 335
-        "", // 336
-        "", // 337
-        "", // 338
-        "", // 339
-        "", // 340
-        "", // 341
-        "", // 342
-        "", // 343
-        "", // 344
-        "", // 345
-        "", // 346
-        "", // 347
-        "", // 348
-        "", // 349
-        "", // 350
-        "", // 351
-        "", // 352
-        "", // 353
-        "", // 354
-        "", // 355
-        "", // 356
-        "", // 357
-        "", // 358
-        "", // 359
-        "", // 360
-        "", // 361
-        "", // 362
-        "", // 363
-        "", // 364
-        "", // 365
-        "", // 366
-        "", // 367
-        "", // 368
-        "", // 369
-        "", // 370
-        "", // 371
-        "", // 372
-        "", // 373
-        "", // 374
-        "", // 375
-        "", // 376
-        "", // 377
-        "", // 378
-        "", // 379
-        "", // 380
-        "", // 381
+        "UM", // 325
+        "UM", // 326
+        "APARECE.", // 327
+        "ESTA FORA DE COMBATE.", // 328
+        "VOCE ENCONTROU", // 329
+        "VOCE NAO PODE FUGIR!", // 330
+        "VOCE FUGIU EM SEGURANCA.", // 331
+        "VOCE NAO CONSEGUIU FUGIR.", // 332
+        "SOFRE", // 333
+        "DE DANO.", // 334
+        "SE DEFENDE.", // 335
+        "ATACA.", // 336
+        "ERROU.", // 337
+        "NAO TEM MP SUFICIENTE.", // 338
+        "USOU", // 339
+        "ESTA CARREGANDO.", // 340
+        "DESVIOU DO ATAQUE.", // 341
+        "ACERTOU", // 342
+        "VEZES!", // 343
+        "RECUPEROU", // 344
+        "HP.", // 345
+        "ABSORVEU HP.", // 346
+        "MAS FALHOU.", // 347
+        "ESTA CONFUSO.", // 348
+        "EXTRAIU", // 349
+        "MP.", // 350
+        "CAIU NO SONO.", // 351
+        "FOI QUEIMADO.", // 352
+        "FOI CONGELADO.", // 353
+        "ESTA PARALISADO.", // 354
+        "FOI ENVENENADO.", // 355
+        "RESISTIU.", // 356
+        ":", // 357
+        "SUBIU.", // 358
+        "CAIU.", // 359
+        "RECUPEROU MP.", // 360
+        "CONTRA-ATACA.", // 361
+        "COMBO", // 362
+        "GOLPES!", // 363
+        "O ATAQUE PERFURA.", // 364
+        "ESTA SANGRANDO.", // 365
+        "FOI NOCAUTEADO.", // 366
+        "FOI PEGO DE SURPRESA.", // 367
+        "ESTA DORMINDO PROFUNDAMENTE.", // 368
+        "ESTA CONGELADO POR COMPLETO.", // 369
+        "ESTA PARALISADO. NAO PODE SE MEXER.", // 370
+        "SE FERIU EM SUA CONFUSAO.", // 371
+        "SOFRE COM A QUEIMADURA.", // 372
+        "SOFRE COM O VENENO.", // 373
+        "ACORDOU.", // 374
+        "DESCONGELOU.", // 375
+        "PODE SE MEXER DE NOVO.", // 376
+        "NAO ESTA MAIS CONFUSO.", // 377
+        "RECUPEROU HP E MP.", // 378
+        "DEIXOU CAIR", // 379
+        "MAS SEUS ESPACOS DE FEITICO ESTAO CHEIOS.", // 380
+        "APRENDEU", // 381
         "", // 382
         "", // 383
         "", // 384
