@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The text table as the title screen draws it: the language row of the options switches the
+// The text table as the title screen and a battle draw it: the language row of the options switches the
 // game's text from English to Spanish to Portuguese, and the title menu follows.
 public class TextTests
 {
@@ -35,5 +35,31 @@ public class TextTests
         Pad.Press("UP"); // the cursor comes back on the options entry
         Pad.Press("A");
         Assert.Contains("QUAL E O SEU NOME?", EngineLoop.ScreenText());
+    }
+
+    // A wild battle in Spanish: the battle engine's messages come from the text table too.
+    [Fact]
+    public void ABattleSpeaksTheGamesLanguage()
+    {
+        Game.Start(Path.Combine(Path.GetTempPath(), "texttests-" + Guid.NewGuid().ToString("N")));
+        GameManager gm = GameManager.Instance;
+        gm.PRETITLE = false;
+        EngineLoop.Run(0.5f);
+        mapEngine.Instance.CURRENTMAP = 3;
+        mapEngine.Instance.buildMap();
+        gm.player.getStartingPoint();
+        gm.insertMonster(100, 30, false);
+        gm.player.updateStats();
+        gm.gameState = GAMESTATE.MAP;
+        gm.gameLanguage = "SPA";
+        gm.player.callBattle(12);
+        string seen = "";
+        for (int i = 0; i < 200 && battleEngine.Instance.currentState != battleEngine.BATTLESTATE.DECISION; i++) {
+            EngineLoop.Run(0.1f);
+            seen += EngineLoop.ScreenText() + "\n";
+        }
+        // The battle's text box wraps the message after the name.
+        Assert.Contains("UN " + gm.cpuTeam[0].name, seen);
+        Assert.Contains("APARECE.", seen);
     }
 }
