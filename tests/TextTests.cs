@@ -41,16 +41,8 @@ public class TextTests
     [Fact]
     public void ABattleSpeaksTheGamesLanguage()
     {
-        Game.Start(Path.Combine(Path.GetTempPath(), "texttests-" + Guid.NewGuid().ToString("N")));
+        OnMap.Start(3, 30);
         GameManager gm = GameManager.Instance;
-        gm.PRETITLE = false;
-        EngineLoop.Run(0.5f);
-        mapEngine.Instance.CURRENTMAP = 3;
-        mapEngine.Instance.buildMap();
-        gm.player.getStartingPoint();
-        gm.insertMonster(100, 30, false);
-        gm.player.updateStats();
-        gm.gameState = GAMESTATE.MAP;
         gm.gameLanguage = "SPA";
         gm.player.callBattle(12);
         string seen = "";
