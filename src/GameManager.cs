@@ -914,9 +914,8 @@ public partial class GameManager : MonoBehaviour
 
 	/// <summary>
 	/// Takes a used smith input out of the inventory. Item IDs map back to weapon IDs by the
-	/// offsets that buildSmithItems applies: 10..18 minus 10, and 24..34 minus 15. Item 14 is not
-	/// listed here, so its weapon is not removed. The listed material IDs are removed as items, and
-	/// anything else is left alone.
+	/// offsets that buildSmithItems applies: 10..18 minus 10, and 24..34 minus 15. The listed
+	/// material IDs are removed as items, and anything else is left alone.
 	/// </summary>
 	void smithRemoval (int select)
 	{
@@ -925,6 +924,7 @@ public partial class GameManager : MonoBehaviour
 		case 11:
 		case 12:
 		case 13:
+		case 14:
 		case 15:
 		case 16:
 		case 17:
@@ -969,6 +969,7 @@ public partial class GameManager : MonoBehaviour
 		case 11:
 		case 12:
 		case 13:
+		case 14:
 		case 15:
 		case 16:
 		case 17:
@@ -1003,6 +1004,7 @@ public partial class GameManager : MonoBehaviour
 		case 11:
 		case 12:
 		case 13:
+		case 14:
 		case 15:
 		case 16:
 		case 17:
