@@ -26,9 +26,8 @@ public class EncounterTests
         Assert.True(Math.Abs(start.x - player.x) + Math.Abs(start.y - player.y + GM.player.offset) >= 16);
         // The forest's first monster comes with a message; the chase waits until it is read.
         while (GM.textDisplay) Pad.Press("A");
-        for (int i = 0; i < 200 && GM.gameState != GAMESTATE.BATTLE; i++) EngineLoop.Run(0.1f);
+        OnMap.RunUntil(() => GM.gameState == GAMESTATE.BATTLE, 20);
 
-        Assert.Equal(GAMESTATE.BATTLE, GM.gameState);
         Assert.False(monsters[0]);
         Assert.Equal(player, GM.player.transform.position);
         Assert.Empty(EngineLoop.Errors);

@@ -29,4 +29,11 @@ static class OnMap
         GM.player.abletoMove = true;
         return folder;
     }
+
+    // Runs frames in 0.1 s slices until done holds, for at most the given seconds, and asserts it.
+    public static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += 0.1f) EngineLoop.Run(0.1f);
+        Xunit.Assert.True(done());
+    }
 }

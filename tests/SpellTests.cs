@@ -28,17 +28,11 @@ public class SpellTests
     static void StartBattle(int species, bool tough = false)
     {
         GM.player.callBattle(species);
-        RunUntil(() => Engine.currentState == battleEngine.BATTLESTATE.DECISION, 20);
+        OnMap.RunUntil(() => Engine.currentState == battleEngine.BATTLESTATE.DECISION, 20);
         if (tough) {
             Foe.stats["MAX HP"] = Foe.stats["HP"] = 1000;
             Foe.buff["EVA"] = -100;
         }
-    }
-
-    static void RunUntil(Func<bool> done, float seconds)
-    {
-        for (float t = 0; t < seconds && !done(); t += 0.1f) EngineLoop.Run(0.1f);
-        Assert.True(done());
     }
 
     static void Press(params string[] buttons)
@@ -48,7 +42,7 @@ public class SpellTests
 
     static void EndOfTurn()
     {
-        RunUntil(() => (Engine.currentState == battleEngine.BATTLESTATE.DECISION && !GM.textDisplay) || !GM.inBattle, 40);
+        OnMap.RunUntil(() => (Engine.currentState == battleEngine.BATTLESTATE.DECISION && !GM.textDisplay) || !GM.inBattle, 40);
     }
 
     // Wins wild battles by attacking until the lead knows the spell (a drop after a victory).
@@ -62,7 +56,7 @@ public class SpellTests
                 else if (Engine.textureMNG.SHOWSTATS) Press("A");
                 else EngineLoop.Run(0.5f);
             }
-            RunUntil(() => GM.player.abletoMove, 10);
+            OnMap.RunUntil(() => GM.player.abletoMove, 10);
         }
         Assert.Contains(Lead.getSpellSet(), s => s.ID == spellID);
     }
@@ -147,7 +141,7 @@ public class SpellTests
         Lead.stats["SPEED"] = 1000;
         int expected = Engine.damageCalc(Lead, Foe, 50, false) + 3 * Engine.damageCalc(Lead, Foe, 25, false);
         Press("A", "A", "A");
-        RunUntil(() => Engine.COMBOATTACK, 10);
+        OnMap.RunUntil(() => Engine.COMBOATTACK, 10);
         Press("A", "A", "A");
         EndOfTurn();
         Assert.Equal(1000 - expected, Foe.stats["HP"]);
