@@ -4445,8 +4445,8 @@ public partial class GameManager : MonoBehaviour
                     }
 
                     // Every map object is moved by (-32, 32), background objects are removed, and
-                    // every NPC other than type 265 is destroyed. Only the scene's own NPC is left
-                    // for the ending.
+                    // every NPC other than type 265 is destroyed. The scene's own NPC is left for
+                    // the ending, and so is the trigger 319 whose coroutine runs this event.
                     Vector3 screenRshift = new Vector3(-32, 32, 0);
                     GameObject[] wMAP = GameObject.FindGameObjectsWithTag("MAP");
                     for (int i = 0; i < wMAP.Length; i++)
@@ -4462,7 +4462,7 @@ public partial class GameManager : MonoBehaviour
                     for (int i = 0; i < wNPC.Length; i++)
                     { // Camera effect
                         GameObject t = wNPC[i];
-                        if (t.GetComponent<NPC>() != null && t.GetComponent<NPC>().ID != 265)
+                        if (t.GetComponent<NPC>() != null && t.GetComponent<NPC>().ID != 265 && t.GetComponent<NPC>().ID != 319)
                         {
                             Destroy(t);
                         }
@@ -4589,7 +4589,9 @@ public partial class GameManager : MonoBehaviour
                         // The team is cleared and one starting monster is added before LoadNG, so
                         // whatever LoadNG keeps is laid over a fresh team.
                         player.team.Clear();
-                        insertMonster(100, 1);
+                        insertMonster(100, 1, false);
+                        player.updateStats();
+                        player.team[0].stats["HP"] = player.team[0].stats["MAX HP"];
                         LoadNG();
                         player.getStartingPoint();
 

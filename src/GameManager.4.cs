@@ -536,7 +536,7 @@ public partial class GameManager : MonoBehaviour
 
         float remainder = 0;
 
-        while(EXP > 1)
+        while(EXP > 0)
         {
 
             if(expsound == false)

@@ -398,9 +398,6 @@ public partial class GameManager : MonoBehaviour
 					setQuestion (TEXTDB.getText (301) + " " + deleted.getName() + "?");
 					while (textDisplay)
 						yield return null;
-					// textDisplay is forced on here and cleared only on the cancel path; on the
-					// yes path, setandtype takes it over.
-					textDisplay = true;
 					if (ANSWER == 0) {
 						setandtype (TEXTDB.getText (302) + " " + deleted.getName() + ".");
 						while (Instance.textDisplay)

@@ -97,7 +97,6 @@ public partial class battleEngine : MonoBehaviour {
         }
         currentState = BATTLESTATE.INITIALIZER;
         if(team.All(m => m.hardStatus == status.OUT)) {
-            yield return say(team[0].name + " " + gm.TEXTDB.getText(328));
             gm.player.gameOver();
             // The game over fades to black in 1.25 s; the battle's leftovers go after that.
             yield return new WaitForSeconds(1.25f);

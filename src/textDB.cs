@@ -34,7 +34,7 @@ public class textDB : MonoBehaviour {
         "OUR WORK HERE IS DONE.", // 3
         "IT IS TIME FOR US TO GO.", // 4
         "FAREWELL, FRIEND.", // 5
-        "ERASE ALL SAVED DATA?", // 6
+        "ERASE ALL DATA?", // 6
         "ALL DATA HAS BEEN ERASED.", // 7
         "YOU PLACED THE RELIC ORB IN THE STATUE.", // 8
         "THE STATUE IS MISSING ITS ORB.", // 9
@@ -623,9 +623,9 @@ public class textDB : MonoBehaviour {
         "KEY ITEMS", // 592
         "CRAFTING", // 593
         "WEAPONS", // 594
-        "PRIMARY", // 595
-        "SECONDARY", // 596
-        "BODY", // 597
+        "BODY", // 595
+        "PRIMARY", // 596
+        "SECONDARY", // 597
         "BOOTS", // 598
         "SKILL TREE", // 599
         "TRAVEL TO:", // 600
@@ -657,7 +657,7 @@ public class textDB : MonoBehaviour {
         "NUESTRO TRABAJO AQUI HA TERMINADO.", // 3
         "ES HORA DE IRNOS.", // 4
         "ADIOS, AMIGO.", // 5
-        "BORRAR TODOS LOS DATOS?", // 6
+        "BORRAR LOS DATOS?", // 6
         "TODOS LOS DATOS FUERON BORRADOS.", // 7
         "COLOCASTE EL ORBE RELIQUIA EN LA ESTATUA.", // 8
         "A LA ESTATUA LE FALTA SU ORBE.", // 9
@@ -1246,9 +1246,9 @@ public class textDB : MonoBehaviour {
         "CLAVES", // 592
         "MATERIAL", // 593
         "ARMAS", // 594
-        "PRIMARIA", // 595
-        "SECUNDARIA", // 596
-        "CUERPO", // 597
+        "CUERPO", // 595
+        "PRIMARIA", // 596
+        "SECUNDARIA", // 597
         "BOTAS", // 598
         "HABILIDADES", // 599
         "VIAJAR A:", // 600
@@ -1279,7 +1279,7 @@ public class textDB : MonoBehaviour {
         "NOSSO TRABALHO AQUI TERMINOU.", // 3
         "E HORA DE IRMOS.", // 4
         "ADEUS, AMIGO.", // 5
-        "APAGAR TODOS OS DADOS?", // 6
+        "APAGAR OS DADOS?", // 6
         "TODOS OS DADOS FORAM APAGADOS.", // 7
         "VOCE COLOCOU O ORBE RELIQUIA NA ESTATUA.", // 8
         "FALTA O ORBE DA ESTATUA.", // 9
@@ -1868,9 +1868,9 @@ public class textDB : MonoBehaviour {
         "CHAVES", // 592
         "MATERIAL", // 593
         "ARMAS", // 594
-        "PRIMARIA", // 595
-        "SECUNDARIA", // 596
-        "CORPO", // 597
+        "CORPO", // 595
+        "PRIMARIA", // 596
+        "SECUNDARIA", // 597
         "BOTAS", // 598
         "HABILIDADES", // 599
         "VIAJAR PARA:", // 600

@@ -2126,9 +2126,10 @@ public partial class textureManagement : MonoBehaviour {
 			}
 		}
 	// This is the generic dialogue box for the states whose own text box has not already been
-	// drawn above. On the map it uses two bottom lines with no background.
+	// drawn above. On the map it uses two bottom lines with no background, except for a yes/no
+	// question, whose three lines match the answer bullets.
 	if(GameManager.Instance.textDisplay  && GameManager.Instance.gameState != GAMESTATE.BATTLE && GameManager.Instance.gameState != GAMESTATE.TITLE_MENU && GameManager.Instance.gameState != GAMESTATE.SHOP && GameManager.Instance.gameState != GAMESTATE.BLACKSMITH){
-		if(GameManager.Instance.gameState == GAMESTATE.MAP){
+		if(GameManager.Instance.gameState == GAMESTATE.MAP && !GameManager.Instance.ynDisplay){
 			battleHexis.normal.textColor = Color.white;
 			GUI.Box(new Rect(21 * GameSize + dynamicX, 129 * GameSize + dynamicY, 118 * GameSize, 6 * GameSize), textLines[0], battleHexis); 
 			GUI.Box(new Rect(21 * GameSize + dynamicX, 137 * GameSize + dynamicY, 118 * GameSize, 6 * GameSize), textLines[1], battleHexis); 

@@ -53,13 +53,6 @@ public static class SceneBuilder
             buttons[i].SetActive(false);
         }
 
-        var soundObj = Root("SoundEngine");
-        soundObj.AddComponent<AudioSource>(); // music
-        soundObj.AddComponent<AudioSource>(); // effects
-        var sound = soundObj.AddComponent<SoundEngine>();
-        sound.SoundTrack = Clips("track", Tracks);
-        sound.SoundFX = Clips("sfx", Effects);
-
         var gmObj = Root("GameManager");
         var gm = gmObj.AddComponent<GameManager>();
         gm.TEXTDB = gmObj.AddComponent<textDB>();
@@ -68,6 +61,15 @@ public static class SceneBuilder
         gm.writer = writer;
         gm.gameCanvas = canvasObj.AddComponent<Canvas>();
         gm.buttons = buttons;
+
+        // After GameManager, so SoundEngine.Start puts on its sources the volumes that
+        // GameManager.Start has read from the options file.
+        var soundObj = Root("SoundEngine");
+        soundObj.AddComponent<AudioSource>(); // music
+        soundObj.AddComponent<AudioSource>(); // effects
+        var sound = soundObj.AddComponent<SoundEngine>();
+        sound.SoundTrack = Clips("track", Tracks);
+        sound.SoundFX = Clips("sfx", Effects);
 
         var menu = Root("mainMenu").AddComponent<mainMenu>();
 
