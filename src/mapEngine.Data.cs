@@ -9,6 +9,21 @@ public partial class mapEngine
     private const int GROUND = 3;
 
     /// <summary>
+    /// Floor value of a closed cell that a puzzle opens: tile 0, outside passableTerrain, as off the map.
+    /// </summary>
+    private const int WALL = 1;
+
+    /// <summary>
+    /// Floor values of the tiles read when faced from below: a sign (tile 1) and a camp to save at (tile 34).
+    /// </summary>
+    private const int SIGN = 2, CAMP = 35;
+
+    /// <summary>
+    /// Floor value of the ice floor the player slides on (tile 116).
+    /// </summary>
+    private const int ICE = 117;
+
+    /// <summary>
     /// Loads the map data held by the class; Awake calls it, so it is there before any Start reads
     /// it. Map n has ID n, and its floor holds tile index + 1 and its overWorld NPC prefab index +
     /// 257 (0 is an empty cell on both layers). Each map's overWorld objects get their tags in
@@ -156,6 +171,34 @@ public partial class mapEngine
             triples[i * 3 + 2] = values[i];
         }
         return triples;
+    }
+
+    /// <summary>
+    /// (row, col, value) triples for every cell of a block of rows x cols cells from (row, col).
+    /// </summary>
+    private static int[] fill(int row, int col, int rows, int cols, int value)
+    {
+        int[] triples = new int[rows * cols * 3];
+        for (int i = 0; i < rows * cols; i++)
+        {
+            triples[i * 3] = row + i / cols;
+            triples[i * 3 + 1] = col + i % cols;
+            triples[i * 3 + 2] = value;
+        }
+        return triples;
+    }
+
+    /// <summary>
+    /// The triples of all parts one after another, for a map's cells.
+    /// </summary>
+    private static int[] join(params int[][] parts)
+    {
+        ArrayList all = new ArrayList();
+        foreach (int[] part in parts)
+        {
+            all.AddRange(part);
+        }
+        return (int[])all.ToArray(typeof(int));
     }
 
     /// <summary>
