@@ -65,9 +65,11 @@ public class BattleTests
     public void WildBattleIsWonByAttackingWithExpLevelUpAndGold()
     {
         NewGame(3, 30);
-        Lead.currentExp = Lead.EXPtoNextLvl - 2;
         int level = Lead.level, money = GM.player.money;
         StartBattle(12);
+        // A win that fills the bar to its last point levels up.
+        GM.cpuTeam[0].expYield = 1;
+        Lead.currentExp = Lead.EXPtoNextLvl - 1;
         bool statsShown = false;
         Assert.True(FightToTheEnd(ref statsShown));
         Assert.True(statsShown);
