@@ -97,6 +97,14 @@ public partial class battleEngine : MonoBehaviour {
         }
         currentState = BATTLESTATE.INITIALIZER;
         if(team.All(m => m.hardStatus == status.OUT)) {
+            // The rival's battle on the first map is no game over: the player lies out on the map
+            // and event 278 plays the scene after a lost fight (state 0).
+            if(battleID == 26501) {
+                gm.player.out_AnimToggle();
+                StartCoroutine(leaveBattle(false));
+                gm.StartCoroutine(gm.specialAction(278, 0, 0));
+                yield break;
+            }
             gm.player.gameOver();
             // The game over fades to black in 1.25 s; the battle's leftovers go after that.
             yield return new WaitForSeconds(1.25f);
@@ -125,7 +133,7 @@ public partial class battleEngine : MonoBehaviour {
         }
         // A story battle returns to the event that called it: the NPC whose ID is battleID / 100 runs its
         // event again with the next state. Not so the mimic chests (10000, 10001), events 281 and 318, which
-        // do not wait for the battle, and 26501, which has no return step.
+        // do not wait for the battle, and the rival's battle 26501, which goes on in event 278 (state 1).
         NPC caller = null;
         if(isFeral && battleID % 100 == 0 && battleID != 10000 && battleID != 28100 && battleID != 31800) {
             foreach(GameObject o in GameObject.FindGameObjectsWithTag("NPC")) {
@@ -134,10 +142,13 @@ public partial class battleEngine : MonoBehaviour {
                 }
             }
         }
-        StartCoroutine(leaveBattle(caller == null));
+        StartCoroutine(leaveBattle(caller == null && battleID != 26501));
         if(caller != null) {
             caller.state++;
             caller.interact();
+        }
+        if(battleID == 26501) {
+            gm.StartCoroutine(gm.specialAction(278, 1, 0));
         }
     }
 

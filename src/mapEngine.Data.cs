@@ -32,9 +32,10 @@ public partial class mapEngine
     private void loadMapData()
     {
         // The terrain the player may enter: NPC.cs's default list without tile 0, because
-        // coordinateCheck answers 0 for every cell left of or above the map.
+        // coordinateCheck answers 0 for every cell left of or above the map, and with tile 187, the
+        // bridge that map 22's puzzle lays.
         passableTerrain = new ArrayList { 2, 6, 7, 8, 12, 16, 17, 22, 23, 24, 25, 32, 33, 48, 49, 51, 63, 65, 67, 69,
-            71, 83, 97, 98, 99, 100, 114, 115, 116, 129, 130, 131, 132, 147, 164, 232, 233, 248, 249 };
+            71, 83, 97, 98, 99, 100, 114, 115, 116, 129, 130, 131, 132, 147, 164, 187, 232, 233, 248, 249 };
         // The hook travels over every tile the player can stand on.
         hookshotTerrain = new ArrayList(passableTerrain);
         // Empty cells, hidden triggers, warp pads, eagle pads, NG+ tiles, melted ice and the map 0

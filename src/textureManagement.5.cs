@@ -2126,10 +2126,11 @@ public partial class textureManagement : MonoBehaviour {
 			}
 		}
 	// This is the generic dialogue box for the states whose own text box has not already been
-	// drawn above. On the map it uses two bottom lines with no background, except for a yes/no
-	// question, whose three lines match the answer bullets.
+	// drawn above. On the map it uses two bottom lines with no background while the third line is
+	// empty; a text or sign of three lines, and a yes/no question (whose answers fill lines 1 and
+	// 2 and match the bullets), use the three-line box.
 	if(GameManager.Instance.textDisplay  && GameManager.Instance.gameState != GAMESTATE.BATTLE && GameManager.Instance.gameState != GAMESTATE.TITLE_MENU && GameManager.Instance.gameState != GAMESTATE.SHOP && GameManager.Instance.gameState != GAMESTATE.BLACKSMITH){
-		if(GameManager.Instance.gameState == GAMESTATE.MAP && !GameManager.Instance.ynDisplay){
+		if(GameManager.Instance.gameState == GAMESTATE.MAP && string.IsNullOrEmpty(textLines[2])){
 			battleHexis.normal.textColor = Color.white;
 			GUI.Box(new Rect(21 * GameSize + dynamicX, 129 * GameSize + dynamicY, 118 * GameSize, 6 * GameSize), textLines[0], battleHexis); 
 			GUI.Box(new Rect(21 * GameSize + dynamicX, 137 * GameSize + dynamicY, 118 * GameSize, 6 * GameSize), textLines[1], battleHexis); 

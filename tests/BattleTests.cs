@@ -116,6 +116,24 @@ public class BattleTests
         Assert.True(mapEngine.Instance.getPuzzle(4));
     }
 
+    // The rival's battle on the first map, lost, is no game over: event 278 heals the hero and opens the way on.
+    [Fact]
+    public void TheRivalsBattleLostGoesOnInItsScene()
+    {
+        NewGame(3, 1);
+        GM.player.warpPlayer(69, 14);
+        Pad.Press("UP");
+        for (int i = 0; i < 20 && !GM.inBattle; i++) { if (GM.textDisplay) Pad.Press("A"); else Run(0.5f); }
+        Lead.stats["HP"] = 1;
+        bool statsShown = false;
+        Assert.True(FightToTheEnd(ref statsShown));
+        for (int i = 0; i < 60 && !(mapEngine.Instance.getPuzzle(0) && GM.player.abletoMove); i++) { if (GM.textDisplay) Pad.Press("A"); else Run(0.5f); }
+        Assert.True(mapEngine.Instance.getPuzzle(0));
+        Assert.Equal(3, mapEngine.Instance.CURRENTMAP);
+        Assert.Equal(Lead.stats["MAX HP"], Lead.stats["HP"]);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
     // The commands act by priority, then speed: a slow attacker acts after the enemy, a defender first.
     [Fact]
     public void TurnOrderIsPriorityThenSpeed()

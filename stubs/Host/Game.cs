@@ -32,18 +32,42 @@ public static class Pad
     // press for 0.25 s).
     public static void Press(string button)
     {
+        Down(button);
+        if (Array.IndexOf(Held, button) >= 0) {
+            EngineLoop.Run(Tap);
+            Up(button);
+        }
+        EngineLoop.Run(0.3f);
+    }
+
+    // The buttons that stay down until the finger lifts; the others act on the press alone.
+    public static readonly string[] Held = { "UP", "DOWN", "LEFT", "RIGHT", "A" };
+
+    public static void Down(string button)
+    {
         var input = Input_Manager.Instance;
         switch (button) {
-            case "UP": input.onPointerDown_UP(); EngineLoop.Run(Tap); input.onPointerUp_UP(); break;
-            case "DOWN": input.onPointerDown_DOWN(); EngineLoop.Run(Tap); input.onPointerUp_DOWN(); break;
-            case "LEFT": input.onPointerDown_LEFT(); EngineLoop.Run(Tap); input.onPointerUp_LEFT(); break;
-            case "RIGHT": input.onPointerDown_RIGHT(); EngineLoop.Run(Tap); input.onPointerUp_Right(); break;
-            case "A": input.onPointerDown_A(); EngineLoop.Run(Tap); input.onPointerUp_A(); break;
+            case "UP": input.onPointerDown_UP(); break;
+            case "DOWN": input.onPointerDown_DOWN(); break;
+            case "LEFT": input.onPointerDown_LEFT(); break;
+            case "RIGHT": input.onPointerDown_RIGHT(); break;
+            case "A": input.onPointerDown_A(); break;
             case "BACK": input.RETURN(); break;
             case "START": input.START(); break;
             case "SELECT": input.SELECT(); break;
             default: throw new ArgumentException("no such button: " + button);
         }
-        EngineLoop.Run(0.3f);
+    }
+
+    public static void Up(string button)
+    {
+        var input = Input_Manager.Instance;
+        switch (button) {
+            case "UP": input.onPointerUp_UP(); break;
+            case "DOWN": input.onPointerUp_DOWN(); break;
+            case "LEFT": input.onPointerUp_LEFT(); break;
+            case "RIGHT": input.onPointerUp_Right(); break;
+            case "A": input.onPointerUp_A(); break;
+        }
     }
 }

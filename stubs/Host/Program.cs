@@ -1,7 +1,8 @@
 // Stands in for the Unity player: runs the game's scene (SceneBuilder) and reads pad buttons from
 // standard input. Usage: Host [data folder]  (or the environment variable GAME_DATA; else the
 // engine stand-in's default folder). Each line: a button (UP, DOWN, LEFT, RIGHT, A, BACK, START,
-// SELECT) or WAIT seconds; after each line the text drawn on screen is printed, top to bottom,
+// SELECT), HOLD and a button (kept down until the next line, as a finger resting on it: a sign
+// reads while A is held) or WAIT seconds; after each line the text drawn on screen is printed, top to bottom,
 // then a line "---- " with the game's state (on a map: the map and the player's cell). The game's log (Debug.Log, print, errors) goes to
 // Player.log in the data folder, as a Unity player's does. The game's Application.Quit ends the
 // program.
@@ -20,16 +21,25 @@ public static class Program
         Game.Start(folder);
         EngineLoop.Run(6f);
         Show();
-        string line;
+        string line, held = null;
         while ((line = Console.ReadLine()) != null) {
             var word = line.Trim().ToUpperInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (word.Length == 0) continue;
+            if (held != null) {
+                Pad.Up(held);
+                held = null;
+            }
             if (word[0] == "WAIT" && word.Length == 2 && float.TryParse(word[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
                 EngineLoop.Run(seconds);
             else if (Array.IndexOf(Pad.Buttons, word[0]) >= 0 && word.Length == 1)
                 Pad.Press(word[0]);
+            else if (word[0] == "HOLD" && word.Length == 2 && Array.IndexOf(Pad.Held, word[1]) >= 0) {
+                held = word[1];
+                Pad.Down(held);
+                EngineLoop.Run(0.3f);
+            }
             else {
-                Console.WriteLine("? " + line.Trim() + "  (buttons: " + string.Join(" ", Pad.Buttons) + "; WAIT seconds)");
+                Console.WriteLine("? " + line.Trim() + "  (buttons: " + string.Join(" ", Pad.Buttons) + "; HOLD button; WAIT seconds)");
                 continue;
             }
             Show();
