@@ -99,19 +99,48 @@ public partial class mapEngine
             // Map 23: its floor loop reads tags 0 and 27; tag 15 sits on the lock at cell 1147.
             map(23, "ROOM 2", true, 90, 33, 5, new int[] { 32, 87, GROUND }, line(10, 62, 1, ids(15, 273, 0, 268, 14, 259)),
                 at(12, 67, 286), line(14, 62, 1, ids(12, 286)), at(28, 65, 262)),
-            map(24, "FOREST TWO", false, 70, 32, 5, new int[] { 2, 69, GROUND, 3, 69, GROUND, 31, 2, GROUND, 31, 3, GROUND },
-                line(10, 20, 2, ids(24, 268, 1, 283, 18, 283, 23, 283, 13, 275, 19, 275, 22, 275))),
+            // Map 24: chest tags 13, 22 and 19 (puzzles 0-2) stand below the cells they are opened
+            // from, in the screens openChest rewards: (1,2), (0,3) and (2,3); 283 at tags 1, 18, 23.
+            // The sign (any sign here reads TARTARUS GATES) stands beside the stairs down at (25, 17).
+            map(24, "FOREST TWO", false, 70, 32, 5, new int[] { 2, 69, GROUND, 3, 69, GROUND, 31, 2, GROUND, 31, 3, GROUND,
+                24, 18, SIGN },
+                line(10, 20, 2, ids(13, 268, 1, 283)), at(18, 15, 275), line(22, 30, 2, ids(5, 268, 4, 283)), at(26, 25, 275),
+                line(26, 40, 2, 268, 268), at(28, 5, 275), at(28, 40, 283)),
             // Map 25: tags 0-27 (slot 33 is built later); 4-9 take tile sprites, 25 and 26 are unlit fires.
-            map(25, "ROOM 1", false, 52, 40, 10, null,
-                line(32, 12, 1, ids(28, 273, 1, 275, 4, 302, 5, 302, 6, 302, 7, 302, 8, 302, 9, 302, 12, 286, 14, 286, 15, 286,
-                    18, 275, 27, 275))),
-            map(26, "ROOM 8", true, 15, 22, 5, null, at(7, 8, 302)),
-            map(27, "ROOM 5", false, 50, 40, 5, null,
-                line(36, 12, 1, ids(20, 273, 1, 275, 3, 286, 4, 286, 5, 302, 6, 302, 8, 302, 10, 275, 14, 286, 15, 286)),
-                at(36, 33, 262)),
-            map(28, "ROOM 10", true, 90, 44, 10, new int[] { 43, 22, GROUND }, line(7, 32, 1, ids(9, 316)),
-                line(8, 42, 2, 259, 259), at(42, 20, 262)),
-            map(29, "MAP 29", true, 15, 22, 1, null),
+            // Chests: tag 1 the lantern, opened from screen (3,0); 18 from (2,2); 27 from (0,4). The 302
+            // pairs 4/5, 6/7, 8/9 each share a screen, as a push moves the first two 302s of the screen.
+            // Puzzles: fire pot 16 pushed left onto (18, 15) opens 848/900; 302 tag 4 pushed left onto
+            // (11, 7) opens 423/475; fire pot 17 pushed left onto (20, 24) opens 857/909; fire 26 lit opens
+            // 1261/1313. Pots lock after one push, so each starts one cell from its target.
+            map(25, "ROOM 1", false, 52, 40, 10, join(fill(16, 16, 2, 1, WALL), fill(24, 13, 2, 1, WALL), fill(8, 7, 2, 1, WALL),
+                fill(16, 25, 2, 1, WALL)),
+                line(3, 33, 2, 273, 275, 273), at(5, 20, 273), at(11, 8, 302), at(13, 4, 302), at(14, 15, 302), at(14, 18, 302),
+                at(15, 42, 302), at(15, 46, 302), line(17, 30, 2, 273, 273, 286, 273, 286, 286), at(18, 16, 273), at(20, 25, 273),
+                at(22, 22, 275), line(24, 36, 2, ids(7, 273)), at(27, 15, 273), at(36, 5, 275)),
+            // Map 26: the 302 at (7, 8) pushed up twice onto (5, 8) opens the stairs at (2, 8); its partner
+            // at (7, 4) moves down. The build lays tile 130 on (2, 8) until then; the data holds the open
+            // tile 33 that the puzzle lays, for builds after it is solved.
+            map(26, "ROOM 8", true, 15, 22, 5, new int[] { 2, 8, 34 }, at(7, 4, 302), at(7, 8, 302)),
+            // Map 27: chest tags 1 (screen (0,0)) and 10 (screen (1,2)), the mimic chest tag 3 (screen
+            // (3,0)); the 302 pairs 5/6 and 7/8 (tile sprites) each share a screen. The warp pad to map 29
+            // stands in a closed 3x3 block that the cannon at (36, 28) clears when lit with the lantern
+            // (found on map 25, the only way here), so the cannon opens the way on to maps 29 and 28.
+            map(27, "ROOM 5", false, 50, 40, 5, fill(35, 32, 3, 3, WALL),
+                at(2, 3, 273), at(3, 5, 275), at(3, 20, 273), at(3, 35, 275), at(5, 40, 286), at(10, 3, 302), at(10, 6, 302),
+                at(12, 33, 302), at(12, 36, 302), line(20, 13, 2, 273, 275, 273), line(36, 12, 1, ids(8, 273, 2, 286, 3, 286)),
+                at(36, 28, 304), at(36, 33, 262)),
+            // Map 28: the ice blocks (316) stand in their targets' screens and slide over ICE onto them:
+            // (20, 10) up onto (16, 10); (30, 77) up onto (26, 77); (40, 1-4) up onto (37, 1-4), opening
+            // 2973/3063; (36, 21) left onto (36, 17) and (36, 23) right onto (36, 27), opening 2992/3082.
+            // Tags 9 and 10 (objNPC[9], [10]) are the orb statues beside the start, after tag 8, the
+            // warp pad; their orbs open 1027/1117 towards the bone at (2, 37).
+            map(28, "ROOM 10", true, 90, 44, 10, join(at(43, 22, GROUND), fill(17, 10, 3, 2, ICE), fill(27, 77, 3, 1, ICE),
+                fill(38, 1, 2, 4, ICE), fill(36, 18, 1, 3, ICE), fill(36, 24, 1, 3, ICE), fill(33, 3, 2, 1, WALL),
+                fill(33, 22, 2, 1, WALL), fill(11, 37, 2, 1, WALL)),
+                at(20, 10, 316), at(30, 77, 316), at(36, 21, 316), at(36, 23, 316), line(40, 1, 1, ids(4, 316)),
+                at(42, 20, 262), at(42, 21, 259), at(42, 23, 259)),
+            // Map 29: the camp stands just above the start point (16, 7).
+            map(29, "MAP 29", true, 15, 22, 1, new int[] { 15, 7, CAMP }),
         };
     }
 
