@@ -52,12 +52,18 @@ public partial class mapEngine
         ALL_MAPS = new Map[30]
         {
             map(0, "HUB", true, 15, 44, 1, null, at(7, 4, 319), at(41, 7, 262)),
-            map(1, "BONFIRE CAMP", false, 40, 80, 2, null, line(10, 10, 2, 261, 261, 261), line(20, 10, 1, 261, 261, 261, 261),
-                at(28, 23, 262), line(69, 24, 1, 261, 261)),
+            // Map 1: setSign reads its signs by the player's screen, one in each of (2, 3), (3, 4) and (2, 6).
+            map(1, "BONFIRE CAMP", false, 40, 80, 2, new int[] { 24, 25, SIGN, 32, 34, SIGN, 48, 24, SIGN },
+                line(10, 10, 2, 261, 261, 261), line(20, 10, 1, 261, 261, 261, 261), at(28, 23, 262), line(69, 24, 1, 261, 261)),
+            // Map 2: the camp stands above the start point (14, 14); setSign reads the player's row, 13 or 20.
+            // Tags 0-16 keep their order: 283 at 0 and 1, 268 at 9, 271 at 6 and 7, 310/311 at 8 and 11-13 and
+            // the dog at 14 speak at their tags; the others are 270 and 272, which speak at any tag here.
             map(2, "TOWN", false, 50, 32, 4, new int[] { 31, 14, GROUND, 31, 15, GROUND, 31, 37, GROUND, 9, 33, 73, 9, 34, 73,
-                9, 35, 73, 9, 36, 73, 12, 33, 73, 12, 34, 73, 12, 35, 73 },
-                line(17, 2, 3, 283, 283, 268, 268, 268, 268, 271, 271, 310), line(25, 2, 3, 268, 268, 311, 310, 311, 269, 268, 268)),
-            map(3, "FOREST", false, 30, 96, 3, null),
+                9, 35, 73, 9, 36, 73, 12, 33, 73, 12, 34, 73, 12, 35, 73, 13, 14, CAMP, 12, 12, SIGN, 19, 16, SIGN },
+                line(17, 2, 3, 283, 283, 270, 272, 270, 272, 271, 271, 310), line(25, 2, 3, 268, 270, 311, 310, 311, 269, 272, 270)),
+            // Map 3: beside the start point (93, 4), where every new game begins, a sign at (92, 3) and the food
+            // offer (tile 172, event 9) at (92, 5).
+            map(3, "FOREST", false, 30, 96, 3, new int[] { 92, 3, SIGN, 92, 5, 173 }),
             map(4, "MAP 4", true, 15, 11, 1, new int[] { 10, 7, GROUND }),
             // Map 5: tag 28 must be the last object (its build moves it to slot 29 and fills 28-32).
             map(5, "WOODWRKSHP", true, 30, 77, 7, new int[] { 57, 29, GROUND }, at(5, 20, 263), line(10, 5, 1, 261, 261, 261, 261),
@@ -71,14 +77,18 @@ public partial class mapEngine
                 at(21, 16, 286), at(23, 40, 275), line(30, 16, 2, ids(7, 286)), at(36, 17, 275)),
             map(7, "MAYORHOUSE", true, 15, 22, 2, null, at(7, 7, 286)),
             map(8, "RESHALL", false, 10, 8, 1, new int[] { 7, 4, GROUND }, line(1, 1, 2, 286, 273, 286, 273)),
-            map(9, "DUNGEON 1", false, 60, 40, 4, new int[] { 10, 59, GROUND, 11, 59, GROUND },
+            // Map 9: the camp stands above the start point (4, 47); a sign in each of the screens (2, 1) and (2, 4).
+            map(9, "DUNGEON 1", false, 60, 40, 4, new int[] { 10, 59, GROUND, 11, 59, GROUND, 3, 47, CAMP, 12, 25, SIGN,
+                34, 22, SIGN },
                 at(2, 26, 275), at(12, 32, 275), at(21, 53, 275), at(26, 51, 275)),
             // Map 10: six objects (tags 0-5), since its warp pad takes slot 6 before the loop.
             map(10, "SH: DESKS", false, 30, 41, 3, null, at(1, 14, 275), at(9, 4, 275), at(27, 11, 257), at(27, 13, 257),
                 at(28, 15, 257), at(29, 14, 257)),
             map(11, "SH", true, 15, 33, 1, new int[] { 28, 14, GROUND, 29, 14, GROUND }),
-            map(12, "BEACH HOUSE", true, 15, 33, 1, new int[] { 32, 7, GROUND }, line(10, 3, 1, 283, 268, 283, 268, 283, 283, 268, 268)),
-            map(13, "GASTCAVE", true, 75, 33, 5, new int[] { 28, 74, GROUND, 29, 74, GROUND }, at(5, 5, 262)),
+            // Map 12: tag 1 is 280, talked to from above; it solves puzzle 0, and tags 0 and 2 step aside for it.
+            map(12, "BEACH HOUSE", true, 15, 33, 1, new int[] { 32, 7, GROUND }, line(10, 3, 1, 283, 280, 283, 268, 283, 283, 268, 268)),
+            // Map 13: the camp stands above the start point (5, 7).
+            map(13, "GASTCAVE", true, 75, 33, 5, new int[] { 28, 74, GROUND, 29, 74, GROUND, 4, 7, CAMP }, at(5, 5, 262)),
             // Map 14: tags up to 103 (104-106 are chests built later), the build reads tag 89.
             map(14, "DUNGEON 4", true, 60, 77, 16, null,
                 rows(2, 16, 2, 21, ids(101, 286, 6, 276, 7, 276, 8, 273, 9, 273, 10, 273, 11, 273, 12, 273, 13, 275, 14, 273, 18, 273,

@@ -24,19 +24,22 @@ public class MapTests
     [Fact]
     public void TheTownsNorthExitLeadsIntoTheForestAndBack()
     {
+        // The camp stands above the start point, so the walk goes up column 15.
         OnMap.Start(2);
         Assert.Equal((14, 14), Cell);
+        Step("RIGHT");
+        Assert.Equal((14, 15), Cell);
         for (int row = 13; row >= 0; row--) {
             Step("UP");
-            Assert.Equal((row, 14), Cell);
+            Assert.Equal((row, 15), Cell);
         }
         Step("UP");
         Assert.Equal(3, Map.CURRENTMAP);
-        Assert.Equal((31, 14), Cell);
-        Assert.Equal(new Vector3(14 * 16, -31 * 16 + 4, 0), Player.transform.position);
+        Assert.Equal((31, 15), Cell);
+        Assert.Equal(new Vector3(15 * 16, -31 * 16 + 4, 0), Player.transform.position);
         Step("DOWN");
         Assert.Equal(2, Map.CURRENTMAP);
-        Assert.Equal((0, 14), Cell);
+        Assert.Equal((0, 15), Cell);
         Assert.Empty(EngineLoop.Errors);
     }
 
