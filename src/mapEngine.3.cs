@@ -852,7 +852,7 @@ public partial class mapEngine : MonoBehaviour
 			case 18:
 				if(getPuzzle(3))
 				{
-					getNPC(72).GetComponent<NPC>().transportNPC(30, 42);
+					getNPC(72).GetComponent<NPC>().transportNPC(-30, 42);
 					getNPC(72).GetComponent<NPC>().state = 1;
 				}
 				if(getPuzzle(4))

@@ -88,17 +88,37 @@ public partial class mapEngine
             map(16, "BEACH", false, 40, 64, 5, null, line(30, 2, 2, ids(7, 286, 0, 307, 2, 275, 6, 275))),
             map(17, "CASTLE TO DOCKS", false, 70, 48, 5, new int[] { 47, 14, GROUND },
                 line(20, 2, 3, ids(19, 258, 6, 275, 8, 286, 9, 286, 13, 286, 14, 286, 16, 286, 17, 286, 18, 275))),
-            // Map 18: tags 0-104 (the build moves 76, 81, 87, 92 and 104); 111 and 120-125 are built later.
-            map(18, "ROOM 4", true, 90, 66, 15, null,
-                rows(2, 1, 2, 44, ids(105, 286, 38, 273, 62, 273, 65, 273, 84, 273, 86, 273, 88, 273, 91, 273, 50, 306, 83, 306,
-                    94, 306, 72, 308, 95, 308, 99, 308, 82, 275))),
-            map(19, "VOLCANO", true, 45, 55, 5, null, line(30, 10, 2, ids(12, 286, 4, 275, 11, 275))),
-            map(20, "INNER VOLCANO", false, 30, 32, 5, null, at(10, 10, 275), at(30, 26, 262)),
-            map(21, "HOUSE 3", true, 15, 22, 1, null, at(12, 10, 268)),
-            map(22, "ROOM 3", true, 75, 33, 5, new int[] { 32, 7, GROUND }, line(20, 10, 2, 273, 273)),
-            // Map 23: its floor loop reads tags 0 and 27; tag 15 sits on the lock at cell 1147.
-            map(23, "ROOM 2", true, 90, 33, 5, new int[] { 32, 87, GROUND }, line(10, 62, 1, ids(15, 273, 0, 268, 14, 259)),
-                at(12, 67, 286), line(14, 62, 1, ids(12, 286)), at(28, 65, 262)),
+            // Map 18: tags 0-104 in row-major order (the build moves 76, 81, 87, 92 and 104, each onto a free cell;
+            // 111 and 120-125 are built later). Tag 9 is the lit start of the path of 300 tiles (tags 9-18) in screen
+            // (2,1) that builds the key chest (16,37); Iida (72) walks from (27,44) to (30,42); 72 and 99 give the
+            // keys for the key chests 50, 83, 94; 82 is the Sea Hook chest, opened from screen (3,3). The screens
+            // reset on leaving hold only what the reset rebuilds: 9-18, fire 65, 72, 92, and in (5,5) puzzle 8 and
+            // its statue 104: a 258 pushed RIGHT and the 302 at (59,79) pushed LEFT solve it. The other fires stand
+            // outside them.
+            map(18, "ROOM 4", true, 90, 66, 15, null, line(2, 1, 2, ids(9, 286)), line(13, 33, 1, ids(5, 300)),
+                line(14, 33, 1, ids(5, 300)), rows(17, 46, 2, 22, ids(44, 286, 19, 273, 31, 306, 43, 273)),
+                line(23, 16, 2, 286, 286, 273), line(25, 46, 2, ids(6, 286)), at(27, 44, 308), line(29, 46, 2, ids(9, 286)),
+                at(35, 50, 275), at(35, 54, 306), line(37, 46, 2, ids(8, 286, 0, 273, 2, 273, 4, 273, 7, 273)), at(46, 70, 286),
+                line(48, 32, 2, ids(7, 286, 1, 306, 2, 308, 6, 308)), at(59, 79, 302), at(60, 76, 258), at(61, 78, 258),
+                at(62, 77, 302), at(63, 84, 286)),
+            // Map 19: chest tag 4 is opened from screen (0,3), chest tag 11 from screen (2,3).
+            map(19, "VOLCANO", true, 45, 55, 5, null, line(36, 2, 3, ids(12, 286, 4, 275, 11, 275))),
+            // Map 20: no more than 8 objects (its chest's event builds the chaser in slot 8 at (2,15)); the chest
+            // (tag 0) is opened from (2,13), then the player steps left and the chaser runs down past it.
+            map(20, "INNER VOLCANO", false, 30, 32, 5, new int[] { 29, 24, SIGN }, at(3, 13, 275), at(30, 26, 262)),
+            // Map 21: the camp above the start point (16,7).
+            map(21, "HOUSE 3", true, 15, 22, 1, new int[] { 15, 7, CAMP, 15, 10, SIGN }, at(12, 10, 268)),
+            // Map 22: the bridge (9,36)-(9,38) is closed until the 302 at (4,36) is pushed LEFT (its partner goes
+            // from (5,39) to (5,40)) and the 258 at (2,37) DOWN, in screen (2,0); cell 263 (3,38) stays empty, and
+            // the fires are tags 0 and 1, the ones its reset lights again.
+            map(22, "ROOM 3", true, 75, 33, 5, join(new int[] { 32, 7, GROUND, 30, 5, SIGN }, fill(9, 36, 1, 3, WALL)),
+                at(1, 32, 273), at(1, 43, 273), at(2, 37, 258), at(2, 40, 258), at(4, 36, 302), at(5, 39, 302)),
+            // Map 23: tag 0 (268) waits behind the lock (12,67), where tag 15 (314) stands between two orb statues;
+            // tag 27 is flipped. The chests that openChest names stand in screens (2,0), (2,1), (2,2).
+            map(23, "ROOM 2", true, 90, 33, 5, new int[] { 32, 87, GROUND, 12, 67, WALL, 12, 7, SIGN, 25, 3, SIGN, 27, 7, SIGN,
+                25, 11, SIGN }, at(9, 67, 268), at(10, 40, 275), line(11, 60, 1, ids(6, 273)), line(11, 69, 1, ids(6, 273)),
+                line(12, 66, 1, 259, 314, 259), at(16, 40, 275), rows(18, 65, 4, 2, ids(10, 273)), at(27, 40, 275),
+                at(28, 65, 262)),
             map(24, "FOREST TWO", false, 70, 32, 5, new int[] { 2, 69, GROUND, 3, 69, GROUND, 31, 2, GROUND, 31, 3, GROUND },
                 line(10, 20, 2, ids(24, 268, 1, 283, 18, 283, 23, 283, 13, 275, 19, 275, 22, 275))),
             // Map 25: tags 0-27 (slot 33 is built later); 4-9 take tile sprites, 25 and 26 are unlit fires.
