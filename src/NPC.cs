@@ -995,7 +995,7 @@ public class NPC : MonoBehaviour {
                         queue = 1;
                         break;
                     }
-                    mapEngine.Instance.solvePuzzle(changepuzzle: 0);
+                    mapEngine.Instance.solvePuzzle(changepuzzle: 2);
                     battleEngine.Instance.textureMNG.GameMessage(GameManager.Instance.getItem(1).getName(), GameManager.Instance.TEXTDB.getText(315), 3);
                     GameManager.Instance.addItem(1);
                     // The early break means one interaction gives at most this reward, even if a

@@ -79,15 +79,36 @@ public partial class mapEngine
             map(11, "SH", true, 15, 33, 1, new int[] { 28, 14, GROUND, 29, 14, GROUND }),
             map(12, "BEACH HOUSE", true, 15, 33, 1, new int[] { 32, 7, GROUND }, line(10, 3, 1, 283, 268, 283, 268, 283, 283, 268, 268)),
             map(13, "GASTCAVE", true, 75, 33, 5, new int[] { 28, 74, GROUND, 29, 74, GROUND }, at(5, 5, 262)),
-            // Map 14: tags up to 103 (104-106 are chests built later), the build reads tag 89.
-            map(14, "DUNGEON 4", true, 60, 77, 16, null,
-                rows(2, 16, 2, 21, ids(101, 286, 6, 276, 7, 276, 8, 273, 9, 273, 10, 273, 11, 273, 12, 273, 13, 275, 14, 273, 18, 273,
-                    19, 273, 20, 273, 23, 273, 24, 273, 25, 273, 30, 275, 43, 305, 89, 259, 90, 259, 98, 275, 99, 298, 100, 299)),
+            // Map 14, tags in row-major order: 6 and 7 the banners that, with a key, open the locks (10-11, 37)
+            // from screen (2,1) and (21-22, 52) from (3,2); 8-11, 18-20 the unlit fires and 23 the lit one of
+            // puzzle 9 in screen (0,2) (the Cyclone Ring blown at a lit fire lights the three cells beyond it:
+            // from (31,4) up, then from (26,2) and (28,2) right); 12, 14, 24, 25 lit fires; chests 13 (screen
+            // (1,2)), 30 (the Cyclone Ring, (2,3)) and 98 ((2,6)), opened from the cell above; 32-40 the switches of
+            // puzzle 11, 301s in screen (0,3) (the cyclone hides 33, 34, 37, 40); 43 the vine lock (305); 44-88 the
+            // tiles of puzzle 0 in screen (1,4), walked as one chain from 68; 89, 90 the orb statues in screen
+            // (0,5), which open (53-55, 7). Stepping on the 261 in screen (2,0) or (2,2) removes the 299s or the
+            // 298s; the chest at (5,50) is the mimic; 286s hold the numbers between. Tags stay below 104.
+            map(14, "DUNGEON 4", true, 60, 77, 16, join(fill(10, 37, 2, 1, WALL), fill(21, 52, 2, 1, WALL), fill(53, 7, 3, 1, WALL)),
+                at(5, 37, 261), at(5, 50, 275), line(8, 40, 1, 299, 299, 299, 299), at(11, 38, 276), at(22, 53, 276),
+                line(26, 4, 1, 273, 273, 273, 273), line(26, 16, 4, 273, 275, 273), at(26, 35, 261), line(26, 47, 1, 298, 298),
+                at(27, 4, 273), line(28, 4, 1, 273, 273), line(28, 47, 1, 298, 298), at(29, 4, 273), line(29, 16, 8, 273, 273),
+                line(31, 16, 2, 286, 286, 286, 286), line(34, 37, 2, 275, 286), line(36, 3, 1, ids(9, 301)), line(38, 16, 2, 286, 286),
+                at(41, 40, 305), fill(44, 15, 3, 15, 300), line(57, 5, 4, 259, 259), line(60, 20, 2, ids(7, 286)), at(68, 37, 275),
                 at(72, 53, 262)),
-            map(15, "G FOREST", true, 45, 33, 5, null, line(14, 2, 2, ids(16, 274, 11, 275, 15, 275))),
-            map(16, "BEACH", false, 40, 64, 5, null, line(30, 2, 2, ids(7, 286, 0, 307, 2, 275, 6, 275))),
+            // Map 15: chest 11 opened from screen (1,0) (puzzle 1), chest 15 from (1,1) (puzzle 2).
+            map(15, "G FOREST", true, 45, 33, 5, null, line(14, 2, 2, ids(11, 274)), at(16, 7, 275), line(16, 16, 2, 274, 274, 274),
+                at(16, 24, 275)),
+            // Map 16: the camp is above the start point (21,25); tag 0 is Iida, chest 2 is opened from screen
+            // (0,3) (puzzle 1), chest 6 from (2,5) (puzzle 2).
+            map(16, "BEACH", false, 40, 64, 5, new int[] { 20, 25, CAMP }, line(30, 2, 2, ids(6, 286, 0, 307, 2, 275)), at(42, 25, 275)),
+            // Map 17: each pair of 258 blocks starts two cells above its targets in their screen, (3,1), (5,3) and
+            // (2,4), and is pushed down twice; the bookshelves 8/9, 13/14 and 16/17 step aside on the next build
+            // after each puzzle (the other 286s hold the numbers between). Chest 6 is opened from screen (4,1)
+            // (puzzle 4), chest 18 from (1,4) (puzzle 3).
             map(17, "CASTLE TO DOCKS", false, 70, 48, 5, new int[] { 47, 14, GROUND },
-                line(20, 2, 3, ids(19, 258, 6, 275, 8, 286, 9, 286, 13, 286, 14, 286, 16, 286, 17, 286, 18, 275))),
+                line(2, 30, 2, 286, 286, 286, 286), line(10, 33, 2, 258, 258), line(12, 45, 2, 275, 286), fill(13, 38, 2, 1, 286),
+                line(25, 54, 2, 258, 258, 286), fill(29, 52, 3, 1, 286), line(32, 18, 1, 286, 286), at(33, 12, 275), at(33, 25, 258),
+                at(34, 23, 258)),
             // Map 18: tags 0-104 (the build moves 76, 81, 87, 92 and 104); 111 and 120-125 are built later.
             map(18, "ROOM 4", true, 90, 66, 15, null,
                 rows(2, 1, 2, 44, ids(105, 286, 38, 273, 62, 273, 65, 273, 84, 273, 86, 273, 88, 273, 91, 273, 50, 306, 83, 306,
