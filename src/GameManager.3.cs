@@ -2002,14 +2002,15 @@ public partial class GameManager : MonoBehaviour
                                                 yield return null;
                                             }
 
-                                            // After the NPC object is destroyed, CoordinateMod
-                                            // changes the map cell it was blocking, so the path
-                                            // stays open.
-                                            Destroy(mapEngine.Instance.getNPC(6));
+                                            // CoordinateMod clears the map cell the NPC was
+                                            // blocking, so the path stays open. This event runs on
+                                            // the NPC's own coroutine, which its destruction stops,
+                                            // so it is destroyed last.
                                             mapEngine.Instance.CoordinateMod(true, -41, 8, 0, 1, false);
                                             mapEngine.Instance.getNPC(5).GetComponent<NPC>().npcMoveOffset(-8, 0, 2f);
                                             yield return new WaitForSeconds(2.00f);
                                             player.abletoMove = true;
+                                            Destroy(mapEngine.Instance.getNPC(6));
                                             break;
                                         }
                                     case 2:
@@ -2147,6 +2148,7 @@ public partial class GameManager : MonoBehaviour
                                 SoundEngine.Instance.playEffect(41);
                                 yield return new WaitForSeconds(1f);
                                 Destroy(splitEffect);
+                                player.abletoMove = true;
                                 break;
                             }
                         default: { break; }

@@ -59,17 +59,35 @@ public partial class mapEngine
                 line(17, 2, 3, 283, 283, 268, 268, 268, 268, 271, 271, 310), line(25, 2, 3, 268, 268, 311, 310, 311, 269, 268, 268)),
             map(3, "FOREST", false, 30, 96, 3, null),
             map(4, "MAP 4", true, 15, 11, 1, new int[] { 10, 7, GROUND }),
-            // Map 5: tag 28 must be the last object (its build moves it to slot 29 and fills 28-32).
-            map(5, "WOODWRKSHP", true, 30, 77, 7, new int[] { 57, 29, GROUND }, at(5, 20, 263), line(10, 5, 1, 261, 261, 261, 261),
-                at(34, 7, 266), at(41, 8, 265), line(45, 5, 1, 261, 261, 261, 261, 261, 261), at(47, 10, 264),
-                line(50, 5, 1, ids(12, 261)), at(52, 10, 276), line(55, 5, 1, 261, 261)),
-            // Map 6: chests at cells 232 (tag 3), 262 (tag 6), 708, 1075, 1637; orb statues tags 13, 14; tag 24
-            // on the warp cell (18, 5); its fires light at build and re-read tags 13 and 14, so they come later.
-            map(6, "HOUSE 1", true, 45, 55, 9, null, at(2, 20, 267), line(3, 10, 4, 286, 286), at(5, 7, 275),
-                line(5, 11, 4, 286, 286), at(5, 37, 275), line(8, 16, 2, ids(6, 286)), line(10, 20, 2, 259, 259),
-                line(13, 16, 3, ids(4, 273)), at(15, 33, 275), line(16, 16, 2, ids(4, 286)), at(18, 5, 286), at(20, 16, 286),
-                at(21, 16, 286), at(23, 40, 275), line(30, 16, 2, ids(7, 286)), at(36, 17, 275)),
-            map(7, "MAYORHOUSE", true, 15, 22, 2, null, at(7, 7, 286)),
+            // Map 5: the camp is just above the start point (3, 22). Tags in row-major order as the build and
+            // events read them: 0 the soldier of the pendant (264), 1-4 barrel triggers, 5 and 6 the soldiers
+            // 266 and 265, 7-9 the triggers that turn encounters off (and play puzzle 0), 10-12 on again, 13 the
+            // banner, 14-17 barrel triggers, 18-25 and 28 the switches of the four barrel cells (69, 23),
+            // (71, 21), (71, 25), (73, 23) (tile 70 until a switch opens one), 26 the chest of puzzle 5 (its
+            // screen (0, 6)), 27 a barrel trigger. Tag 28 must be the last object (its build moves it to slot 29
+            // and fills 28-32). The elder (263) has no action and no free tag, so it is left out.
+            map(5, "WOODWRKSHP", true, 30, 77, 7, new int[] { 57, 29, GROUND, 2, 22, CAMP, 69, 23, 71, 71, 21, 71,
+                71, 25, 71, 73, 23, 71 }, at(6, 22, 264), line(22, 8, 3, 261, 261), line(28, 6, 3, 261, 261),
+                at(34, 7, 266), at(41, 8, 265), line(44, 6, 1, 261, 261, 261), line(46, 6, 1, 261, 261, 261),
+                at(55, 12, 276), line(61, 7, 1, 261, 261), line(64, 22, 1, 261, 261), line(67, 17, 1, ids(8, 261)),
+                at(69, 5, 275), at(72, 7, 261), at(75, 22, 261)),
+            // Map 6: tags 0 the boss, 3 and 6 the hidden chests of puzzles 1 and 2 (cells 232, 262), 13 and 14
+            // the orb statues, 19 the chest at cell 708 (its screen's reset keeps it), 24 on the warp cell
+            // (18, 5) until the fire pot (tag 23; a pushed pot locks, so it is one push away) stands on (18, 3),
+            // 26 the gate below door 952/997 (it steps down at build); bookshelves (286) keep those numbers.
+            // Fires light at build and re-read tags 13 and 14, so the pot comes later. Each puzzle's blocks
+            // start in its screen: puzzle 1 (tags 4, 7, 9, 10, 12) pushed up and left into the plus, puzzle 2
+            // (tags 1, 2, 5, 8, 11; 2 and 5 the 258 pair), puzzle 0 (the 258 pair, tags 28, 29: up 3, right 4).
+            // The boss room (screen (1, 0)) is walled; its way in is the orb door 472/517.
+            map(6, "HOUSE 1", true, 45, 55, 9, join(fill(0, 15, 10, 1, WALL), fill(0, 29, 10, 1, WALL),
+                fill(10, 15, 1, 15, WALL), new int[] { 11, 22, WALL, 21, 7, WALL, 22, 7, WALL }),
+                at(2, 22, 267), at(2, 32, 257), at(3, 36, 258), at(5, 7, 275), at(5, 13, 257), at(5, 34, 258),
+                at(5, 37, 275), at(6, 12, 257), at(6, 36, 257), line(7, 9, 1, 257, 257), at(7, 33, 257),
+                at(9, 10, 257), line(12, 20, 4, 259, 259), line(14, 16, 4, 286, 286, 286, 286), at(15, 33, 275),
+                line(16, 16, 4, 286, 286, 286), at(17, 3, 273), at(18, 5, 286), at(18, 16, 286),
+                at(22, 7, 286), at(23, 40, 275), at(27, 5, 258), at(28, 7, 258), at(36, 17, 275)),
+            // Map 7: the camp is just above the start point (16, 7).
+            map(7, "MAYORHOUSE", true, 15, 22, 2, new int[] { 15, 7, CAMP }, at(7, 7, 286)),
             map(8, "RESHALL", false, 10, 8, 1, new int[] { 7, 4, GROUND }, line(1, 1, 2, 286, 273, 286, 273)),
             map(9, "DUNGEON 1", false, 60, 40, 4, new int[] { 10, 59, GROUND, 11, 59, GROUND },
                 at(2, 26, 275), at(12, 32, 275), at(21, 53, 275), at(26, 51, 275)),
