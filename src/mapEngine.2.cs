@@ -119,9 +119,8 @@ public partial class mapEngine : MonoBehaviour
 
             case 6:
                 // This check is not guarded by a puzzle flag and returns at once. While it holds,
-                // none of the puzzles below are checked on this call. It acts only while tag 24
-                // stands: a screen reset brings the pot back but not tag 24.
-                if (player.gridX == 0 && player.gridY == 1 && (coordinateCheck(1, "", 18, 3) == 273) && objNPC[24] != null)
+                // none of the puzzles below are checked on this call.
+                if (player.gridX == 0 && player.gridY == 1 && (coordinateCheck(1, "", 18, 3) == 273))
                 {
                     objNPC[24].GetComponent<NPC>().destroy();
                     SoundEngine.Instance.playEffect(41);
