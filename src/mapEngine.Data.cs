@@ -9,9 +9,10 @@ public partial class mapEngine
     private const int GROUND = 3;
 
     /// <summary>
-    /// Floor value of a closed cell that a puzzle opens: tile 0, outside passableTerrain, as off the map.
+    /// Floor value of a closed cell that a puzzle opens: tile 3, in none of the passable lists, so
+    /// neither the player nor a pushed block or a walking character enters it.
     /// </summary>
-    private const int WALL = 1;
+    private const int WALL = 4;
 
     /// <summary>
     /// Floor values of the tiles read when faced from below: a sign (tile 1) and a camp to save at (tile 34).
