@@ -98,10 +98,13 @@ public partial class battleEngine : MonoBehaviour {
         currentState = BATTLESTATE.INITIALIZER;
         if(team.All(m => m.hardStatus == status.OUT)) {
             // The rival's battle on the first map is no game over: the player lies out on the map
-            // and event 278 plays the scene after a lost fight (state 0).
+            // and, once the map is back, event 278 plays the scene after a lost fight (state 0).
             if(battleID == 26501) {
                 gm.player.out_AnimToggle();
                 StartCoroutine(leaveBattle(false));
+                while(gm.gameState != GAMESTATE.MAP) {
+                    yield return null;
+                }
                 gm.StartCoroutine(gm.specialAction(278, 0, 0));
                 yield break;
             }
