@@ -439,7 +439,7 @@ public class textDB : MonoBehaviour {
         "", // 408
         "", // 409
         "", // 410
-        "RETURN TO THE TITLE SCREEN?", // 411
+        "RETURN TO THE TITLE?", // 411
         "QUIT THE GAME?", // 412
         "A NEW JOURNEY IS ABOUT TO BEGIN.", // 413
         "GOOD LUCK.", // 414
@@ -452,7 +452,7 @@ public class textDB : MonoBehaviour {
         "A POT OF STEW IS BOILING.", // 421
         "THE FLOWERS SMELL NICE.", // 422
         "YOUR BAG IS FULL.", // 423
-        "YOU LOOK HUNGRY. WANT SOMETHING TO EAT?", // 424
+        "WANT SOMETHING TO EAT?", // 424
         "OKAY. COME BACK IF YOU GET HUNGRY.", // 425
         "YOU FEEL RESTED.", // 426
         "AN ORB SHINES IN THE STATUE.", // 427
@@ -668,7 +668,7 @@ public class textDB : MonoBehaviour {
         "TOMA ESTO. TE LO HAS GANADO.", // 14
         "EL COLGANTE GOBLIN TE CONVIERTE EN GBLN. USALO DESDE EL MENU DE OBJETOS.", // 15
         "EL COLGANTE ES TUYO. USALO BIEN.", // 16
-        "ESTAS LISTO PARA PELEAR?", // 17
+        "LISTO PARA PELEAR?", // 17
         "ENTONCES VEN!", // 18
         "QUE PENA. ALLA VOY!", // 19
         "GANASTE. EL CAMINO ESTA ABIERTO.", // 20
@@ -1062,7 +1062,7 @@ public class textDB : MonoBehaviour {
         "", // 408
         "", // 409
         "", // 410
-        "VOLVER A LA PANTALLA DE TITULO?", // 411
+        "VOLVER AL TITULO?", // 411
         "SALIR DEL JUEGO?", // 412
         "UN NUEVO VIAJE ESTA POR COMENZAR.", // 413
         "BUENA SUERTE.", // 414
@@ -1075,7 +1075,7 @@ public class textDB : MonoBehaviour {
         "UNA OLLA DE GUISO ESTA HIRVIENDO.", // 421
         "LAS FLORES HUELEN BIEN.", // 422
         "TU BOLSA ESTA LLENA.", // 423
-        "PARECES HAMBRIENTO. QUIERES COMER ALGO?", // 424
+        "QUIERES COMER ALGO?", // 424
         "BUENO. VUELVE SI TIENES HAMBRE.", // 425
         "DESCANSASTE.", // 426
         "UN ORBE BRILLA EN LA ESTATUA.", // 427
@@ -1684,7 +1684,7 @@ public class textDB : MonoBehaviour {
         "", // 408
         "", // 409
         "", // 410
-        "VOLTAR A TELA DE TITULO?", // 411
+        "VOLTAR AO TITULO?", // 411
         "SAIR DO JOGO?", // 412
         "UMA NOVA JORNADA VAI COMECAR.", // 413
         "BOA SORTE.", // 414
@@ -1697,7 +1697,7 @@ public class textDB : MonoBehaviour {
         "UMA PANELA DE ENSOPADO ESTA FERVENDO.", // 421
         "AS FLORES TEM UM CHEIRO BOM.", // 422
         "SUA BOLSA ESTA CHEIA.", // 423
-        "VOCE PARECE COM FOME. QUER COMER ALGO?", // 424
+        "QUER COMER ALGO?", // 424
         "TA BOM. VOLTE SE FICAR COM FOME.", // 425
         "VOCE DESCANSOU.", // 426
         "UM ORBE BRILHA NA ESTATUA.", // 427
