@@ -32,42 +32,30 @@ public static class Pad
     // press for 0.25 s).
     public static void Press(string button)
     {
-        Down(button);
-        if (Array.IndexOf(Held, button) >= 0) {
+        var (down, up) = Of(button);
+        down();
+        if (up != null) {
             EngineLoop.Run(Tap);
-            Up(button);
+            up();
         }
         EngineLoop.Run(0.3f);
     }
 
-    // The buttons that stay down until the finger lifts; the others act on the press alone.
-    public static readonly string[] Held = { "UP", "DOWN", "LEFT", "RIGHT", "A" };
-
-    public static void Down(string button)
+    // What the button does when pressed, and when the finger lifts; BACK, START and SELECT act on
+    // the press alone (no up).
+    public static (Action down, Action up) Of(string button)
     {
         var input = Input_Manager.Instance;
         switch (button) {
-            case "UP": input.onPointerDown_UP(); break;
-            case "DOWN": input.onPointerDown_DOWN(); break;
-            case "LEFT": input.onPointerDown_LEFT(); break;
-            case "RIGHT": input.onPointerDown_RIGHT(); break;
-            case "A": input.onPointerDown_A(); break;
-            case "BACK": input.RETURN(); break;
-            case "START": input.START(); break;
-            case "SELECT": input.SELECT(); break;
+            case "UP": return (input.onPointerDown_UP, input.onPointerUp_UP);
+            case "DOWN": return (input.onPointerDown_DOWN, input.onPointerUp_DOWN);
+            case "LEFT": return (input.onPointerDown_LEFT, input.onPointerUp_LEFT);
+            case "RIGHT": return (input.onPointerDown_RIGHT, input.onPointerUp_Right);
+            case "A": return (input.onPointerDown_A, input.onPointerUp_A);
+            case "BACK": return (input.RETURN, null);
+            case "START": return (input.START, null);
+            case "SELECT": return (input.SELECT, null);
             default: throw new ArgumentException("no such button: " + button);
-        }
-    }
-
-    public static void Up(string button)
-    {
-        var input = Input_Manager.Instance;
-        switch (button) {
-            case "UP": input.onPointerUp_UP(); break;
-            case "DOWN": input.onPointerUp_DOWN(); break;
-            case "LEFT": input.onPointerUp_LEFT(); break;
-            case "RIGHT": input.onPointerUp_Right(); break;
-            case "A": input.onPointerUp_A(); break;
         }
     }
 }

@@ -21,21 +21,22 @@ public static class Program
         Game.Start(folder);
         EngineLoop.Run(6f);
         Show();
-        string line, held = null;
+        string line;
+        Action release = null; // the lift of a held button
         while ((line = Console.ReadLine()) != null) {
             var word = line.Trim().ToUpperInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (word.Length == 0) continue;
-            if (held != null) {
-                Pad.Up(held);
-                held = null;
+            if (release != null) {
+                release();
+                release = null;
             }
             if (word[0] == "WAIT" && word.Length == 2 && float.TryParse(word[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
                 EngineLoop.Run(seconds);
             else if (Array.IndexOf(Pad.Buttons, word[0]) >= 0 && word.Length == 1)
                 Pad.Press(word[0]);
-            else if (word[0] == "HOLD" && word.Length == 2 && Array.IndexOf(Pad.Held, word[1]) >= 0) {
-                held = word[1];
-                Pad.Down(held);
+            else if (word[0] == "HOLD" && word.Length == 2 && Array.IndexOf(Pad.Buttons, word[1]) >= 0 && Pad.Of(word[1]) is (Action down, Action up) && up != null) {
+                down();
+                release = up;
                 EngineLoop.Run(0.3f);
             }
             else {
