@@ -135,7 +135,7 @@ public partial class mapEngine
             // (2,4), and is pushed down twice; the bookshelves 8/9, 13/14 and 16/17 step aside on the next build
             // after each puzzle (the other 286s hold the numbers between). Chest 6 is opened from screen (4,1)
             // (puzzle 4), chest 18 from (1,4) (puzzle 3).
-            map(17, "CASTLE TO DOCKS", false, 70, 48, 5, new int[] { 47, 14, GROUND },
+            map(17, "CASTLE TO DOCKS", false, 70, 49, 5, new int[] { 47, 14, GROUND },
                 line(2, 30, 2, 286, 286, 286, 286), line(10, 33, 2, 258, 258), line(12, 45, 2, 275, 286), fill(13, 38, 2, 1, 286),
                 line(25, 54, 2, 258, 258, 286), fill(29, 52, 3, 1, 286), line(32, 18, 1, 286, 286), at(33, 12, 275), at(33, 25, 258),
                 at(34, 23, 258)),
@@ -162,18 +162,18 @@ public partial class mapEngine
             // Map 22: the bridge (9,36)-(9,38) is closed until the 302 at (4,36) is pushed LEFT (its partner goes
             // from (5,39) to (5,40)) and the 258 at (2,37) DOWN, in screen (2,0); cell 263 (3,38) stays empty, and
             // the fires are tags 0 and 1, the ones its reset lights again.
-            map(22, "ROOM 3", true, 75, 33, 5, join(new int[] { 32, 7, GROUND, 30, 5, SIGN }, fill(9, 36, 1, 3, WALL)),
+            map(22, "ROOM 3", true, 75, 34, 5, join(new int[] { 32, 7, GROUND, 30, 5, SIGN }, fill(9, 36, 1, 3, WALL)),
                 at(1, 32, 273), at(1, 43, 273), at(2, 37, 258), at(2, 40, 258), at(4, 36, 302), at(5, 39, 302)),
             // Map 23: tag 0 (268) waits behind the lock (12,67), where tag 15 (314) stands between two orb statues;
             // tag 27 is flipped. The chests that openChest names stand in screens (2,0), (2,1), (2,2).
-            map(23, "ROOM 2", true, 90, 33, 5, new int[] { 32, 87, GROUND, 12, 67, WALL, 12, 7, SIGN, 25, 3, SIGN, 27, 7, SIGN,
+            map(23, "ROOM 2", true, 90, 34, 5, new int[] { 32, 87, GROUND, 12, 67, WALL, 12, 7, SIGN, 25, 3, SIGN, 27, 7, SIGN,
                 25, 11, SIGN }, at(9, 67, 268), at(10, 40, 275), line(11, 60, 1, ids(6, 273)), line(11, 69, 1, ids(6, 273)),
                 line(12, 66, 1, 259, 314, 259), at(16, 40, 275), rows(18, 65, 4, 2, ids(10, 273)), at(27, 40, 275),
                 at(28, 65, 262)),
             // Map 24: chest tags 13, 22 and 19 (puzzles 0-2) stand below the cells they are opened
             // from, in the screens openChest rewards: (1,2), (0,3) and (2,3); 283 at tags 1, 18, 23.
             // The sign (any sign here reads TARTARUS GATES) stands beside the stairs down at (25, 17).
-            map(24, "FOREST TWO", false, 70, 32, 5, new int[] { 2, 69, GROUND, 3, 69, GROUND, 31, 2, GROUND, 31, 3, GROUND,
+            map(24, "FOREST TWO", false, 70, 33, 5, new int[] { 2, 69, GROUND, 3, 69, GROUND, 31, 2, GROUND, 31, 3, GROUND,
                 24, 18, SIGN },
                 line(10, 20, 2, ids(13, 268, 1, 283)), at(18, 15, 275), line(22, 30, 2, ids(5, 268, 4, 283)), at(26, 25, 275),
                 line(26, 40, 2, 268, 268), at(28, 5, 275), at(28, 40, 283)),
@@ -205,7 +205,7 @@ public partial class mapEngine
             // 2973/3063; (36, 21) left onto (36, 17) and (36, 23) right onto (36, 27), opening 2992/3082.
             // Tags 9 and 10 (objNPC[9], [10]) are the orb statues beside the start, after tag 8, the
             // warp pad; their orbs open 1027/1117 towards the bone at (2, 37).
-            map(28, "ROOM 10", true, 90, 44, 10, join(at(43, 22, GROUND), fill(17, 10, 3, 2, ICE), fill(27, 77, 3, 1, ICE),
+            map(28, "ROOM 10", true, 90, 45, 10, join(at(43, 22, GROUND), fill(17, 10, 3, 2, ICE), fill(27, 77, 3, 1, ICE),
                 fill(38, 1, 2, 4, ICE), fill(36, 18, 1, 3, ICE), fill(36, 24, 1, 3, ICE), fill(33, 3, 2, 1, WALL),
                 fill(33, 22, 2, 1, WALL), fill(11, 37, 2, 1, WALL)),
                 at(20, 10, 316), at(30, 77, 316), at(36, 21, 316), at(36, 23, 316), line(40, 1, 1, ids(4, 316)),
@@ -219,6 +219,8 @@ public partial class mapEngine
     /// A map laid with ground on every cell but the last row and the last column, which stay empty
     /// so that no step reads past the map's edge. cells are (row, col, floor value) triples written
     /// over that (edge portals, special tiles); objects are (row, col, overWorld value) triples.
+    /// Maps 17, 22, 23, 24 and 28 have a DOWN link on their screens' last row, so they are one row
+    /// taller than their screens: a monster that spawns on the link reads the empty row below it.
     /// </summary>
     private static Map map(int ID, string name, bool bigGrid, int width, int height, int puzzles, int[] cells, params int[][] objects)
     {
