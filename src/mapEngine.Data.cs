@@ -182,9 +182,10 @@ public partial class mapEngine
             // pairs 4/5, 6/7, 8/9 each share a screen, as a push moves the first two 302s of the screen.
             // Puzzles: fire pot 16 pushed left onto (18, 15) opens 848/900; 302 tag 4 pushed left onto
             // (11, 7) opens 423/475; fire pot 17 pushed left onto (20, 24) opens 857/909; fire 26 lit opens
-            // 1261/1313. Pots lock after one push, so each starts one cell from its target.
+            // 1261/1313. Pots lock after one push, so each starts one cell from its target. Those cells
+            // need the width 52, so column 50, alone in a sixth screen, is closed.
             map(25, "ROOM 1", false, 52, 40, 10, join(fill(16, 16, 2, 1, WALL), fill(24, 13, 2, 1, WALL), fill(8, 7, 2, 1, WALL),
-                fill(16, 25, 2, 1, WALL)),
+                fill(16, 25, 2, 1, WALL), fill(0, 50, 39, 1, WALL)),
                 line(3, 33, 2, 273, 275, 273), at(5, 20, 273), at(11, 8, 302), at(13, 4, 302), at(14, 15, 302), at(14, 18, 302),
                 at(15, 42, 302), at(15, 46, 302), line(17, 30, 2, 273, 273, 286, 273, 286, 286), at(18, 16, 273), at(20, 25, 273),
                 at(22, 22, 275), line(24, 36, 2, ids(7, 273)), at(27, 15, 273), at(36, 5, 275)),
