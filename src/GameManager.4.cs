@@ -1566,7 +1566,8 @@ public partial class GameManager : MonoBehaviour
         if(File.Exists(Application.persistentDataPath + "/saveFile.dat"))
         {
             BinaryFormatter b = new BinaryFormatter();
-            FileStream f = File.Open(Application.persistentDataPath + "/saveFile.dat", FileMode.Open); 
+            b.Binder = new saveFileBinder();
+            using FileStream f = File.Open(Application.persistentDataPath + "/saveFile.dat", FileMode.Open); 
 
             playerData data = (playerData)b.Deserialize(f);
 

@@ -180,7 +180,8 @@ public partial class GameManager : MonoBehaviour {
     public void Load() {
         if (File.Exists(Application.persistentDataPath + "/saveFile.dat")) {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/saveFile.dat", FileMode.Open);
+            bf.Binder = new saveFileBinder();
+            using FileStream file = File.Open(Application.persistentDataPath + "/saveFile.dat", FileMode.Open);
 
             playerData save = (playerData)bf.Deserialize(file);
             file.Close();
@@ -349,7 +350,8 @@ public partial class GameManager : MonoBehaviour {
     public void LoadNG() {
         if (File.Exists(Application.persistentDataPath + "/saveFile.dat")) {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/saveFile.dat", FileMode.Open);
+            bf.Binder = new saveFileBinder();
+            using FileStream file = File.Open(Application.persistentDataPath + "/saveFile.dat", FileMode.Open);
 
             playerData save = (playerData)bf.Deserialize(file);
             file.Close();
@@ -375,7 +377,8 @@ public partial class GameManager : MonoBehaviour {
     public void loadOptionsData() {
         if (File.Exists(Application.persistentDataPath + "/optionsFile.dat")) {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/optionsFile.dat", FileMode.Open);
+            bf.Binder = new saveFileBinder();
+            using FileStream file = File.Open(Application.persistentDataPath + "/optionsFile.dat", FileMode.Open);
 
             optionsData save = (optionsData)bf.Deserialize(file);
             file.Close();

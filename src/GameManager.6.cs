@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Runtime.Serialization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -770,4 +771,20 @@ class optionsData
     public bool fullScreen;
 
     public bool animationsOff;
+}
+
+/// <summary>
+/// The save and the options file are read back with this binder: it gives the formatter only the
+/// two classes the game writes into them, and any other type a file names is refused.
+/// </summary>
+class saveFileBinder : SerializationBinder
+{
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+        if (typeName == "playerData")
+            return typeof(playerData);
+        if (typeName == "optionsData")
+            return typeof(optionsData);
+        throw new SerializationException("Type not allowed in a save file: " + typeName);
+    }
 }
