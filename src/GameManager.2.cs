@@ -63,6 +63,10 @@ public partial class GameManager : MonoBehaviour
                             smithLevel = itemTwoLevel;
                             break;
 
+                        default:
+                            forgeable = false;
+                            break;
+
                     }
                     break;
 

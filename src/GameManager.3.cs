@@ -979,6 +979,10 @@ public partial class GameManager : MonoBehaviour
                                                 mapEngine.Instance.getNPC(6).GetComponent<NPC>().state = tag;
                                                 player.callBattle(26501);
                                             }
+                                            else
+                                            {
+                                                player.abletoMove = true;
+                                            }
                                             break;
                                         }
                                     case 2:
@@ -1488,9 +1492,8 @@ public partial class GameManager : MonoBehaviour
                                                 mapEngine.Instance.destroyFloor(2213);
 
                                                 mapEngine.Instance.buildFloor(70, 2093);
-                                                // Cell 2151 opens, yet NPC 20 is set to 2. In the
-                                                // rotating switch, state 2 is the value used when
-                                                // 2155 is the open cell.
+                                                // Cell 2151 opens and NPC 20 is set to 0, the state
+                                                // the rotating switch uses for that cell.
                                                 mapEngine.Instance.buildFloor(161, 2151);
                                                 mapEngine.Instance.buildFloor(70, 2155);
                                                 mapEngine.Instance.buildFloor(70, 2213);
@@ -1519,7 +1522,7 @@ public partial class GameManager : MonoBehaviour
                                                 mapEngine.Instance.getNPC(29).GetComponent<NPC>().spriteToggle();
                                                 mapEngine.Instance.getNPC(29).GetComponent<NPC>().state = 0;
 
-                                                mapEngine.Instance.getNPC(20).GetComponent<NPC>().state = 2;
+                                                mapEngine.Instance.getNPC(20).GetComponent<NPC>().state = 0;
                                             }
 
                                             break;
@@ -2708,12 +2711,11 @@ public partial class GameManager : MonoBehaviour
                 {
                     player.abletoMove = false;
                     mapEngine.Instance.getNPC(tag).GetComponent<NPC>().facePlayer();
-                    // After map 10's flag 2 is set, the reward is given once. Holding item 41 is
-                    // what marks it as given. In new game plus item 37 is given instead, so that
-                    // check stays false for a new game plus player.
+                    // After map 10's flag 2 is set, the reward is given once. Holding item 41, or
+                    // item 37 that new game plus gives instead, is what marks it as given.
                     if (mapEngine.Instance.getPuzzleArray(10)[2])
                     {
-                        if (!checkItem(41))
+                        if (!checkItem(41) && !checkItem(37))
                         {
                             setandtype(TEXTDB.getText(71), false);
                             while (textDisplay)

@@ -486,6 +486,7 @@ public partial class GameManager : MonoBehaviour
             }
             else
             {
+                    textDisplay = false;
                     yield break;
             }
         }

@@ -116,6 +116,33 @@ public class BattleTests
         Assert.True(mapEngine.Instance.getPuzzle(4));
     }
 
+    // The scenes around story battles give the player back the pad: map 6's boss (event 267) after
+    // the won fight, as the battle's return runs it (state 1); the rival's trigger on map 3 met
+    // again once its fight is set up (state 2), which only repeats the lines.
+    [Fact]
+    public void StoryScenesAroundBattlesLetThePlayerMoveAgain()
+    {
+        NewGame(6, 60);
+        NPC boss = Array.Find(GameObject.FindGameObjectsWithTag("NPC"), o => o.GetComponent<NPC>()?.ID == 267).GetComponent<NPC>();
+        boss.state++;
+        boss.interact();
+        for (int i = 0; i < 40 && !GM.player.abletoMove; i++) { if (GM.textDisplay) Pad.Press("A"); else Run(0.5f); }
+        Assert.True(mapEngine.Instance.getPuzzle(6));
+        Assert.True(GM.player.abletoMove);
+
+        NewGame(3, 1);
+        mapEngine.Instance.getNPC(0).GetComponent<NPC>().state = 2;
+        GM.player.warpPlayer(69, 14);
+        GM.player.CameraPositionSetter(true);
+        Pad.Press("UP");
+        Assert.False(GM.player.abletoMove);
+        for (int i = 0; i < 10 && GM.textDisplay; i++) Pad.Press("A");
+        Run(1f);
+        Assert.False(GM.inBattle);
+        Assert.True(GM.player.abletoMove);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
     // The rival's battle on the first map, lost, is no game over: event 278 heals the hero and opens the way on.
     [Fact]
     public void TheRivalsBattleLostGoesOnInItsScene()

@@ -17,6 +17,7 @@ public class HostTests
         Assert.True(File.Exists(Path.Combine(folder, "optionsFile.dat")));
         EngineLoop.Run(5f);
         Assert.Equal(GAMESTATE.PRETITLE, GM.gameState);
+        Assert.False(GM.textDisplay); // the intro's lines leave no text box open
         Assert.Contains(GameObject.FindGameObjectsWithTag("BACKGROUND"), g => g.name == "scene2(Clone)");
 
         Pad.Press("A");
