@@ -7,11 +7,9 @@ using UnityEngine.UI;
 public partial class GameManager : MonoBehaviour
 {
     /// <summary>
-    /// Screen.width / 160 is integer division, so the result is truncated before the multiply: a
-    /// width of 1000 gives 6 * 16 = 96, not 100. The height line divides by 160f's counterpart
-    /// 144f, so it keeps its fraction.
+    /// Float division keeps the fraction, as for the height: a width of 1000 gives 100.
     /// </summary>
-    private float widthResolution = Screen.width / 160 * 16;
+    private float widthResolution = Screen.width / 160f * 16;
     /// <summary>
     /// Float division keeps the fraction: a height of 288 gives 288 / 144f * 16 = 32, and 300 gives
     /// 33.33.
