@@ -368,7 +368,7 @@ public partial class mapEngine : MonoBehaviour
                 // Not guarded by a puzzle flag, so the tiles are rebuilt on every call while the
                 // condition holds.
                 if (coordinateCheck(1, "", 4, 35) == 302 && coordinateCheck(1, "", 5, 40) == 302
-                && coordinateCheck(1, "", 3, 37) == 258 && coordinateCheck(1, "", 3, 37) == 258)
+                && coordinateCheck(1, "", 3, 37) == 258 && coordinateCheck(1, "", 3, 40) == 258)
                 {
                     destroyFloor(711);
                     destroyFloor(712);
