@@ -32,6 +32,7 @@ public partial class mapEngine : MonoBehaviour
 		// Waits one frame before reading boulder positions and checking the move.
 		yield return null;
 		bool pushed = false;
+		int volume = SoundEngine.Instance.sound_volume;
 		switch (ID)
 		{
 		case 257:
@@ -57,8 +58,8 @@ public partial class mapEngine : MonoBehaviour
 				boulder.GetComponent<SpriteRenderer>().transform.position += new Vector3(0f, -16f);
 				this.player.customScroll(this.player.ppx, this.player.ppy + 1, 1f);
 				// Sound effects drop to a quarter volume for the scraping. Integer division
-				// truncates, so a sound_volume of 10 becomes 2 here and only 8 after the later *4.
-				// The volume may not return exactly.
+				// truncates, so a sound_volume of 10 becomes 2 here; the volume from before the
+				// push is put back at the end.
 				SoundEngine.Instance.sound_volume /= 4;
 				SoundEngine.Instance.setSFXVolume();
 				// Eight steps of 2 px and 0.125 s each move 16 px in one second, which lines up
@@ -521,10 +522,10 @@ public partial class mapEngine : MonoBehaviour
 			this.player.abletoMove = true;
 			yield break;
 		}
-		// Ends any scraping sound still playing and brings the volume back to roughly its level
-		// from before the push.
+		// Ends any scraping sound still playing and brings the volume back to its level from
+		// before the push.
 		SoundEngine.Instance.stopEffect();
-		SoundEngine.Instance.sound_volume *= 4;
+		SoundEngine.Instance.sound_volume = volume;
 		SoundEngine.Instance.setSFXVolume();
 		// Boulders with ID 273 lock in place after their first successful push and call revealCast
 		// first.

@@ -19,11 +19,12 @@ public class PuzzleTests
     }
 
     // Map 26: the 302 at (7, 8) pushed up twice onto (5, 8) sets puzzle 0 and turns the stairs at
-    // (2, 8) from tile 130 into tile 33.
+    // (2, 8) from tile 130 into tile 33; the effects volume the pushes lower comes back as it was.
     [Fact]
     public void TheBlockPushedOntoItsMarkOpensTheStairs()
     {
         OnMap.Start(26);
+        SoundEngine.Instance.sound_volume = 10;
         Player.equippedSpell = 1;
         StandFacingUp(8, 8);
         Assert.Equal(130, Map.coordinateCheck(0, "", 2, 8));
@@ -35,6 +36,7 @@ public class PuzzleTests
         Assert.Equal(302, Map.coordinateCheck(1, "", 5, 8));
         Assert.True(Map.getPuzzleArray(26)[0]);
         Assert.Equal(33, Map.coordinateCheck(0, "", 2, 8));
+        Assert.Equal(10, SoundEngine.Instance.sound_volume);
         Assert.Empty(EngineLoop.Errors);
     }
 
