@@ -804,13 +804,6 @@ public partial class mapEngine : MonoBehaviour
 				}
 				break;
 			case 16:
-				if(ALL_MAPS[18].mapPuzzlesSolved[10])
-				{
-					// Floor swaps always destroy the old tile before building the new one at the
-					// same index.
-					destroyFloor(95);
-					buildFloor(70, 95);
-				}
 				if(getPuzzle(0))
 				{
 					getNPC(0).GetComponent<NPC>().state = 1;
@@ -901,14 +894,6 @@ public partial class mapEngine : MonoBehaviour
 				//WIND HALVES
 				buildNPC(303, 4292, 123);
 				buildNPC(303, 4651, 124);
-				destroyFloor(4561);
-				buildFloor(70, 4561);
-				destroyFloor(4660);
-				buildFloor(71, 4660);
-				destroyFloor(4479);
-				buildFloor(71, 4479);
-				destroyFloor(4569);
-				buildFloor(71, 4569);
 				buildNPC(303, 4474, 125);
 				break;
 			case 19:
@@ -1013,14 +998,6 @@ public partial class mapEngine : MonoBehaviour
 				{
 					objNPC[10].GetComponent<Animator>().SetBool("orb", true);
 				}
-				if (getPuzzle(6)) //Becoming the void hole
-				{
-					destroyFloor(1027);
-					destroyFloor(1117);
-					buildFloor(67, 1027);
-					buildFloor(67, 1117);
-				}
-
 				if (!getPuzzle(7)) //Buries the bone
 				{
 					buildNPC(317, 217, 60);
@@ -1186,8 +1163,7 @@ public partial class mapEngine : MonoBehaviour
 								case 697: //Lock 1
 									if (getPuzzle(4))
 									{
-										// Unlike the other swaps, this one builds the replacement
-										// without destroying the current tile first.
+										destroyFloor(thisTile.tag);
 										buildFloor(67, thisTile.tag);
 									}
 									break;
@@ -1196,6 +1172,7 @@ public partial class mapEngine : MonoBehaviour
 								case 1372: //Lock 0
 									if (getPuzzle(5))
 									{
+										destroyFloor(thisTile.tag);
 										buildFloor(67, thisTile.tag);
 									}
 									break;
@@ -1241,6 +1218,29 @@ public partial class mapEngine : MonoBehaviour
 									break;
 								default:
 									break;
+							}
+							break;
+						case 16:
+							if(iterator - 1 == 95 && ALL_MAPS[18].mapPuzzlesSolved[10])
+							{
+								// Floor swaps always destroy the old tile before building the new one at the
+								// same index.
+								destroyFloor(95);
+								buildFloor(70, 95);
+							}
+							break;
+						case 18:
+							//WIND HALVES
+							if (iterator - 1 == 4660)
+							{
+								destroyFloor(4561);
+								buildFloor(70, 4561);
+								destroyFloor(4660);
+								buildFloor(71, 4660);
+								destroyFloor(4479);
+								buildFloor(71, 4479);
+								destroyFloor(4569);
+								buildFloor(71, 4569);
 							}
 							break;
 						case 19: //ROOM 10
@@ -1308,10 +1308,19 @@ public partial class mapEngine : MonoBehaviour
 							}
 							break;
 						case 26:
-							if(!getPuzzle(0))
+							if(iterator - 1 == 38 && !getPuzzle(0))
 							{
 								destroyFloor(38);
 								buildFloor(130, 38);
+							}
+							break;
+						case 28:
+							if (iterator - 1 == 1117 && getPuzzle(6)) //Becoming the void hole
+							{
+								destroyFloor(1027);
+								destroyFloor(1117);
+								buildFloor(67, 1027);
+								buildFloor(67, 1117);
 							}
 							break;
 						default:
