@@ -194,8 +194,8 @@ public partial class mapEngine : MonoBehaviour
 							break;
 						case 2: //Town
 							// Town characters 0 and 1 are moved and given a new facing once map
-							// 12's first puzzle is solved. The animation switch after this still
-							// runs and overrides tags 0 and 1 with Animation(2).
+							// 12's first puzzle is solved; the animation switch after this faces
+							// them up only before that.
 							if(getPuzzleArray(12)[0] == true)
 							{
 								switch(objNPC_NPCData.tag)
@@ -216,10 +216,12 @@ public partial class mapEngine : MonoBehaviour
 							switch(objNPC_NPCData.tag)
 							{
 								case 0:
-									objNPC_NPCData.Animation(2);
+									if(getPuzzleArray(12)[0] == false)
+										objNPC_NPCData.Animation(2);
 									break;
 								case 1:
-									objNPC_NPCData.Animation(2);
+									if(getPuzzleArray(12)[0] == false)
+										objNPC_NPCData.Animation(2);
 									break;
 								case 2:
 									objNPC_NPCData.Animation(2);
