@@ -68,17 +68,19 @@ public class PuzzleTests
     }
 
     // Map 28: a step from (20, 11) onto the ice at (19, 11) slides the player up over the ice to
-    // (16, 11), the ground where it ends.
-    [Fact]
-    public void AStepOntoTheIceSlidesOnToWhereItEnds()
+    // (16, 11), the ground where it ends, and a step down from there slides back to (20, 11).
+    [Theory]
+    [InlineData("UP", 20, 16)]
+    [InlineData("DOWN", 16, 20)]
+    public void AStepOntoTheIceSlidesOnToWhereItEnds(string button, int from, int to)
     {
         OnMap.Start(28);
-        StandFacingUp(20, 11);
+        StandFacingUp(from, 11);
         Assert.Equal(116, Map.coordinateCheck(0, "", 19, 11));
-        Pad.Press("UP");
-        OnMap.RunUntil(() => Player.abletoMove && Cell == (16, 11), 3);
+        Pad.Press(button);
+        OnMap.RunUntil(() => Player.abletoMove && Cell == (to, 11), 3);
         EngineLoop.Run(0.5f);
-        Assert.Equal((16, 11), Cell);
+        Assert.Equal((to, 11), Cell);
         Assert.Empty(EngineLoop.Errors);
     }
 }
