@@ -194,8 +194,8 @@ public partial class mapEngine : MonoBehaviour
 							break;
 						case 2: //Town
 							// Town characters 0 and 1 are moved and given a new facing once map
-							// 12's first puzzle is solved. The animation switch after this still
-							// runs and overrides tags 0 and 1 with Animation(2).
+							// 12's first puzzle is solved; the animation switch after this faces
+							// them up only before that.
 							if(getPuzzleArray(12)[0] == true)
 							{
 								switch(objNPC_NPCData.tag)
@@ -216,10 +216,12 @@ public partial class mapEngine : MonoBehaviour
 							switch(objNPC_NPCData.tag)
 							{
 								case 0:
-									objNPC_NPCData.Animation(2);
+									if(getPuzzleArray(12)[0] == false)
+										objNPC_NPCData.Animation(2);
 									break;
 								case 1:
-									objNPC_NPCData.Animation(2);
+									if(getPuzzleArray(12)[0] == false)
+										objNPC_NPCData.Animation(2);
 									break;
 								case 2:
 									objNPC_NPCData.Animation(2);
@@ -804,13 +806,6 @@ public partial class mapEngine : MonoBehaviour
 				}
 				break;
 			case 16:
-				if(ALL_MAPS[18].mapPuzzlesSolved[10])
-				{
-					// Floor swaps always destroy the old tile before building the new one at the
-					// same index.
-					destroyFloor(95);
-					buildFloor(70, 95);
-				}
 				if(getPuzzle(0))
 				{
 					getNPC(0).GetComponent<NPC>().state = 1;
@@ -901,14 +896,6 @@ public partial class mapEngine : MonoBehaviour
 				//WIND HALVES
 				buildNPC(303, 4292, 123);
 				buildNPC(303, 4651, 124);
-				destroyFloor(4561);
-				buildFloor(70, 4561);
-				destroyFloor(4660);
-				buildFloor(71, 4660);
-				destroyFloor(4479);
-				buildFloor(71, 4479);
-				destroyFloor(4569);
-				buildFloor(71, 4569);
 				buildNPC(303, 4474, 125);
 				break;
 			case 19:
@@ -1013,14 +1000,6 @@ public partial class mapEngine : MonoBehaviour
 				{
 					objNPC[10].GetComponent<Animator>().SetBool("orb", true);
 				}
-				if (getPuzzle(6)) //Becoming the void hole
-				{
-					destroyFloor(1027);
-					destroyFloor(1117);
-					buildFloor(67, 1027);
-					buildFloor(67, 1117);
-				}
-
 				if (!getPuzzle(7)) //Buries the bone
 				{
 					buildNPC(317, 217, 60);
@@ -1186,8 +1165,7 @@ public partial class mapEngine : MonoBehaviour
 								case 697: //Lock 1
 									if (getPuzzle(4))
 									{
-										// Unlike the other swaps, this one builds the replacement
-										// without destroying the current tile first.
+										destroyFloor(thisTile.tag);
 										buildFloor(67, thisTile.tag);
 									}
 									break;
@@ -1196,6 +1174,7 @@ public partial class mapEngine : MonoBehaviour
 								case 1372: //Lock 0
 									if (getPuzzle(5))
 									{
+										destroyFloor(thisTile.tag);
 										buildFloor(67, thisTile.tag);
 									}
 									break;
@@ -1241,6 +1220,29 @@ public partial class mapEngine : MonoBehaviour
 									break;
 								default:
 									break;
+							}
+							break;
+						case 16:
+							if(iterator - 1 == 95 && ALL_MAPS[18].mapPuzzlesSolved[10])
+							{
+								// Floor swaps always destroy the old tile before building the new one at the
+								// same index.
+								destroyFloor(95);
+								buildFloor(70, 95);
+							}
+							break;
+						case 18:
+							//WIND HALVES
+							if (iterator - 1 == 4660)
+							{
+								destroyFloor(4561);
+								buildFloor(70, 4561);
+								destroyFloor(4660);
+								buildFloor(71, 4660);
+								destroyFloor(4479);
+								buildFloor(71, 4479);
+								destroyFloor(4569);
+								buildFloor(71, 4569);
 							}
 							break;
 						case 19: //ROOM 10
@@ -1308,10 +1310,19 @@ public partial class mapEngine : MonoBehaviour
 							}
 							break;
 						case 26:
-							if(!getPuzzle(0))
+							if(iterator - 1 == 38 && !getPuzzle(0))
 							{
 								destroyFloor(38);
 								buildFloor(130, 38);
+							}
+							break;
+						case 28:
+							if (iterator - 1 == 1117 && getPuzzle(6)) //Becoming the void hole
+							{
+								destroyFloor(1027);
+								destroyFloor(1117);
+								buildFloor(67, 1027);
+								buildFloor(67, 1117);
 							}
 							break;
 						default:
