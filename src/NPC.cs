@@ -245,13 +245,14 @@ public class NPC : MonoBehaviour {
 
     /// <summary>
     /// Clears the occupant at the old cell (sign-flipped row, as elsewhere), then writes this ID at
-    /// the target cell. The transform's y is set to coordY * 16 as given.
+    /// the target cell. coordY may be given with either sign, as CoordinateMod takes it; the
+    /// transform's y is the row times -16, so sprite and grid agree.
     /// </summary>
     public void transportNPC(int coordY, int coordX) {
         int ppx = (int)transform.position.x / 16;
         int ppy = ((int)transform.position.y / 16) * -1;
         mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
-        transform.position = new Vector3(coordX * 16, coordY * 16, 0);
+        transform.position = new Vector3(coordX * 16, Mathf.Abs(coordY) * -16, 0);
         mapEngine.Instance.CoordinateMod(true, coordY, coordX, ID);
     }
 

@@ -62,6 +62,22 @@ public class MapTests
         Assert.Equal((10, 33), Cell);
     }
 
+    // An NPC that an event puts on a cell with transportNPC (its row given positive) stands on that
+    // cell, and a walk from it frees that cell and takes the next.
+    [Fact]
+    public void AnNPCPutOnACellStandsThereAndWalksOnFromIt()
+    {
+        OnMap.Start(2);
+        NPC npc = Map.getNPC(0).GetComponent<NPC>();
+        npc.transportNPC(10, 16);
+        Assert.Equal(new Vector3(16 * 16, -10 * 16, 0), npc.transform.position);
+        npc.moveLEFT();
+        OnMap.RunUntil(() => !npc.MOVING, 3);
+        Assert.Equal(new Vector3(15 * 16, -10 * 16, 0), npc.transform.position);
+        Assert.Equal(0, Map.coordinateCheck(1, "", 10, 16));
+        Assert.Equal(npc.ID, Map.coordinateCheck(1, "", 10, 15));
+    }
+
     // Each house door of the town leads to its room and the room's door back out.
     [Fact]
     public void EachTownDoorLeadsToItsRoomAndBack()
