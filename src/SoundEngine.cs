@@ -306,15 +306,18 @@ public class SoundEngine : MonoBehaviour
 
     IEnumerator PlayTimedEffect (int sound) {
         // Ducks music to an eighth of its setting, e.g. 80 becomes 10.
-        lowerMusicTemp(music_volume / 8, true);
+        Coroutine duck = StartCoroutine(LowerMusicTemp(music_volume / 8, true));
 
         soundfxSource.clip = SoundFX[sound];
         soundfxSource.Play();
         print(soundfxSource.clip.length);
-        // Waits the clip length, then restores the stored setting; the duck itself was not changed
-        // by the temporary lowering.
+        // Waits the clip length, then restores the stored setting, which the temporary lowering left
+        // unchanged. A duck still fading is stopped first, and its guard cleared, so it cannot lower
+        // the music again after the restore.
         yield return new WaitForSeconds(soundfxSource.clip.length);
 
+        StopCoroutine(duck);
+        CHANGINGVOL = false;
         setMusicVolume();
     }
 

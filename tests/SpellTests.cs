@@ -80,8 +80,9 @@ public class SpellTests
         Assert.Equal(1000 - expected, Foe.stats["HP"]);
     }
 
-    // HEAL (won from WETBEARD) restores 40 HP; a SMALL POTION from the bag restores 30 and is used up.
-    // The foe sleeps through both rounds, then wakes up.
+    // HEAL (won from WETBEARD) restores 40 HP, and the music its sound lowers comes back once that
+    // sound ends; a SMALL POTION from the bag restores 30 and is used up. The foe sleeps through
+    // both rounds, then wakes up.
     [Fact]
     public void HealingSpellAndPotionRestoreHPWhileTheFoeSleeps()
     {
@@ -97,6 +98,8 @@ public class SpellTests
         Press("A");
         EndOfTurn();
         Assert.Equal(50, Lead.stats["HP"]);
+        EngineLoop.Run(1.5f);
+        Assert.Equal(SoundEngine.Instance.music_volume / 100f, SoundEngine.Instance.GetComponents<AudioSource>()[0].volume, 2);
         Assert.Equal(status.ASLEEP, Foe.hardStatus);
 
         GM.addItem(1);
