@@ -1641,10 +1641,10 @@ public class NPC : MonoBehaviour {
 
             Node currentNode = openSet[0];
             for (int i = 1; i < openSet.Count; i++) {
-                // Takes a node with f less than or equal to the current one, but only when its h
-                // is strictly lower. Among nodes tied on h, the first in list order is kept.
+                // Takes a node with a lower f, or with an equal f and a strictly lower h. Among
+                // nodes tied on both, the first in list order is kept.
                 if (openSet[i].fCost < currentNode.fCost || openSet[i].fCost == currentNode.fCost) {
-                    if (openSet[i].hCost < currentNode.hCost)
+                    if (openSet[i].fCost < currentNode.fCost || openSet[i].hCost < currentNode.hCost)
                         currentNode = openSet[i];
                 }
             }
