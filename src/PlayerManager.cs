@@ -270,8 +270,8 @@ public class PlayerManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes every bag entry with the ID. Removing while indexing upward skips the element right
-    /// after a removed one.
+    /// Removes the first bag entry with the ID: each caller takes one piece (equipped, discarded or
+    /// used at the smith), so other pieces with the same ID stay.
     /// </summary>
     public void removeWeapon(int ID)
     {
@@ -280,6 +280,7 @@ public class PlayerManager : MonoBehaviour
             if(equipmentBag[i].ID == ID)
             {
                 equipmentBag.RemoveAt(i);
+                break;
             }
         }
     }
@@ -1231,10 +1232,11 @@ public class PlayerManager : MonoBehaviour
         if(FLICKERING || GAMEOVER)
             yield break;
         FLICKERING = true;
-        // Damage is applied before the animation. If it ends the game, the following GAMEOVER
-        // check stops the flicker loop.
+        // Damage is applied before the animation. If it ends the game, the knockout pose it set
+        // is kept and the following GAMEOVER check stops the flicker loop.
         triggerFireBoulder();
-        out_AnimToggle();
+        if(!GAMEOVER)
+            out_AnimToggle();
         if(GAMEOVER)
         {
             FLICKERING = false;
@@ -1738,8 +1740,8 @@ public class PlayerManager : MonoBehaviour
         float startTime = Time.time;
         float endTime = startTime + lerpTime;
         Vector3 originalCamPOS = playerCam.transform.position;
-        // The loop ends without snapping to the target, so the final position may fall just short
-        // of the full 80-unit move.
+        // The loop ends before progress reaches 1, so the camera is snapped to the full 80-unit
+        // move after it.
         while (Time.time < endTime)
         {
             // Progress is quantized to 64 steps and positions are floored, so the camera moves in
@@ -1749,6 +1751,7 @@ public class PlayerManager : MonoBehaviour
             print(GameManager.Instance.player.playerCam.transform.position);
             yield return new WaitForFixedUpdate();
         }
+        playerCam.transform.position = roundVect(originalCamPOS + direction);
     }
 
     public Vector3 roundVect(Vector3 v) 
