@@ -9,9 +9,15 @@ public class SoundEngine : MonoBehaviour
     // prepare a hookin for other scripts
     public static SoundEngine Instance {
         // Adding the component runs Awake at once, which fills _instance before the return below.
+        // The two AudioSources come first, as Start takes the first for music and the second for
+        // effects.
         get {
-            if(_instance == null)
-                new GameObject("SoundEngine").AddComponent<SoundEngine>();
+            if(_instance == null) {
+                GameObject soundObj = new GameObject("SoundEngine");
+                soundObj.AddComponent<AudioSource>();
+                soundObj.AddComponent<AudioSource>();
+                soundObj.AddComponent<SoundEngine>();
+            }
             return _instance;
         }
     }
@@ -236,6 +242,7 @@ public class SoundEngine : MonoBehaviour
             // Steps of 2 can overshoot an odd gap, so the exact target is applied at the end.
             audioSource.volume = value / 100.0f;
         } else {
+            music_volume = value;
             audioSource.volume = value / 100.0f;
         }
         CHANGINGVOL = false;
@@ -292,8 +299,10 @@ public class SoundEngine : MonoBehaviour
                 audioSource.volume = music_volume / 100.0f;
                 yield return new WaitForSeconds(.02f);
             }
-        } else
+        } else {
+            music_volume = value;
             audioSource.volume = value / 100.0f;
+        }
 
         CHANGINGVOL = false;
     }
