@@ -9,9 +9,15 @@ public class SoundEngine : MonoBehaviour
     // prepare a hookin for other scripts
     public static SoundEngine Instance {
         // Adding the component runs Awake at once, which fills _instance before the return below.
+        // The two AudioSources come first, as Start takes the first for music and the second for
+        // effects.
         get {
-            if(_instance == null)
-                new GameObject("SoundEngine").AddComponent<SoundEngine>();
+            if(_instance == null) {
+                GameObject soundObj = new GameObject("SoundEngine");
+                soundObj.AddComponent<AudioSource>();
+                soundObj.AddComponent<AudioSource>();
+                soundObj.AddComponent<SoundEngine>();
+            }
             return _instance;
         }
     }
@@ -236,6 +242,7 @@ public class SoundEngine : MonoBehaviour
             // Steps of 2 can overshoot an odd gap, so the exact target is applied at the end.
             audioSource.volume = value / 100.0f;
         } else {
+            music_volume = value;
             audioSource.volume = value / 100.0f;
         }
         CHANGINGVOL = false;
@@ -292,8 +299,10 @@ public class SoundEngine : MonoBehaviour
                 audioSource.volume = music_volume / 100.0f;
                 yield return new WaitForSeconds(.02f);
             }
-        } else
+        } else {
+            music_volume = value;
             audioSource.volume = value / 100.0f;
+        }
 
         CHANGINGVOL = false;
     }
@@ -306,15 +315,18 @@ public class SoundEngine : MonoBehaviour
 
     IEnumerator PlayTimedEffect (int sound) {
         // Ducks music to an eighth of its setting, e.g. 80 becomes 10.
-        lowerMusicTemp(music_volume / 8, true);
+        Coroutine duck = StartCoroutine(LowerMusicTemp(music_volume / 8, true));
 
         soundfxSource.clip = SoundFX[sound];
         soundfxSource.Play();
         print(soundfxSource.clip.length);
-        // Waits the clip length, then restores the stored setting; the duck itself was not changed
-        // by the temporary lowering.
+        // Waits the clip length, then restores the stored setting, which the temporary lowering left
+        // unchanged. A duck still fading is stopped first, and its guard cleared, so it cannot lower
+        // the music again after the restore.
         yield return new WaitForSeconds(soundfxSource.clip.length);
 
+        StopCoroutine(duck);
+        CHANGINGVOL = false;
         setMusicVolume();
     }
 
