@@ -110,6 +110,7 @@ public class Input_Manager : MonoBehaviour
                     player.startPoint = player.transform.position;
                     player.endPoint = new Vector3(mapEngine.Instance.tileSize * player.ppx,
                         mapEngine.Instance.tileSize * player.ppy + player.offset);
+                    StartCoroutine(player.movePAUSE());
                 }
 
                 break;

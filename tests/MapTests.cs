@@ -125,4 +125,15 @@ public class MapTests
         Assert.Equal(1, Map.getNPC(0).GetComponent<NPC>().state);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    // A step down forced by an event moves the sprite to the new tile, as the other directions do.
+    [Fact]
+    public void AForcedStepDownMovesTheSprite()
+    {
+        OnMap.Start(2);
+        Input_Manager.Instance.gmPlayerMove(1);
+        EngineLoop.Run(1f);
+        Assert.Equal((15, 14), Cell);
+        Assert.Equal(new Vector3(14 * 16, -15 * 16 + 4, 0), Player.transform.position);
+    }
 }
