@@ -2040,9 +2040,9 @@ public class Input_Manager : MonoBehaviour
                                         else
                                         {
                                             // The key tab has no submenu: CONFIRM uses the key at
-                                            // row plus scroll directly. No count check comes
-                                            // before getKey.
-                                            if (GameManager.Instance.USEITEM == false)
+                                            // row plus scroll directly, when any key is held.
+                                            if (GameManager.Instance.USEITEM == false &&
+                                                GameManager.Instance.player.getKeyCount() > 0)
                                             {
                                                 GameManager.Instance.useItem(GameManager.Instance.player.getKey(
                                                     GameManager.Instance.menuOption +

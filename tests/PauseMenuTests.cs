@@ -25,4 +25,14 @@ public class PauseMenuTests
         Assert.Single(GM.player.getItemBag(), i => i.ID == 1);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    // ITEMS opens on the key tab: A there with no keys held does nothing.
+    [Fact]
+    public void ConfirmOnAnEmptyKeyTabDoesNothing()
+    {
+        OnMap.Start(3);
+        foreach (string b in new[] { "START", "DOWN", "A", "A" }) Pad.Press(b);
+        Assert.Equal(GAMEMENUSTATE.ITEM, battleEngine.Instance.textureMNG.mainMenu.menuState);
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
