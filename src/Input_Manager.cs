@@ -2800,9 +2800,9 @@ public class Input_Manager : MonoBehaviour
                                             StartCoroutine(textureMNG.selectSprite());
                                             break;
                                         case 1:
-                                            // The spell entry checks team member 0's spell count,
-                                            // not the member now choosing.
-                                            if (player.team[0].getSpellCount() > 0)
+                                            // The spell entry checks the spell count of the
+                                            // member now choosing.
+                                            if (player.team[battleEngine.Instance.pickSwitch].getSpellCount() > 0)
                                             {
                                                 battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].type =
                                                     commandType.SPELL;
@@ -2959,13 +2959,16 @@ public class Input_Manager : MonoBehaviour
                                     SoundEngine.Instance.playEffect(22);
                                     battleEngine.Instance.menuSwitch = battleEngine.MENUSTATE.FIGHT;
                                     // Leaving a sub-list puts the cursor back on the fight command
-                                    // that opened it: 1 for spells, 3 for items.
+                                    // that opened it: 1 for spells, 3 for items, and clears the
+                                    // scroll.
                                     battleEngine.Instance.menuOption = 1;
+                                    battleEngine.Instance.textureMNG.SelectY = 0;
                                     break;
                                 case battleEngine.MENUSTATE.ITEMS:
                                     SoundEngine.Instance.playEffect(22);
                                     battleEngine.Instance.menuSwitch = battleEngine.MENUSTATE.FIGHT;
                                     battleEngine.Instance.menuOption = 3;
+                                    battleEngine.Instance.textureMNG.SelectY = 0;
                                     break;
                                 case battleEngine.MENUSTATE.TARGET:
                                     SoundEngine.Instance.playEffect(22);
@@ -2979,13 +2982,15 @@ public class Input_Manager : MonoBehaviour
 
                                     // From target selection, BACK returns to the screen the
                                     // command came from, with the cursor on the chosen spell when
-                                    // it was a spell.
+                                    // it was a spell: its row is the spell's index less the kept
+                                    // scroll (SelectY).
                                     if (battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].type ==
                                         commandType.SPELL)
                                     {
                                         battleEngine.Instance.menuSwitch = battleEngine.MENUSTATE.SPELLS;
                                         battleEngine.Instance.menuOption =
-                                            battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move;
+                                            battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move -
+                                            battleEngine.Instance.textureMNG.SelectY;
                                     }
 
                                     break;

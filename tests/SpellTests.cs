@@ -146,4 +146,30 @@ public class SpellTests
         EndOfTurn();
         Assert.Equal(1000 - expected, Foe.stats["HP"]);
     }
+
+    // The spell list keeps its scroll back from a target: of six spells the sixth is picked, BACK and A
+    // pick it again; BACK to the commands clears it for the item list. A second member with no spells
+    // is refused the list, though the lead has spells.
+    [Fact]
+    public void TheSpellListKeepsItsScrollAndFollowsTheMemberChoosing()
+    {
+        NewGame(5, 20, PlayerManager.CLASS.FIGHTER);
+        Lead.assignSpellSet(new System.Collections.Generic.List<Move>());
+        foreach (int id in new[] { 0, 3, 4, 5, 6, 8 }) Lead.addSpell(GM.getMove(id));
+        Lead.stats["MP"] = 100;
+        GM.insertMonster(1, 5, false);
+        GM.player.team[1].assignSpellSet(new System.Collections.Generic.List<Move>());
+        GM.addItem(1);
+        StartBattle(12, true);
+        Press("A", "DOWN", "A", "DOWN", "DOWN", "DOWN", "DOWN", "DOWN", "A", "BACK", "A");
+        Assert.Equal(battleEngine.MENUSTATE.TARGET, Engine.menuSwitch);
+        Assert.Equal(5, Engine.COMMANDS[0].move);
+        Press("BACK", "BACK", "DOWN", "DOWN", "A");
+        EngineLoop.Frame();
+        Assert.Empty(EngineLoop.Errors);
+        Press("A", "DOWN", "A");
+        Assert.Equal(1, Engine.pickSwitch);
+        Assert.Equal(battleEngine.MENUSTATE.FIGHT, Engine.menuSwitch);
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
