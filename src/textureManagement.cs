@@ -68,8 +68,8 @@ public partial class textureManagement : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the sign text for the player's map and position, then keeps it on screen while A is
-    /// held. SETSIGN makes repeat calls do nothing until the first one ends.
+    /// Fills the sign text for the player's map and position, then keeps it on screen until A is
+    /// pressed again. SETSIGN makes repeat calls do nothing until the first one ends.
     /// </summary>
     public IEnumerator setSign()
     {
@@ -175,16 +175,17 @@ public partial class textureManagement : MonoBehaviour
                     break;
             }
 
-            // A short wait before polling A, so the press that opened the sign is not read yet in
-            // the same frame.
+            // A short wait before clearing A, so the press that opened the sign is not read as the
+            // press that closes it.
             yield return new WaitForSeconds(0.05f);
-            while (Input_Manager.Instance.A_PRESSED)
+            Input_Manager.Instance.A_PRESSED = false;
+            while (!Input_Manager.Instance.A_PRESSED)
             {
                 yield return null;
             }
             
-            // The flag is cleared and the lines are wiped only after A is released, so the sign
-            // text stays visible as long as the button is held down.
+            // The flag is cleared and the lines are wiped only at a new press of A, so the sign
+            // text stays visible until then.
             SETSIGN = false;
             GameManager.Instance.clearLines();
             GameManager.Instance.textDisplay = false;

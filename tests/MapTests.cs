@@ -125,4 +125,20 @@ public class MapTests
         Assert.Equal(1, Map.getNPC(0).GetComponent<NPC>().state);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    // The sign beside the forest's start point, read from below with A, stays on screen after A is
+    // lifted, until A is pressed again.
+    [Fact]
+    public void ASignStaysUntilANewPressOfA()
+    {
+        OnMap.Start(3);
+        Player.warpPlayer(93, 3);
+        Player.setDirection(1);
+        Pad.Press("A");
+        EngineLoop.Run(1f);
+        Assert.Contains(GM.TEXTDB.getText(488), EngineLoop.ScreenText());
+        Pad.Press("A");
+        Assert.DoesNotContain(GM.TEXTDB.getText(488), EngineLoop.ScreenText());
+        Assert.False(GM.textDisplay);
+    }
 }
