@@ -14,26 +14,27 @@ public partial class textureManagement : MonoBehaviour {
                 monsterAlive++;
             }
         }
-        // Assumes the first monsterAlive entries of MonsterSprite are the surviving sprites in
-        // order; dead entries further down the array are never moved.
-        for (int i = 0; i < monsterAlive; i++) {
+        // Slot i takes the i-th surviving sprite in order: j steps past the destroyed sprites.
+        for (int i = 0, j = 0; i < monsterAlive; i++, j++) {
+            while (MonsterSprite[j] == null) j++;
             // Slot width is 256 divided by the full team count plus one, dead members included, so
             // survivors pack from the left. Example: 3 monsters, 2 alive gives a width of 64, so x
             // values of 736 and 800.
             float xPosOffset = ((i + 1) * (256f / (GameManager.Instance.cpuTeam.Count + 1))) + 672;                 
-            Vector3 movePos = MonsterSprite[i].transform.position;                                      
+            Vector3 movePos = MonsterSprite[j].transform.position;                                      
             Vector3 endPos = new Vector3(xPosOffset, 400f);                                                      
             float startTime = Time.time;                                                                
             float endTime = startTime + lerpTime;                                                       
-            // The loop exits before progress reaches 1, so a sprite can stop one step short of
-            // endPos. Sprites move one after another, each taking about 0.25s.
+            // The loop exits before progress reaches 1, so the sprite is set on endPos after it.
+            // Sprites move one after another, each taking about 0.25s.
             while (Time.time < endTime) {
                 // Progress snaps to sixteenths for stepped, retro-style motion. Example: 0.1s into
                 // 0.25s gives 0.4*16 = 6.4, floored to 6, so 6/16 = 0.375.
                 float percentage = Mathf.Floor(((Time.time - startTime) / lerpTime) * 16) / 16;           
-                MonsterSprite[i].transform.position = Vector3.Lerp(movePos, endPos, percentage);             
+                MonsterSprite[j].transform.position = Vector3.Lerp(movePos, endPos, percentage);             
                 yield return new WaitForFixedUpdate();                                                      
             }
+            MonsterSprite[j].transform.position = endPos;
         }
     }
     #endregion
@@ -540,9 +541,8 @@ public partial class textureManagement : MonoBehaviour {
     public IEnumerator selectSprite() {
         Renderer sprite = MonsterSprite[battleEngine.Instance.targetOption].GetComponent<Renderer>();
         while (battleEngine.Instance.menuSwitch == battleEngine.MENUSTATE.TARGET && battleEngine.Instance.currentState == battleEngine.BATTLESTATE.DECISION) {
-            // Indices into cpuTeam and MonsterSprite are treated as the same here, unlike
-            // rearrangeSprites, which indexes sprites by survivor count. Monsters marked OUT are
-            // skipped because their sprites may already be destroyed.
+            // Indices into cpuTeam and MonsterSprite are treated as the same here. Monsters marked
+            // OUT are skipped because their sprites may already be destroyed.
             for(int i = 0; i < GameManager.Instance.cpuTeam.Count; i++) {
                 if(GameManager.Instance.cpuTeam[i].hardStatus != status.OUT) {
                     sprite = MonsterSprite[i].GetComponent<Renderer>();

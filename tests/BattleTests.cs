@@ -206,4 +206,21 @@ public class BattleTests
         Assert.True(GM.inBattle);
         Assert.Equal(battleEngine.BATTLESTATE.TURN, Engine.currentState);
     }
+
+    // Three foes, the first one out: its sprite fades away and the two others close up on the slots
+    // of a two-monster row (x 736 and 800), in order.
+    [Fact]
+    public void TheOtherFoesSpritesCloseUpWhenOneIsOut()
+    {
+        NewGame(3, 30);
+        StartBattle(12);
+        for (int i = 0; i < 2; i++) { GM.insertMonster(12, 5); Engine.textureMNG.setSprite(); }
+        Engine.StartCoroutine(Engine.applyDamage(GM.cpuTeam[0], 9999, false));
+        RunUntil(() => GameObject.FindGameObjectsWithTag("MONSTER").Length == 2, 5);
+        Engine.textureMNG.StartCoroutine(Engine.textureMNG.rearrangeSprites());
+        Run(1f);
+        GameObject[] sprites = GameObject.FindGameObjectsWithTag("MONSTER");
+        Assert.Equal(new Vector3(736, 400, 0), sprites[0].transform.position);
+        Assert.Equal(new Vector3(800, 400, 0), sprites[1].transform.position);
+    }
 }
