@@ -695,6 +695,8 @@ public partial class textureManagement : MonoBehaviour{
                         BattleSpells[0].transform.localScale = new Vector3(-3, 3, 1);
                     }
                     GameManager.Instance.player.battleCam.backgroundColor = redColor;
+                    // The spell and the red flash show as long as the player's cast below (0.167 + 0.1 + 0.2 s).
+                    yield return new WaitForSeconds(0.467f);
 
                     //If the spell doesn't hit due to dodge, do this instead.
                     if(!battleEngine.Instance.moveHits && battleEngine.Instance.COMMANDS[0].cpuSide){

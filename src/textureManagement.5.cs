@@ -1002,9 +1002,7 @@ public partial class textureManagement : MonoBehaviour {
 									// SelectX 1-4 selects the slot filter. SelectX 5 shows the
 									// list without any stat preview.
 									if(SelectX != 5 && GameManager.Instance.filteredEquipBag.Count > 0){
-										// The name uses menuOption without SelectY, while the stat
-										// lookups below add SelectY.
-										GUI.Box(new Rect(8 * GameSize + dynamicX,124 * GameSize + dynamicY,144 * GameSize,6 * GameSize), GameManager.Instance.filteredEquipBag[GameManager.Instance.menuOption].nameOne() + " " + GameManager.Instance.filteredEquipBag[GameManager.Instance.menuOption].nameTwo() + ":", battleHexis);
+										GUI.Box(new Rect(8 * GameSize + dynamicX,124 * GameSize + dynamicY,144 * GameSize,6 * GameSize), GameManager.Instance.filteredEquipBag[GameManager.Instance.menuOption + SelectY].nameOne() + " " + GameManager.Instance.filteredEquipBag[GameManager.Instance.menuOption + SelectY].nameTwo() + ":", battleHexis);
 										switch(SelectX){
 											case 1:
 												switch(GameManager.Instance.filteredEquipBag[GameManager.Instance.menuOption + SelectY].ID){

@@ -6,8 +6,8 @@ public partial class textureManagement : MonoBehaviour
 	/// <summary>
 	/// Pixels per 16-pixel tile on a 160x144 base screen. For example, 1440 / 144 * 16 = 160.
 	/// </summary>
-	float widthResolution = Screen.width / 160f * 16f;
-	float heightResolution = Screen.height / 144f * 16f;
+	float widthResolution;
+	float heightResolution;
 
 	Color fontBG = new Color(62f/255f, 62f/255f, 62f/255f);
 
@@ -40,7 +40,7 @@ public partial class textureManagement : MonoBehaviour
 		CREDITROLL = false;
     }
 
-	Color redColor = new Color(248f/256f, 56f/256f, 0f);
+	Color redColor = new Color(248f/255f, 56f/255f, 0f);
 	Color brownColor = new Color(172f/255f, 124f/255f, 0f);
 	Color darkblue2 = new Color(0, 0, 188f/255f);
 	Color darkBrownColor = new Color(80f/255f, 48f/255f, 0f);
@@ -96,6 +96,8 @@ public partial class textureManagement : MonoBehaviour
 
 	void Start()
 	{
+		widthResolution = Screen.width / 160f * 16f;
+		heightResolution = Screen.height / 144f * 16f;
 		res_Settings();
 	}
 

@@ -25,4 +25,18 @@ public class PauseMenuTests
         Assert.Single(GM.player.getItemBag(), i => i.ID == 1);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    // EQUIP, the weapon slot, a list of eight scrolled one row: the description names the highlighted
+    // seventh weapon.
+    [Fact]
+    public void TheScrolledEquipListDescribesTheHighlightedWeapon()
+    {
+        OnMap.Start(3);
+        foreach (int id in new[] { 0, 5, 6, 7, 8, 9, 12, 19 }) GM.addGear(id);
+        foreach (string b in new[] { "START", "DOWN", "DOWN", "A", "DOWN", "A", "DOWN", "DOWN", "DOWN", "DOWN", "DOWN", "DOWN" })
+            Pad.Press(b);
+        Weapon seventh = GM.filteredEquipBag[6];
+        Assert.Equal(1, battleEngine.Instance.textureMNG.SelectY);
+        Assert.Contains(seventh.nameOne() + " " + seventh.nameTwo() + ":", EngineLoop.ScreenText());
+    }
 }

@@ -146,4 +146,37 @@ public class SpellTests
         EndOfTurn();
         Assert.Equal(1000 - expected, Foe.stats["HP"]);
     }
+
+    // Five spells, the list scrolled one row: the MP preview costs the highlighted fifth spell.
+    [Fact]
+    public void TheScrolledSpellListPreviewsTheHighlightedSpellsCost()
+    {
+        NewGame(5, 20, PlayerManager.CLASS.FIGHTER);
+        StartBattle(12);
+        Lead.getSpellSet().Clear();
+        foreach (int id in new[] { 0, 3, 17, 21, 1 }) Lead.addSpell(GM.getMove(id));
+        Lead.stats["MP"] = 30;
+        Press("A", "DOWN", "A", "DOWN", "DOWN", "DOWN", "DOWN");
+        Assert.Equal(1, Engine.textureMNG.SelectY);
+        Assert.Contains("30>10", EngineLoop.ScreenText());
+    }
+
+    // Spell 18's animation (Shiva) cast by a foe keeps the spell and the red flash on screen for a
+    // while, hit or dodged.
+    [Fact]
+    public void AFoesShivaAnimationFlashesRed()
+    {
+        NewGame(5, 20, PlayerManager.CLASS.FIGHTER);
+        StartBattle(12);
+        foreach (bool dodged in new[] { false, true }) {
+            Engine.COMMANDS[0].cpuSide = true;
+            Engine.moveHits = dodged;
+            Engine.textureMNG.StartCoroutine(Engine.textureMNG.animateBattleSpell(18));
+            EngineLoop.Run(0.2f);
+            Assert.True(Engine.textureMNG.BATTLESPELLANIM);
+            Assert.Equal(248f / 255f, GM.player.battleCam.backgroundColor.r, 3);
+            OnMap.RunUntil(() => !Engine.textureMNG.BATTLESPELLANIM, 3);
+        }
+        Assert.Empty(EngineLoop.Errors);
+    }
 }
