@@ -152,4 +152,20 @@ public class MapTests
         Assert.Equal((15, 14), Cell);
         Assert.Equal(new Vector3(14 * 16, -15 * 16 + 4, 0), Player.transform.position);
     }
+
+    // The sign beside the forest's start point, read from below with A, stays on screen after A is
+    // lifted, until A is pressed again.
+    [Fact]
+    public void ASignStaysUntilANewPressOfA()
+    {
+        OnMap.Start(3);
+        Player.warpPlayer(93, 3);
+        Player.setDirection(1);
+        Pad.Press("A");
+        EngineLoop.Run(1f);
+        Assert.Contains(GM.TEXTDB.getText(488), EngineLoop.ScreenText());
+        Pad.Press("A");
+        Assert.DoesNotContain(GM.TEXTDB.getText(488), EngineLoop.ScreenText());
+        Assert.False(GM.textDisplay);
+    }
 }
