@@ -1,8 +1,8 @@
 // Stands in for the Unity player: runs the game's scene (SceneBuilder) and reads pad buttons from
 // standard input. Usage: Host [data folder]  (or the environment variable GAME_DATA; else the
 // engine stand-in's default folder). Each line: a button (UP, DOWN, LEFT, RIGHT, A, BACK, START,
-// SELECT), HOLD and a button (kept down until the next line, as a finger resting on it: a sign
-// reads while A is held) or WAIT seconds; after each line the text drawn on screen is printed, top to bottom,
+// SELECT), HOLD and a button (kept down until the next line, as a finger resting on it) or WAIT
+// seconds; after each line the text drawn on screen is printed, top to bottom,
 // then a line "---- " with the game's state (on a map: the map and the player's cell). The game's log (Debug.Log, print, errors) goes to
 // Player.log in the data folder, as a Unity player's does. The game's Application.Quit ends the
 // program.
