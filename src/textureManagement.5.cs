@@ -1729,21 +1729,21 @@ public partial class textureManagement : MonoBehaviour {
 							// At level 2 or higher in tree 0, the mage preview halves the cost
 							// using integer division. For example, a cost of 7 shows 3 spent.
 							if(GameManager.Instance.player.playerClass == PlayerManager.CLASS.MAGE && GameManager.Instance.player.getSkillValues()[0] >= 2){
-								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - (GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.menuOption + SelectY).manaCost/2)), battleHexis);
+								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].stats["MP"] +">" + (GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].stats["MP"] - (GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].getSpell(battleEngine.Instance.menuOption + SelectY).manaCost/2)), battleHexis);
 							}else{
-								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.menuOption + SelectY).manaCost), battleHexis);
+								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].stats["MP"] +">" + (GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].stats["MP"] - GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].getSpell(battleEngine.Instance.menuOption + SelectY).manaCost), battleHexis);
 							}
 							battleHexis.normal.textColor = Color.black;
 							for(int x = 0; x < getSpellCount(); x++){
 								battleHexis.normal.textColor = Color.white;
-								GUI.Box(new Rect(14 * GameSize + dynamicX,(109 + (x*8)) * GameSize + dynamicY,71 * GameSize,6 * GameSize),GameManager.Instance.player.team[0].getSpell(x+SelectY).getName(),battleHexis);
+								GUI.Box(new Rect(14 * GameSize + dynamicX,(109 + (x*8)) * GameSize + dynamicY,71 * GameSize,6 * GameSize),GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].getSpell(x+SelectY).getName(),battleHexis);
 								GUI.DrawTexture(new Rect(6 * GameSize + dynamicX,(109 + (x*8)) * GameSize + dynamicY,6 * GameSize, 6 * GameSize), hudElements[19]);
 							}
 							GUI.DrawTexture(new Rect(8 * GameSize + dynamicX, (111 + (battleEngine.Instance.menuOption*8)) * GameSize + dynamicY, 2 * GameSize, 2 * GameSize), selector);
 
 							// Four rows are visible, so the down hint shows while more spells
 							// follow the window.
-							if(4 + SelectY < GameManager.Instance.player.team[0].getSpellCount()){
+							if(4 + SelectY < GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].getSpellCount()){
 								// A background patch is drawn first so the blinking arrow glyph
 								// has no list text behind it.
 								GUI.DrawTexture(new Rect(84 * GameSize + dynamicX,131 * GameSize + dynamicY,8 * GameSize,9 * GameSize), hudElements[16]);
@@ -1771,9 +1771,9 @@ public partial class textureManagement : MonoBehaviour {
 									battleHexis.normal.textColor = redColor;
 								}
 							if(GameManager.Instance.player.playerClass == PlayerManager.CLASS.MAGE && GameManager.Instance.player.getSkillValues()[0] >= 2){
-								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - (GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move).manaCost/2)) ,battleHexis);
+								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].stats["MP"] +">" + (GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].stats["MP"] - (GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].getSpell(battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move).manaCost/2)) ,battleHexis);
 							}else{
-								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[0].stats["MP"] +">" + (GameManager.Instance.player.team[0].stats["MP"] - GameManager.Instance.player.team[0].getSpell(battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move).manaCost),battleHexis);
+								GUI.Box(new Rect(118 * GameSize + dynamicX, 133 * GameSize + dynamicY, 14 * GameSize, 6 * GameSize), GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].stats["MP"] +">" + (GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].stats["MP"] - GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].getSpell(battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move).manaCost),battleHexis);
 							}
 							}else{
 								battleHexis.alignment = TextAnchor.UpperRight;

@@ -604,8 +604,8 @@ public partial class textureManagement : MonoBehaviour {
     /// getters all clamp the same way.
     /// </summary>
     private int getSpellCount() {
-        if(GameManager.Instance.player.team[0].getSpellCount() <= 4) {
-            return GameManager.Instance.player.team[0].getSpellCount();
+        if(GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].getSpellCount() <= 4) {
+            return GameManager.Instance.player.team[battleEngine.Instance.pickSwitch].getSpellCount();
         }
         return 4;
     }

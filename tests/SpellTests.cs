@@ -176,6 +176,23 @@ public class SpellTests
         Assert.Empty(EngineLoop.Errors);
     }
 
+    // After the lead's attack, a second member's spell list shows its own spell, not the lead's.
+    [Fact]
+    public void ASecondMembersSpellListShowsItsOwnSpells()
+    {
+        NewGame(5, 20, PlayerManager.CLASS.FIGHTER);
+        Lead.assignSpellSet(new System.Collections.Generic.List<Move> { GM.getMove(0) });
+        GM.insertMonster(1, 5, false);
+        GM.player.team[1].assignSpellSet(new System.Collections.Generic.List<Move> { GM.getMove(17) });
+        StartBattle(12, true);
+        Press("A", "A", "A", "DOWN", "A");
+        Assert.Equal(1, Engine.pickSwitch);
+        Assert.Equal(battleEngine.MENUSTATE.SPELLS, Engine.menuSwitch);
+        Assert.Contains(GM.getMove(17).getName(), EngineLoop.ScreenText());
+        Assert.DoesNotContain(GM.getMove(0).getName(), EngineLoop.ScreenText());
+        Assert.Empty(EngineLoop.Errors);
+    }
+
     // Five spells, the list scrolled one row: the MP preview costs the highlighted fifth spell.
     [Fact]
     public void TheScrolledSpellListPreviewsTheHighlightedSpellsCost()
