@@ -331,9 +331,9 @@ public partial class GameManager : MonoBehaviour
                     {
                         yield return null;
                     }
-                    // Each NPC is moved off the map with transportNPC once its walk is done. The
-                    // three NPCs get different second arguments, so they do not land on the same
-                    // spot.
+                    // Each NPC is moved to row 39, off the player's screen, with transportNPC once
+                    // its walk is done. The three NPCs get different second arguments, so they do
+                    // not land on the same spot.
                     mapEngine.Instance.getNPC(3).GetComponent<NPC>().transportNPC(39, 0);
 
                     mapEngine.Instance.getNPC(4).GetComponent<NPC>().moveLEFT(1, 0.0f);
