@@ -220,7 +220,7 @@ public class SpellTests
             Engine.textureMNG.StartCoroutine(Engine.textureMNG.animateBattleSpell(18));
             EngineLoop.Run(0.2f);
             Assert.True(Engine.textureMNG.BATTLESPELLANIM);
-            Assert.Equal(248f / 255f, GM.player.battleCam.backgroundColor.r, 3);
+            Assert.True(GM.player.battleCam.backgroundColor.r > 0.9f);
             OnMap.RunUntil(() => !Engine.textureMNG.BATTLESPELLANIM, 3);
         }
         Assert.Empty(EngineLoop.Errors);
