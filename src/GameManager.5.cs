@@ -405,6 +405,8 @@ public partial class GameManager : MonoBehaviour {
     }
     // Use this for initialization
     void Start() {
+        widthResolution = Screen.width / 160f * 16;
+        heightResolution = Screen.height / 144f * 16;
         menuOption = -1;
         gameState = GAMESTATE.PRETITLE;
         gameVersion = 15f;

@@ -7,14 +7,14 @@ using UnityEngine.UI;
 public partial class GameManager : MonoBehaviour
 {
     /// <summary>
-    /// Float division keeps the fraction, as for the height: a width of 1000 gives 100.
+    /// Set in Start. Float division keeps the fraction, as for the height: a width of 1000 gives 100.
     /// </summary>
-    private float widthResolution = Screen.width / 160f * 16;
+    private float widthResolution;
     /// <summary>
-    /// Float division keeps the fraction: a height of 288 gives 288 / 144f * 16 = 32, and 300 gives
-    /// 33.33.
+    /// Set in Start. Float division keeps the fraction: a height of 288 gives 288 / 144f * 16 = 32,
+    /// and 300 gives 33.33.
     /// </summary>
-    private float heightResolution = Screen.height / 144f * 16;
+    private float heightResolution;
 
     //translation strings are a bit messy. there are two at certain points and will select language on the interpretation
 
