@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Spells, battle items and status effects of the battle engine, and the skill perks that act in battle.
-/// A perk is the nodeText entry of a skill value bought (GameManager.6.cs): node 0-4 the fighter's first
+/// A perk is the nodeText entry of a skill value bought (GameManager.Data.cs): node 0-4 the fighter's first
 /// skill, 5-9 the mage's, 10-14 the second skill, 15-19 the third, 20-24 the fourth; value n holds nodes 1..n.
 /// </summary>
 public partial class battleEngine : MonoBehaviour {
