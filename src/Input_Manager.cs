@@ -374,10 +374,10 @@ public class Input_Manager : MonoBehaviour
                         }
                         case "DOWN":
                         {
-                            int selectX2 = textureMNG.SelectX;
-                            if (selectX2 != 0)
+                            int selectX = textureMNG.SelectX;
+                            if (selectX != 0)
                             {
-                                if (selectX2 != 2)
+                                if (selectX != 2)
                                 {
                                     break;
                                 }
@@ -805,10 +805,10 @@ public class Input_Manager : MonoBehaviour
                     {
                         case "UP":
                         {
-                            int selectX4 = textureMNG.SelectX;
+                            int selectX = textureMNG.SelectX;
                             // UP and DOWN act only on the name grids. On the class choice (SelectX
                             // 1) they do nothing.
-                            if (selectX4 == 0 || selectX4 == 2)
+                            if (selectX == 0 || selectX == 2)
                             {
                                 // The move sound plays even when the cursor is already on the top
                                 // row and stays put.
@@ -836,8 +836,8 @@ public class Input_Manager : MonoBehaviour
                         }
                         case "DOWN":
                         {
-                            int selectX5 = textureMNG.SelectX;
-                            if (selectX5 == 0 || selectX5 == 2)
+                            int selectX = textureMNG.SelectX;
+                            if (selectX == 0 || selectX == 2)
                             {
                                 SoundEngine.Instance.playEffect(20);
                                 // Moving down adds 10 while a letter exists below. Example: 5 ->
@@ -885,12 +885,12 @@ public class Input_Manager : MonoBehaviour
                         {
                             // RIGHT walks the grid in reading order, one entry at a time, up to
                             // 27. On the class choice it stops at option 1.
-                            int selectX6 = textureMNG.SelectX;
-                            if (selectX6 != 0)
+                            int selectX = textureMNG.SelectX;
+                            if (selectX != 0)
                             {
-                                if (selectX6 != 1)
+                                if (selectX != 1)
                                 {
-                                    if (selectX6 != 2)
+                                    if (selectX != 2)
                                     {
                                         return;
                                     }
@@ -929,12 +929,12 @@ public class Input_Manager : MonoBehaviour
                         }
                         case "CONFIRM":
                         {
-                            int selectX7 = textureMNG.SelectX;
-                            if (selectX7 != 0)
+                            int selectX = textureMNG.SelectX;
+                            if (selectX != 0)
                             {
-                                if (selectX7 != 1)
+                                if (selectX != 1)
                                 {
-                                    if (selectX7 != 2)
+                                    if (selectX != 2)
                                     {
                                         return;
                                     }
@@ -1019,12 +1019,12 @@ public class Input_Manager : MonoBehaviour
                         }
                         case "BACK":
                         {
-                            int selectX8 = textureMNG.SelectX;
-                            if (selectX8 != 0)
+                            int selectX = textureMNG.SelectX;
+                            if (selectX != 0)
                             {
-                                if (selectX8 != 1)
+                                if (selectX != 1)
                                 {
-                                    if (selectX8 != 2)
+                                    if (selectX != 2)
                                     {
                                         return;
                                     }
@@ -1076,12 +1076,12 @@ public class Input_Manager : MonoBehaviour
                         // CONFIRM. On the class choice it confirms directly.
                         case "START":
                         {
-                            int selectX9 = textureMNG.SelectX;
-                            if (selectX9 != 0)
+                            int selectX = textureMNG.SelectX;
+                            if (selectX != 0)
                             {
-                                if (selectX9 != 1)
+                                if (selectX != 1)
                                 {
-                                    if (selectX9 != 2)
+                                    if (selectX != 2)
                                     {
                                         return;
                                     }
@@ -1438,12 +1438,12 @@ public class Input_Manager : MonoBehaviour
                                     }
                                     case GAMEMENUSTATE.EQUIP:
                                     {
-                                        int selectX2 = textureMNG.SelectX;
+                                        int selectX = textureMNG.SelectX;
                                         // Equipment screen. SelectX 0 is the slot list (rows 0 to
                                         // 3). SelectX 1 to 4 is the gear list for slot SelectX -
                                         // 1, taken from filteredEquipBag, which CONFIRM on a slot
                                         // fills.
-                                        if (selectX2 == 0)
+                                        if (selectX == 0)
                                         {
                                             if (GameManager.Instance.menuOption < 3)
                                             {
@@ -1454,7 +1454,7 @@ public class Input_Manager : MonoBehaviour
                                             break;
                                         }
 
-                                        if (selectX2 < 1 || selectX2 > 4)
+                                        if (selectX < 1 || selectX > 4)
                                         {
                                             break;
                                         }
@@ -1834,14 +1834,14 @@ public class Input_Manager : MonoBehaviour
                                         // (SelectZ -1) it opens the submenu. Then 0 uses or
                                         // equips, 1 discards and 2 closes. The submenu opens only
                                         // when the tab has entries and no item use is in progress.
-                                        int selectX3 = textureMNG.SelectX;
-                                        if (selectX3 != 0)
+                                        int selectX = textureMNG.SelectX;
+                                        if (selectX != 0)
                                         {
-                                            if (selectX3 != 1)
+                                            if (selectX != 1)
                                             {
-                                                if (selectX3 != 2)
+                                                if (selectX != 2)
                                                 {
-                                                    if (selectX3 != 3)
+                                                    if (selectX != 3)
                                                     {
                                                         return;
                                                     }
@@ -1919,14 +1919,14 @@ public class Input_Manager : MonoBehaviour
                                                 }
                                                 else
                                                 {
-                                                    int selectZ2 = textureMNG.SelectZ;
-                                                    if (selectZ2 != -1)
+                                                    int selectZ = textureMNG.SelectZ;
+                                                    if (selectZ != -1)
                                                     {
-                                                        if (selectZ2 != 0)
+                                                        if (selectZ != 0)
                                                         {
-                                                            if (selectZ2 != 1)
+                                                            if (selectZ != 1)
                                                             {
-                                                                if (selectZ2 != 2)
+                                                                if (selectZ != 2)
                                                                 {
                                                                     return;
                                                                 }
@@ -1981,14 +1981,14 @@ public class Input_Manager : MonoBehaviour
                                             }
                                             else
                                             {
-                                                int selectZ3 = textureMNG.SelectZ;
-                                                if (selectZ3 != -1)
+                                                int selectZ = textureMNG.SelectZ;
+                                                if (selectZ != -1)
                                                 {
-                                                    if (selectZ3 != 0)
+                                                    if (selectZ != 0)
                                                     {
-                                                        if (selectZ3 != 1)
+                                                        if (selectZ != 1)
                                                         {
-                                                            if (selectZ3 != 2)
+                                                            if (selectZ != 2)
                                                             {
                                                                 return;
                                                             }
@@ -2054,12 +2054,12 @@ public class Input_Manager : MonoBehaviour
                                     }
                                     case GAMEMENUSTATE.EQUIP:
                                     {
-                                        int selectX4 = textureMNG.SelectX;
+                                        int selectX = textureMNG.SelectX;
                                         // On a gear list (1 to 4) the code falls through to
                                         // equipping below. Any other panel value leaves.
-                                        if (selectX4 != 0)
+                                        if (selectX != 0)
                                         {
-                                            if (selectX4 < 1 || selectX4 > 4)
+                                            if (selectX < 1 || selectX > 4)
                                             {
                                                 return;
                                             }
@@ -2309,13 +2309,13 @@ public class Input_Manager : MonoBehaviour
                                         // These object values are the pushable ones. Pushing needs
                                         // equipped spell 1; otherwise a message is shown and the
                                         // player stays put. The list is rebuilt on every press.
-                                        ArrayList arrayList = new ArrayList();
-                                        arrayList.Add(257);
-                                        arrayList.Add(258);
-                                        arrayList.Add(273);
-                                        arrayList.Add(302);
-                                        arrayList.Add(316);
-                                        if (arrayList.Contains(mapEngine.Instance.autoCheck()))
+                                        ArrayList pushableIDs = new ArrayList();
+                                        pushableIDs.Add(257);
+                                        pushableIDs.Add(258);
+                                        pushableIDs.Add(273);
+                                        pushableIDs.Add(302);
+                                        pushableIDs.Add(316);
+                                        if (pushableIDs.Contains(mapEngine.Instance.autoCheck()))
                                         {
                                             if (player.equippedSpell == 1)
                                             {
@@ -2347,13 +2347,13 @@ public class Input_Manager : MonoBehaviour
                                     if (mapEngine.Instance.portalCheck(player.ppy, player.ppx,
                                         PlayerManager.ORIENTATION.DOWN) == false)
                                     {
-                                        ArrayList arrayList2 = new ArrayList();
-                                        arrayList2.Add(257);
-                                        arrayList2.Add(258);
-                                        arrayList2.Add(273);
-                                        arrayList2.Add(302);
-                                        arrayList2.Add(316);
-                                        if (arrayList2.Contains(mapEngine.Instance.autoCheck()))
+                                        ArrayList pushableIDs = new ArrayList();
+                                        pushableIDs.Add(257);
+                                        pushableIDs.Add(258);
+                                        pushableIDs.Add(273);
+                                        pushableIDs.Add(302);
+                                        pushableIDs.Add(316);
+                                        if (pushableIDs.Contains(mapEngine.Instance.autoCheck()))
                                         {
                                             if (player.equippedSpell == 1)
                                             {
@@ -2383,13 +2383,13 @@ public class Input_Manager : MonoBehaviour
                                     if (mapEngine.Instance.portalCheck(player.ppy, player.ppx, PlayerManager.ORIENTATION.LEFT) ==
                                         false)
                                     {
-                                        ArrayList arrayList3 = new ArrayList();
-                                        arrayList3.Add(257);
-                                        arrayList3.Add(258);
-                                        arrayList3.Add(273);
-                                        arrayList3.Add(302);
-                                        arrayList3.Add(316);
-                                        if (arrayList3.Contains(mapEngine.Instance.autoCheck()))
+                                        ArrayList pushableIDs = new ArrayList();
+                                        pushableIDs.Add(257);
+                                        pushableIDs.Add(258);
+                                        pushableIDs.Add(273);
+                                        pushableIDs.Add(302);
+                                        pushableIDs.Add(316);
+                                        if (pushableIDs.Contains(mapEngine.Instance.autoCheck()))
                                         {
                                             if (player.equippedSpell == 1)
                                             {
@@ -2419,13 +2419,13 @@ public class Input_Manager : MonoBehaviour
                                     if (mapEngine.Instance.portalCheck(player.ppy, player.ppx,
                                         PlayerManager.ORIENTATION.RIGHT) == false)
                                     {
-                                        ArrayList arrayList4 = new ArrayList();
-                                        arrayList4.Add(257);
-                                        arrayList4.Add(258);
-                                        arrayList4.Add(273);
-                                        arrayList4.Add(302);
-                                        arrayList4.Add(316);
-                                        if (arrayList4.Contains(mapEngine.Instance.autoCheck()))
+                                        ArrayList pushableIDs = new ArrayList();
+                                        pushableIDs.Add(257);
+                                        pushableIDs.Add(258);
+                                        pushableIDs.Add(273);
+                                        pushableIDs.Add(302);
+                                        pushableIDs.Add(316);
+                                        if (pushableIDs.Contains(mapEngine.Instance.autoCheck()))
                                         {
                                             if (player.equippedSpell == 1)
                                             {
@@ -2855,7 +2855,7 @@ public class Input_Manager : MonoBehaviour
                                     // least 2; otherwise 1. && binds tighter than ||, so the mage
                                     // test is one term. Integer division rounds down: a cost of 7
                                     // needs 3 MP with the divisor 2.
-                                    int num =
+                                    int manaDivisor =
                                         player.team[battleEngine.Instance.pickSwitch].ability == AbilityType.SCHOLAR ||
                                         GameManager.Instance.player.playerClass == PlayerManager.CLASS.MAGE &&
                                         GameManager.Instance.player.getSkillValues()[0] >= 2
@@ -2863,7 +2863,7 @@ public class Input_Manager : MonoBehaviour
                                             : 1;
                                     if (player.team[battleEngine.Instance.pickSwitch].getSpell(
                                             battleEngine.Instance.menuOption +
-                                            battleEngine.Instance.textureMNG.SelectY).manaCost / num <=
+                                            battleEngine.Instance.textureMNG.SelectY).manaCost / manaDivisor <=
                                         player.team[battleEngine.Instance.pickSwitch].stats["MP"])
                                     {
                                         battleEngine.Instance.COMMANDS[battleEngine.Instance.pickSwitch].move =
@@ -3276,12 +3276,12 @@ public class Input_Manager : MonoBehaviour
                             }
                             case "BACK":
                             {
-                                int selectX2 = textureMNG.SelectX;
-                                if (selectX2 != 0)
+                                int selectX = textureMNG.SelectX;
+                                if (selectX != 0)
                                 {
-                                    if (selectX2 != 1)
+                                    if (selectX != 1)
                                     {
-                                        if (selectX2 != 2)
+                                        if (selectX != 2)
                                         {
                                             break;
                                         }
