@@ -763,10 +763,9 @@ public class Input_Manager : MonoBehaviour
                             break;
                         case "BACK":
                         {
-                            int selectX3 = textureMNG.SelectX;
                             // BACK on the title acts only on panel 1. From there it returns to the
                             // main list with the cursor on the options entry.
-                            if (selectX3 != 1)
+                            if (textureMNG.SelectX != 1)
                             {
                                 break;
                             }
@@ -2066,12 +2065,11 @@ public class Input_Manager : MonoBehaviour
                                         }
                                         else
                                         {
-                                            int menuOption = GameManager.Instance.menuOption;
                                             // Choosing a slot fills filteredEquipBag for it and
                                             // opens its list. The list panel is always slot + 1,
                                             // which BACK and the equip step rely on to find the
                                             // slot again.
-                                            switch (menuOption)
+                                            switch (GameManager.Instance.menuOption)
                                             {
                                                 case 0:
                                                     GameManager.Instance.filterGearBag(GameManager.Instance.menuOption);
@@ -2208,11 +2206,10 @@ public class Input_Manager : MonoBehaviour
                                         }
                                         case GAMEMENUSTATE.EQUIP:
                                         {
-                                            int selectX5 = textureMNG.SelectX;
                                             // BACK from a gear list returns to its slot (SelectX -
                                             // 1) and clears the scroll. From the slot list it
                                             // returns to the pause list.
-                                            switch (selectX5)
+                                            switch (textureMNG.SelectX)
                                             {
                                                 case 0:
                                                     GameManager.Instance.menuOption =
@@ -2785,8 +2782,7 @@ public class Input_Manager : MonoBehaviour
                                 case battleEngine.MENUSTATE.FIGHT:
                                 {
                                     SoundEngine.Instance.playEffect(21);
-                                    int menuOption = battleEngine.Instance.menuOption;
-                                    switch (menuOption)
+                                    switch (battleEngine.Instance.menuOption)
                                     {
                                         case 0:
                                             // Attack needs a target, so it moves to target
