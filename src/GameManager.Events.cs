@@ -30,7 +30,7 @@ public partial class GameManager : MonoBehaviour
                     player.abletoMove = false;
                     // The player's volume is read before stopMusic so that raiseMusicVolume below
                     // can restore that exact level after the title music starts.
-                    int temp = SoundEngine.Instance.music_volume;
+                    int savedVolume = SoundEngine.Instance.music_volume;
                     // Clearing PRETITLE ends a running intro coroutine at its next 0.1 s check, so
                     // two title sequences never run at once.
                     PRETITLE = false;
@@ -47,7 +47,7 @@ public partial class GameManager : MonoBehaviour
 
                     StartCoroutine(battleEngine.Instance.textureMNG.screenFade(false, 0.5f));
                     StartCoroutine(SoundEngine.Instance.PlayMusic(0, true, false, 0.1f));
-                    SoundEngine.Instance.raiseMusicVolume(temp, true);
+                    SoundEngine.Instance.raiseMusicVolume(savedVolume, true);
                     SoundEngine.Instance.playEffect(3);
                     yield return new WaitForSeconds(0.4f);
                     SoundEngine.Instance.playEffect(17);
@@ -63,7 +63,7 @@ public partial class GameManager : MonoBehaviour
                 {
                     // The volume is read before the intro lowers it, so step 0 can raise it back
                     // to the player's setting on every pass of the loop.
-                    int temp = SoundEngine.Instance.music_volume;
+                    int savedVolume = SoundEngine.Instance.music_volume;
                     PRETITLE = true;
                     // The outer loop restarts the whole intro from its setup step once i reaches
                     // 115. It ends only when something else clears PRETITLE, which the wait loop
@@ -114,7 +114,7 @@ public partial class GameManager : MonoBehaviour
                                         }
 
                                         mapEngine.Instance.destroyBG(0);
-                                        SoundEngine.Instance.raiseMusicVolume(temp, true);
+                                        SoundEngine.Instance.raiseMusicVolume(savedVolume, true);
                                         StartCoroutine(battleEngine.Instance.textureMNG.screenFade(false, 1.0f));
                                         mapEngine.Instance.buildBG(2, new Vector3((24 * 3), -(24 * 2), 1), -1);
                                         StartCoroutine(SoundEngine.Instance.PlayMusic(9, true, false, 0.1f));
@@ -215,9 +215,9 @@ public partial class GameManager : MonoBehaviour
 
                     // The menu cursor is reset so that the next menu opens on its first entry.
                     battleEngine.Instance.textureMNG.SelectY = battleEngine.Instance.textureMNG.SelectX = 0;
-                    int temp = SoundEngine.Instance.music_volume;
+                    int savedVolume = SoundEngine.Instance.music_volume;
                     // The music is faded down before the screen fade. The original level is kept
-                    // in temp and restored just before the first map is built.
+                    // in savedVolume and restored just before the first map is built.
                     SoundEngine.Instance.lowerMusicTemp(0, true);
                     battleEngine.Instance.textureMNG.battleTransition.TransitionMaterial.SetColor("_Color", Color.white);
                     battleEngine.Instance.textureMNG.hexis.normal.textColor = Color.white;
@@ -246,7 +246,7 @@ public partial class GameManager : MonoBehaviour
                     yield return new WaitForSeconds(3.0f);
                     SoundEngine.Instance.playEffect(27);
                     yield return new WaitForSeconds(2.0f);
-                    SoundEngine.Instance.raiseMusicVolume(temp, true);
+                    SoundEngine.Instance.raiseMusicVolume(savedVolume, true);
                     // The map number must be set before buildMap, and buildMap must run before
                     // getStartingPoint, so the player is placed on the newly built map.
                     mapEngine.Instance.CURRENTMAP = 3;
@@ -785,14 +785,14 @@ public partial class GameManager : MonoBehaviour
                     // NPC's animator does not already have orb set, the player holds item 19, and
                     // state is 0. The orb flag set on the animator is what stops the same orb
                     // being returned twice.
-                    Animator npcanimtor = mapEngine.Instance.getNPC(tag).GetComponent<Animator>();
+                    Animator npcAnimator = mapEngine.Instance.getNPC(tag).GetComponent<Animator>();
                     if (mapEngine.Instance.CURRENTMAP == 23)
                     {
                         setandtype(TEXTDB.getText(427), false);
                     }
                     else
                     {
-                        if (npcanimtor.GetBool("orb"))
+                        if (npcAnimator.GetBool("orb"))
                         {
                             setandtype(TEXTDB.getText(428), false);
                         }
@@ -802,7 +802,7 @@ public partial class GameManager : MonoBehaviour
                             {
                                 if (state == 0)
                                 {
-                                    npcanimtor.SetBool("orb", true);
+                                    npcAnimator.SetBool("orb", true);
                                     // The NPC's state is raised before checkMapCondition runs, so
                                     // the map check sees the returned orb before the item is
                                     // removed.
@@ -3559,14 +3559,14 @@ public partial class GameManager : MonoBehaviour
                     int x = (int)mapEngine.Instance.getNPC(tag).transform.position.x;
                     // Every NPC of this same event type on the map is checked. Neighbours are
                     // matched by being exactly 16 px away in world position.
-                    List<int> failsafe = mapEngine.Instance.findAllMirrorNPC(ID, false);
+                    List<int> screenTags = mapEngine.Instance.findAllMirrorNPC(ID, false);
 
                     int uID = -1;
                     int dID = -1;
                     int lID = -1;
                     int rID = -1;
                     int id = -1;
-                    foreach (int npcID in failsafe)
+                    foreach (int npcID in screenTags)
                     {
                         if (mapEngine.Instance.getNPC(npcID).transform.position.y == y + 16 && mapEngine.Instance.getNPC(npcID).transform.position.x == x)
                         {
@@ -3613,7 +3613,7 @@ public partial class GameManager : MonoBehaviour
                     mapEngine.Instance.getNPC(id).GetComponent<Animator>().SetInteger("state", 2);
 
                     // The reward is given only once no tile of this type is left in state 0.
-                    foreach (int npcID in failsafe)
+                    foreach (int npcID in screenTags)
                     {
                         if (mapEngine.Instance.getNPC(npcID).GetComponent<Animator>().GetInteger("state") == 0)
                         {
@@ -4451,24 +4451,24 @@ public partial class GameManager : MonoBehaviour
                     // Every map object is moved by (-32, 32), background objects are removed, and
                     // every NPC other than type 265 is destroyed. The scene's own NPC is left for
                     // the ending, and so is the trigger 319 whose coroutine runs this event.
-                    Vector3 screenRshift = new Vector3(-32, 32, 0);
-                    GameObject[] wMAP = GameObject.FindGameObjectsWithTag("MAP");
-                    for (int i = 0; i < wMAP.Length; i++)
+                    Vector3 mapOffset = new Vector3(-32, 32, 0);
+                    GameObject[] mapObjects = GameObject.FindGameObjectsWithTag("MAP");
+                    for (int i = 0; i < mapObjects.Length; i++)
                     { // Camera effect
-                        wMAP[i].transform.position = screenRshift;
+                        mapObjects[i].transform.position = mapOffset;
                     }
-                    GameObject[] wBACK = GameObject.FindGameObjectsWithTag("BACKGROUND");
-                    for (int i = 0; i < wBACK.Length; i++)
+                    GameObject[] backgroundObjects = GameObject.FindGameObjectsWithTag("BACKGROUND");
+                    for (int i = 0; i < backgroundObjects.Length; i++)
                     { // Camera effect
-                        Destroy(wBACK[i]);
+                        Destroy(backgroundObjects[i]);
                     }
-                    GameObject[] wNPC = GameObject.FindGameObjectsWithTag("NPC");
-                    for (int i = 0; i < wNPC.Length; i++)
+                    GameObject[] npcObjects = GameObject.FindGameObjectsWithTag("NPC");
+                    for (int i = 0; i < npcObjects.Length; i++)
                     { // Camera effect
-                        GameObject t = wNPC[i];
-                        if (t.GetComponent<NPC>() != null && t.GetComponent<NPC>().ID != 265 && t.GetComponent<NPC>().ID != 319)
+                        GameObject npcObject = npcObjects[i];
+                        if (npcObject.GetComponent<NPC>() != null && npcObject.GetComponent<NPC>().ID != 265 && npcObject.GetComponent<NPC>().ID != 319)
                         {
-                            Destroy(t);
+                            Destroy(npcObject);
                         }
                     }
                     player.playerCam.backgroundColor = Color.white;
@@ -4510,20 +4510,20 @@ public partial class GameManager : MonoBehaviour
 
                     // These fourteen cells are cleared, filled with tile type 67, and then cleared
                     // once more, so they end up empty.
-                    int[] itemList = new int[14] { 62, 72, 107, 117, 122, 132, 212, 222, 227, 237, 272, 282, 287, 297 };
-                    foreach (int item in itemList)
+                    int[] floorCells = new int[14] { 62, 72, 107, 117, 122, 132, 212, 222, 227, 237, 272, 282, 287, 297 };
+                    foreach (int cell in floorCells)
                     {
-                        mapEngine.Instance.destroyFloor(item);
+                        mapEngine.Instance.destroyFloor(cell);
                     }
 
-                    foreach (int item in itemList)
+                    foreach (int cell in floorCells)
                     {
-                        mapEngine.Instance.buildFloor(67, item);
+                        mapEngine.Instance.buildFloor(67, cell);
                     }
 
-                    foreach (int item in itemList)
+                    foreach (int cell in floorCells)
                     {
-                        mapEngine.Instance.destroyFloor(item);
+                        mapEngine.Instance.destroyFloor(cell);
                     }
 
                     player.abletoMove = true;
