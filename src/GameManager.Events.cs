@@ -102,7 +102,7 @@ public partial class GameManager : MonoBehaviour
                                             buttons[2].SetActive(true);
                                             buttons[3].SetActive(true);
                                         }
-                                        else if (Math.Ceiling((float)Screen.height / (float)Screen.width * 100f) == 75)
+                                        else if (Math.Ceiling((float)Screen.height / Screen.width * 100f) == 75)
                                         {
                                             buttons[5].SetActive(true);
                                             buttons[6].SetActive(true);
