@@ -3557,7 +3557,7 @@ public partial class GameManager : MonoBehaviour
 
                     int y = (int)mapEngine.Instance.getNPC(tag).transform.position.y;
                     int x = (int)mapEngine.Instance.getNPC(tag).transform.position.x;
-                    // Every NPC of this same event type on the map is checked. Neighbours are
+                    // Every NPC of this same event type on the current screen is checked. Neighbours are
                     // matched by being exactly 16 px away in world position.
                     List<int> screenTags = mapEngine.Instance.findAllMirrorNPC(ID, false);
 
