@@ -568,7 +568,7 @@ public partial class GameManager : MonoBehaviour
     {
         SHOPACTIVE = true;
         // menuOption is saved here and restored at the end because the question prompt changes it.
-        int temp = menuOption;
+        int savedMenuOption = menuOption;
         // Away from map 2 every price is tripled, e.g. a price of 40 costs 120. Selling always
         // pays price / 3 in integer division, so a price of 10 pays 3.
         int price = selected.price;
@@ -627,19 +627,19 @@ public partial class GameManager : MonoBehaviour
             else
             {
                 //CARRY SPACE CHECK
-                int type;
+                int bagKind;
                 // Only ITEM types count against slot kind 1; every other type is checked against
                 // kind 2.
                 if (selected.type == itemType.ITEM)
                 {
-                    type = 1;
+                    bagKind = 1;
                 }
                 else
                 {
-                    type = 2;
+                    bagKind = 2;
                 }
 
-                if (canCarry(type) == false)
+                if (canCarry(bagKind) == false)
                 {
                     if (mapEngine.Instance.CURRENTMAP == 2)
                     {
@@ -703,7 +703,7 @@ public partial class GameManager : MonoBehaviour
                 yield return null;
             }
         }
-        menuOption = temp;
+        menuOption = savedMenuOption;
         SHOPACTIVE = false;
     }
 
@@ -874,9 +874,9 @@ public partial class GameManager : MonoBehaviour
     /// <summary>
     /// IDs outside 0 to 3 leave filteredEquipBag as it was.
     /// </summary>
-    public void filterGearBag(int ID)
+    public void filterGearBag(int slot)
     {
-        switch (ID)
+        switch (slot)
         {
             case 0:
                 filteredEquipBag = player.getWeaponBag().Where(x => x.type == weaponType.BODY).ToList();
@@ -905,20 +905,20 @@ public partial class GameManager : MonoBehaviour
     /// </summary>
     public bool checkItem(int ID)
     {
-        bool findKey = false;
+        bool isKeyItem = false;
         if (ALL_ITEMS[ID].type == itemType.KEY_ITEM)
         {
-            findKey = true;
+            isKeyItem = true;
         }
         else
         {
-            findKey = false;
+            isKeyItem = false;
         }
-        if (findKey == true)
+        if (isKeyItem == true)
         {
-            foreach (Item allKeys in player.getKeyItems())
+            foreach (Item keyItem in player.getKeyItems())
             {
-                if (allKeys.ID == ID)
+                if (keyItem.ID == ID)
                 {
                     return true;
                 }
@@ -926,9 +926,9 @@ public partial class GameManager : MonoBehaviour
         }
         else
         {
-            foreach (Item allItems in player.getItemBag())
+            foreach (Item item in player.getItemBag())
             {
-                if (allItems.ID == ID)
+                if (item.ID == ID)
                 {
                     return true;
                 }
@@ -972,8 +972,8 @@ public partial class GameManager : MonoBehaviour
     {
         if (ALL_ITEMS[id].type == itemType.ITEM)
         {
-            int TEMP = player.getItemCount();
-            for (int i = 0; i < TEMP; i++)
+            int count = player.getItemCount();
+            for (int i = 0; i < count; i++)
             {
                 if (player.getItem(i).ID == ALL_ITEMS[id].ID)
                 {
@@ -984,8 +984,8 @@ public partial class GameManager : MonoBehaviour
         }
         else if (ALL_ITEMS[id].type == itemType.CRAFTING)
         {
-            int TEMP = player.getCraftCount();
-            for (int i = 0; i < TEMP; i++)
+            int count = player.getCraftCount();
+            for (int i = 0; i < count; i++)
             {
                 if (player.getCraft(i).ID == ALL_ITEMS[id].ID)
                 {
@@ -1000,8 +1000,8 @@ public partial class GameManager : MonoBehaviour
             {
                 return;
             }
-            int TEMP = player.getKeyCount();
-            for (int i = 0; i < TEMP; i++)
+            int count = player.getKeyCount();
+            for (int i = 0; i < count; i++)
             {
                 if (player.getKeyItems()[i].ID == ALL_ITEMS[id].ID)
                 {

@@ -119,14 +119,14 @@ public partial class GameManager : MonoBehaviour
 	/// six characters: with "ABCDEF" and function 6, the last letter is replaced and the result is
 	/// "ABCDEG".
 	/// </summary>
-	public void modName (int function = 0)
+	public void modName (int letterIndex = 0)
 	{
 		String letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
-		if (function >= 0) {
+		if (letterIndex >= 0) {
 			if (tempName.Length < 6)
-				tempName += letters.Substring (function, 1);
+				tempName += letters.Substring (letterIndex, 1);
 			else
-				tempName = tempName.Substring (0, 5) + letters.Substring (function, 1);
+				tempName = tempName.Substring (0, 5) + letters.Substring (letterIndex, 1);
 		} else {
 			// Deleting from an empty name does nothing.
 			if (tempName.Length > 0) {
@@ -260,9 +260,9 @@ public partial class GameManager : MonoBehaviour
 	/// while the count is at or below the limit. For example, a weapon count of 9 still returns
 	/// true, which lets the bag reach 10. An unknown type always returns false.
 	/// </summary>
-	public bool canCarry (int itemType)
+	public bool canCarry (int bagKind)
 	{
-		switch (itemType) {
+		switch (bagKind) {
 		case 0:
 			if (player.getKeyCount () <= 15)
 				return true;
@@ -798,8 +798,8 @@ public partial class GameManager : MonoBehaviour
 				break;
 			}
 		}
-		foreach (Item items in player.getCraftBag()) {
-			smithItems.Add (ALL_ITEMS [items.ID]);
+		foreach (Item item in player.getCraftBag()) {
+			smithItems.Add (ALL_ITEMS [item.ID]);
 		}
 	}
 
@@ -820,12 +820,12 @@ public partial class GameManager : MonoBehaviour
 
 	public void removeSmithItem (int index)
 	{
-		foreach (Item items in smithItems) {
-			print (items.name1);
+		foreach (Item item in smithItems) {
+			print (item.name1);
 		}
 		smithItems.RemoveAt (index);
-		foreach (Item items in smithItems) {
-			print (items.name1);
+		foreach (Item item in smithItems) {
+			print (item.name1);
 		}
 	}
 
