@@ -48,26 +48,26 @@ public partial class GameManager : MonoBehaviour
 
     public int customWordCheck(string message, int fontType) 
     {
-        int stringCount = 0;
+        int totalWidth = 0;
 
         for (int i = 0; i < message.Length; i++)
         {
-            stringCount += characterLength(message[i].ToString(), fontType);
+            totalWidth += characterLength(message[i].ToString(), fontType);
         }
 
-        return stringCount;
+        return totalWidth;
     }
 
     public int wordCheck(int mark, bool custom = false, string message = "", bool stopAfterSpace = true) // this method gets the size of the next word, so the game can decide whether to word wrap the text when it reaches the maximum dialog length
     {
-        int letterLength = 0;
+        int wordWidth = 0;
         int letterCount = 0;
 
         if (!custom)
         {
             while (gameMSG[mark + letterCount].ToString() != " " && (mark + letterCount + 1) < gameMSG.Length)
             {
-                letterLength += characterLength(gameMSG[mark + letterCount].ToString());
+                wordWidth += characterLength(gameMSG[mark + letterCount].ToString());
 
                 letterCount++;
             }
@@ -76,76 +76,76 @@ public partial class GameManager : MonoBehaviour
         {
             while (message[mark + letterCount].ToString() != " " && (mark + letterCount + 1) < message.Length)
             {
-                letterLength += characterLength(message[mark + letterCount].ToString());
+                wordWidth += characterLength(message[mark + letterCount].ToString());
 
                 letterCount++;
             }
         }
 
-        return letterLength;
+        return wordWidth;
     }
     public int characterLength(string letter, int fontType = 0) // each letter in the font is different in terms of pixel size, this short list handles that. Font for battle is different to the map.
     {
-        string letter2 = letter.ToUpper();
+        string upperLetter = letter.ToUpper();
 
-        int lgth = 0;
+        int width = 0;
         switch (fontType)
         {
             case 0:
-                switch (letter2)
+                switch (upperLetter)
                 {
                     case "'":
                     case ".":
-                        lgth += 4;
+                        width += 4;
                         break;
 
                     case "X":
                     case "Q":
                     case "W":
-                        lgth += 7;
+                        width += 7;
                         break;
 
                     default:
-                        lgth += 6;
+                        width += 6;
                         break;
                 }
                 break;
 
             case 1:
-                switch (letter2)
+                switch (upperLetter)
                 {
                     case "'":
                     case ".":
                     case ",":
-                        lgth += 2;
+                        width += 2;
                         break;
 
                     case "I":
                     case "T":
                     case "Y":
-                        lgth += 3;
+                        width += 3;
                         break;
 
                     case "M":
                     case "Q":
                     case "W":
-                        lgth += 5;
+                        width += 5;
                         break;
 
                     case " ":
-                        lgth += 4;
+                        width += 4;
                         break;
 
                     default:
-                        lgth += 4;
+                        width += 4;
                         break;
                 }
                 break;
         }
 
-        lgth += 1; // spacing between each letter 
+        width += 1; // spacing between each letter 
 
-        return lgth;
+        return width;
     }
 
     void transposeLines()
@@ -234,16 +234,16 @@ public partial class GameManager : MonoBehaviour
 
         int currentLineLength = 0;
 
-        bool wordcheck = false; 
+        bool wordMeasured = false; 
 
         for (int i = 0; i < gameMSG.Length; i++) // begin message loop. Every letter is printed to the page, dependent on the game state of the message. 
         {
             if (gameMSG[i].ToString() != " ")
             {
-                if (wordcheck == false)
+                if (wordMeasured == false)
                 {
                     int size = wordCheck(i);
-                    wordcheck = true;
+                    wordMeasured = true;
 
                     if (size + currentLineLength > lineMax)
                     {
@@ -283,7 +283,7 @@ public partial class GameManager : MonoBehaviour
             }
             else
             {
-                wordcheck = false;
+                wordMeasured = false;
             }
 
             if (gameState == GAMESTATE.MAP)
@@ -420,7 +420,7 @@ public partial class GameManager : MonoBehaviour
 
         int currentLineLength = 0;
 
-        bool wordcheck = false;
+        bool wordMeasured = false;
 
         bool interrupted = false;
 
@@ -428,10 +428,10 @@ public partial class GameManager : MonoBehaviour
         {
             if (gameMSG[i].ToString() != " ")
             {
-                if (wordcheck == false)
+                if (wordMeasured == false)
                 {
                     int size = wordCheck(i);
-                    wordcheck = true;
+                    wordMeasured = true;
 
                     if ((size + currentLineLength) > lineMax)
                     {
@@ -465,7 +465,7 @@ public partial class GameManager : MonoBehaviour
             }
             else
             {
-                wordcheck = false;
+                wordMeasured = false;
             }
 
             if (gameState == GAMESTATE.INTRO)
@@ -533,11 +533,11 @@ public partial class GameManager : MonoBehaviour
 
         float gainRate = indv.EXPtoNextLvl / 50f;
 
-        int EXP = exp;
+        int expLeft = exp;
 
         float remainder = 0;
 
-        while(EXP > 0)
+        while(expLeft > 0)
         {
 
             if(expsound == false)
@@ -546,28 +546,28 @@ public partial class GameManager : MonoBehaviour
                 SoundEngine.Instance.playEffect(23); // sfx
             }
 
-            if(EXP > gainRate)
+            if(expLeft > gainRate)
             {
                 indv.currentExp += (int)System.Math.Floor(gainRate);
 
                 remainder += gainRate % 1;
 
-                EXP -= (int)System.Math.Floor(gainRate);
+                expLeft -= (int)System.Math.Floor(gainRate);
 
                 if (remainder > 1)
                 {
 
                     indv.currentExp += (int)System.Math.Floor(remainder);
 
-                    EXP -= (int)System.Math.Floor(remainder);
+                    expLeft -= (int)System.Math.Floor(remainder);
 
                     remainder -= (float)System.Math.Floor(remainder);
                 }
             }
             else
             {
-                indv.currentExp += EXP;
-                EXP = 0;
+                indv.currentExp += expLeft;
+                expLeft = 0;
             }
             
             yield return new WaitForSeconds(0.045f);
@@ -614,10 +614,10 @@ public partial class GameManager : MonoBehaviour
 
         GAINEXP = false;
     }
-    public void monsterlevelup(monster indv, bool gamer = false)
+    public void monsterlevelup(monster indv, bool isPlayer = false)
     {
         indv.level++;
-        if (gamer)
+        if (isPlayer)
         {
             player.updateStats();
 
@@ -634,14 +634,14 @@ public partial class GameManager : MonoBehaviour
         }
         moveLearner(indv);
     }
-    public void moveLearner(monster x) //what moves do monsters get at which level?
+    public void moveLearner(monster indv) //what moves do monsters get at which level?
     {
         Move move2learn = null;
 
-        switch (x.ID) // MONSTER ID, which means second is a list of LEVELS and what MOVES they learn. from 1 to 5 or 1 to 2
+        switch (indv.ID) // MONSTER ID, which means second is a list of LEVELS and what MOVES they learn. from 1 to 5 or 1 to 2
         {
             case 0://1
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[18];
@@ -652,7 +652,7 @@ public partial class GameManager : MonoBehaviour
                 break;
 
             case 1://2
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[17];
@@ -664,7 +664,7 @@ public partial class GameManager : MonoBehaviour
                 break;
 
             case 2://3
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[18];
@@ -677,7 +677,7 @@ public partial class GameManager : MonoBehaviour
 
             case 3: //4
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 2:
                        move2learn = ALL_MOVES[19];
@@ -690,7 +690,7 @@ public partial class GameManager : MonoBehaviour
 
             case 4: //5
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[20];
@@ -703,7 +703,7 @@ public partial class GameManager : MonoBehaviour
 
             case 5: //6
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[11];
@@ -715,7 +715,7 @@ public partial class GameManager : MonoBehaviour
                 break;
 
             case 6: //7
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 2:
                         move2learn = ALL_MOVES[5];
@@ -731,7 +731,7 @@ public partial class GameManager : MonoBehaviour
                 break;
 
             case 7: //8
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[2];
@@ -743,7 +743,7 @@ public partial class GameManager : MonoBehaviour
                 break;
 
             case 8: //9
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[9];
@@ -756,7 +756,7 @@ public partial class GameManager : MonoBehaviour
 
             case 9: //10
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[21];
@@ -777,7 +777,7 @@ public partial class GameManager : MonoBehaviour
 
             case 11: //12
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 2:
                         move2learn = ALL_MOVES[29];
@@ -790,7 +790,7 @@ public partial class GameManager : MonoBehaviour
                 break;
 
             case 12://13
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 2:
                         move2learn = ALL_MOVES[16];
@@ -807,7 +807,7 @@ public partial class GameManager : MonoBehaviour
 
             case 14: //15
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[4];
@@ -821,7 +821,7 @@ public partial class GameManager : MonoBehaviour
 
             case 15: //16
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 2:
                         move2learn = ALL_MOVES[23];
@@ -840,7 +840,7 @@ public partial class GameManager : MonoBehaviour
 
             case 18: //19
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[3];
@@ -854,7 +854,7 @@ public partial class GameManager : MonoBehaviour
 
             case 19: //20
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 2:
                         move2learn = ALL_MOVES[1];
@@ -867,7 +867,7 @@ public partial class GameManager : MonoBehaviour
 
             case 20: //21
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[25];
@@ -880,7 +880,7 @@ public partial class GameManager : MonoBehaviour
 
             case 21: //22
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[26];
@@ -900,7 +900,7 @@ public partial class GameManager : MonoBehaviour
 
             case 23: //24
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[27];
@@ -917,7 +917,7 @@ public partial class GameManager : MonoBehaviour
 
             case 24: //25
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[22];
@@ -934,7 +934,7 @@ public partial class GameManager : MonoBehaviour
                 break;
 
             case 25: //26
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[4];
@@ -952,7 +952,7 @@ public partial class GameManager : MonoBehaviour
 
             case 26: //27
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[24];
@@ -974,7 +974,7 @@ public partial class GameManager : MonoBehaviour
 
             case 27: //28
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[8];
@@ -992,7 +992,7 @@ public partial class GameManager : MonoBehaviour
 
             case 28: //29
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[33];
@@ -1009,7 +1009,7 @@ public partial class GameManager : MonoBehaviour
 
             case 29: //30
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[33];
@@ -1030,7 +1030,7 @@ public partial class GameManager : MonoBehaviour
 
             case 30: //31
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[14];
@@ -1047,7 +1047,7 @@ public partial class GameManager : MonoBehaviour
 
             case 31: //32
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[10];
@@ -1064,7 +1064,7 @@ public partial class GameManager : MonoBehaviour
 
             case 32: //33
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 2:
                         move2learn = ALL_MOVES[15];
@@ -1078,7 +1078,7 @@ public partial class GameManager : MonoBehaviour
 
             case 33: //34
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 2:
                         move2learn = ALL_MOVES[24];
@@ -1091,7 +1091,7 @@ public partial class GameManager : MonoBehaviour
 
             case 34: //35
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[0];
@@ -1108,7 +1108,7 @@ public partial class GameManager : MonoBehaviour
 
             case 35: //36
 
-                switch (x.level)
+                switch (indv.level)
                 {
                    case 5:
                         move2learn = ALL_MOVES[0];
@@ -1130,7 +1130,7 @@ public partial class GameManager : MonoBehaviour
 
             case 36: //37
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[6];
@@ -1148,7 +1148,7 @@ public partial class GameManager : MonoBehaviour
 
             case 37: //38
 
-                switch (x.level)
+                switch (indv.level)
                 {
                     case 5:
                         move2learn = ALL_MOVES[12];
@@ -1168,10 +1168,10 @@ public partial class GameManager : MonoBehaviour
                 return;
         }
 
-        if (x.getSpellCount() >= 4)
-            x.assignSpell(move2learn, 0);
+        if (indv.getSpellCount() >= 4)
+            indv.assignSpell(move2learn, 0);
         else
-            x.addSpell(move2learn);
+            indv.addSpell(move2learn);
     }
 
     public void insertMonster(int ID, int level, bool cpuSide = true)
@@ -1198,33 +1198,33 @@ public partial class GameManager : MonoBehaviour
     {
         cpuTeam.Clear();
 
-        int fm;
+        int level;
 
         if (!custom)
         {
             switch (mapEngine.Instance.CURRENTMAP)
             {
                 case 1:
-                    fm = UnityEngine.Random.Range(55, 65);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(55, 65);
+                    insertMonster(battleID, level);
                     break;
                 default:
                     break;
                 case 2:
                     break;
                 case 3:
-                    fm = UnityEngine.Random.Range(1, 3);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(1, 3);
+                    insertMonster(battleID, level);
                     break;
                 case 4:
                     break;
                 case 5:
-                    fm = UnityEngine.Random.Range(4, 8);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(4, 8);
+                    insertMonster(battleID, level);
                     break;
                 case 6:
-                    fm = UnityEngine.Random.Range(12, 18);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(12, 18);
+                    insertMonster(battleID, level);
                     break;
                 case 7:
                     break;
@@ -1232,13 +1232,13 @@ public partial class GameManager : MonoBehaviour
                     break;
 
                 case 9:
-                    fm = UnityEngine.Random.Range(3, 6);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(3, 6);
+                    insertMonster(battleID, level);
                     break;
 
                 case 10:
-                    fm = UnityEngine.Random.Range(3, 7);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(3, 7);
+                    insertMonster(battleID, level);
                     break;
 
                 case 11:
@@ -1248,23 +1248,23 @@ public partial class GameManager : MonoBehaviour
                     break;
 
                 case 13:
-                    fm = UnityEngine.Random.Range(12, 16);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(12, 16);
+                    insertMonster(battleID, level);
                     break;
 
                 case 14:
-                    fm = UnityEngine.Random.Range(20, 26);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(20, 26);
+                    insertMonster(battleID, level);
                     break;
 
                 case 15:
-                    fm = UnityEngine.Random.Range(10, 16);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(10, 16);
+                    insertMonster(battleID, level);
                     break;
 
                 case 16:
-                    fm = UnityEngine.Random.Range(27, 33);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(27, 33);
+                    insertMonster(battleID, level);
                     break;
 
                 case 17:
@@ -1285,24 +1285,24 @@ public partial class GameManager : MonoBehaviour
                     break;
 
                 case 22:
-                    fm = UnityEngine.Random.Range(35, 41);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(35, 41);
+                    insertMonster(battleID, level);
                     break;
 
                 case 23:
-                    fm = UnityEngine.Random.Range(35, 41);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(35, 41);
+                    insertMonster(battleID, level);
 
                     break;
 
                 case 24:
-                    fm = UnityEngine.Random.Range(2, 6);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(2, 6);
+                    insertMonster(battleID, level);
                     break;
 
                 case 25:
-                    fm = UnityEngine.Random.Range(20, 26);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(20, 26);
+                    insertMonster(battleID, level);
                     break;
 
                 case 26:
@@ -1310,20 +1310,20 @@ public partial class GameManager : MonoBehaviour
                     break;
 
                 case 27:
-                    fm = UnityEngine.Random.Range(32, 36);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(32, 36);
+                    insertMonster(battleID, level);
                     break;
 
                 case 28:
-                    fm = UnityEngine.Random.Range(35, 41);
-                    insertMonster(battleID, fm);
+                    level = UnityEngine.Random.Range(35, 41);
+                    insertMonster(battleID, level);
                     break;
 
                 case 100:
                     cpuTeam.Add(monster.Clone(ALL_MONSTERS[9]));
-                    int z = cpuTeam.Count - 1;
-                    cpuTeam[z].level = 9;
-                    cpuTeam[z].updatestats();
+                    int lastIndex = cpuTeam.Count - 1;
+                    cpuTeam[lastIndex].level = 9;
+                    cpuTeam[lastIndex].updatestats();
                     break;
 
             }
@@ -1566,15 +1566,15 @@ public partial class GameManager : MonoBehaviour
     {
         if(File.Exists(Application.persistentDataPath + "/saveFile.dat"))
         {
-            BinaryFormatter b = new BinaryFormatter();
-            b.Binder = new saveFileBinder();
-            using FileStream f = File.Open(Application.persistentDataPath + "/saveFile.dat", FileMode.Open); 
+            BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new saveFileBinder();
+            using FileStream file = File.Open(Application.persistentDataPath + "/saveFile.dat", FileMode.Open); 
 
-            playerData data = (playerData)b.Deserialize(f);
+            playerData save = (playerData)bf.Deserialize(file);
 
-            f.Close();
+            file.Close();
 
-            mapEngine.Instance.CURRENTMAP = data.currentMap;
+            mapEngine.Instance.CURRENTMAP = save.currentMap;
 
             player.getStartingPoint();
 
