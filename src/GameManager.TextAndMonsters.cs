@@ -572,7 +572,7 @@ public partial class GameManager : MonoBehaviour
             
             yield return new WaitForSeconds(0.045f);
 
-            battleEngine.Instance.textureMNG.expBar = ((float)player.team[0].currentExp / (float)player.team[0].EXPtoNextLvl) * 50;
+            battleEngine.Instance.textureMNG.expBar = ((float)player.team[0].currentExp / player.team[0].EXPtoNextLvl) * 50;
 
             if (indv.currentExp >= indv.EXPtoNextLvl)
             {
