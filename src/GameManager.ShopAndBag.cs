@@ -872,7 +872,7 @@ public partial class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// IDs outside 0 to 3 leave filteredEquipBag as it was.
+    /// Slots outside 0 to 3 leave filteredEquipBag as it was.
     /// </summary>
     public void filterGearBag(int slot)
     {

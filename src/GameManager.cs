@@ -114,9 +114,9 @@ public partial class GameManager : MonoBehaviour
 	bool optionsloaded = false;
 
 	/// <summary>
-	/// A function of 0..25 picks a letter A..Z and appends it, and any negative value deletes the
+	/// A letterIndex of 0..25 picks a letter A..Z and appends it, and any negative value deletes the
 	/// last character. Values above 25 are out of range for the letter string. Names are capped at
-	/// six characters: with "ABCDEF" and function 6, the last letter is replaced and the result is
+	/// six characters: with "ABCDEF" and letterIndex 6, the last letter is replaced and the result is
 	/// "ABCDEG".
 	/// </summary>
 	public void modName (int letterIndex = 0)
@@ -256,7 +256,7 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Item types map as 0 key, 1 normal, 2 craft, 3 weapon. Each check uses &lt;=, so it passes
+	/// Bag kinds map as 0 key, 1 normal, 2 craft, 3 weapon. Each check uses &lt;=, so it passes
 	/// while the count is at or below the limit. For example, a weapon count of 9 still returns
 	/// true, which lets the bag reach 10. An unknown type always returns false.
 	/// </summary>
