@@ -60,32 +60,32 @@ public partial class mapEngine : MonoBehaviour
 				{
 					//LEFT
 					objNPC[0] = Instantiate(NPC[4], new Vector2(224, -1088), Quaternion.identity);
-					NPC objNPC_NPCData = objNPC[0].GetComponent<NPC>();
-					objNPC_NPCData.spriteToggle();
-					objNPC_NPCData.tag = 0;
+					NPC leftData = objNPC[0].GetComponent<NPC>();
+					leftData.spriteToggle();
+					leftData.tag = 0;
 					Instance.CoordinateMod(true, 68, 14, 261, 1, false);
 
 					//RIGHT
 					objNPC[1] = Instantiate(NPC[4], new Vector2(240, -1088), Quaternion.identity);
-					NPC objNPC_NPCData2 = objNPC[1].GetComponent<NPC>();
-					objNPC_NPCData2.spriteToggle();
-					objNPC_NPCData2.tag = 1;
+					NPC rightData = objNPC[1].GetComponent<NPC>();
+					rightData.spriteToggle();
+					rightData.tag = 1;
 					Instance.CoordinateMod(true, 68, 15, 261, 1, false);
 
 					if(!getPuzzle(1))
 					{
 					//BACK LEFT
 					objNPC[2] = Instantiate(NPC[4], new Vector2(112, -1328), Quaternion.identity);
-					NPC objNPC_NPCData3 = objNPC[2].GetComponent<NPC>();
-					objNPC_NPCData3.spriteToggle();
-					objNPC_NPCData3.tag = 2;
+					NPC backData = objNPC[2].GetComponent<NPC>();
+					backData.spriteToggle();
+					backData.tag = 2;
 					Instance.CoordinateMod(true, 83, 7, 261, 1, false);
 
 					//FRONT RIGHT
 					objNPC[3] = Instantiate(NPC[4], new Vector2(112, -1344), Quaternion.identity);
-					NPC objNPC_NPCData4 = objNPC[3].GetComponent<NPC>();
-					objNPC_NPCData4.spriteToggle();
-					objNPC_NPCData4.tag = 3;
+					NPC frontData = objNPC[3].GetComponent<NPC>();
+					frontData.spriteToggle();
+					frontData.tag = 3;
 					Instance.CoordinateMod(true, 84, 7, 261, 1, false);
 					}
 
@@ -93,16 +93,16 @@ public partial class mapEngine : MonoBehaviour
 					{
 					//BACK LEFT
 					objNPC[4] = Instantiate(NPC[4], new Vector2(304, -1328), Quaternion.identity);
-					NPC objNPC_NPCData5 = objNPC[4].GetComponent<NPC>();
-					objNPC_NPCData5.spriteToggle();
-					objNPC_NPCData5.tag = 4;
+					NPC backData = objNPC[4].GetComponent<NPC>();
+					backData.spriteToggle();
+					backData.tag = 4;
 					Instance.CoordinateMod(true, 83, 19, 261, 1, false);
 
 					//FRONT RIGHT
 					objNPC[5] = Instantiate(NPC[4], new Vector2(304, -1344), Quaternion.identity);
-					NPC objNPC_NPCData6 = objNPC[5].GetComponent<NPC>();
-					objNPC_NPCData6.spriteToggle();
-					objNPC_NPCData6.tag = 5;
+					NPC frontData = objNPC[5].GetComponent<NPC>();
+					frontData.spriteToggle();
+					frontData.tag = 5;
 					Instance.CoordinateMod(true, 84, 19, 261, 1, false);
 					}
 				}
@@ -180,16 +180,16 @@ public partial class mapEngine : MonoBehaviour
 					// value of 261 uses NPC[4]. A value of 0 means the cell is empty and is
 					// skipped.
 					objNPC[npcTag] = Instantiate(NPC[ALL_MAPS[CURRENTMAP].overWorld[iterator - 1] - 257], pos, Quaternion.identity);
-					NPC objNPC_NPCData = objNPC[npcTag].GetComponent<NPC>();
-					objNPC_NPCData.tag = npcTag;
-					print(objNPC_NPCData.ID);
+					NPC npcData = objNPC[npcTag].GetComponent<NPC>();
+					npcData.tag = npcTag;
+					print(npcData.ID);
 
 					switch (CURRENTMAP)
 					{
 						case 1: //Bonfire Camp
-							if (objNPC_NPCData.ID == 261) //Torches
+							if (npcData.ID == 261) //Torches
 							{
-								objNPC_NPCData.spriteToggle();
+								npcData.spriteToggle();
 							}
 							break;
 						case 2: //Town
@@ -198,39 +198,39 @@ public partial class mapEngine : MonoBehaviour
 							// them up only before that.
 							if(getPuzzleArray(12)[0] == true)
 							{
-								switch(objNPC_NPCData.tag)
+								switch(npcData.tag)
 								{
 									case 0:
-										objNPC_NPCData.transportNPC(-1, 13);
-										objNPC_NPCData.Animation(4);
+										npcData.transportNPC(-1, 13);
+										npcData.Animation(4);
 										break;
 									case 1:
-										objNPC_NPCData.transportNPC(-1, 16);
-										objNPC_NPCData.Animation(3);
+										npcData.transportNPC(-1, 16);
+										npcData.Animation(3);
 										break;
 									default:
 										break;
 								}
 							}
 
-							switch(objNPC_NPCData.tag)
+							switch(npcData.tag)
 							{
 								case 0:
 									if(getPuzzleArray(12)[0] == false)
-										objNPC_NPCData.Animation(2);
+										npcData.Animation(2);
 									break;
 								case 1:
 									if(getPuzzleArray(12)[0] == false)
-										objNPC_NPCData.Animation(2);
+										npcData.Animation(2);
 									break;
 								case 2:
-									objNPC_NPCData.Animation(2);
+									npcData.Animation(2);
 									break;
 								case 3:
-									objNPC_NPCData.Animation(2);
+									npcData.Animation(2);
 									break;
 								case 11:
-									objNPC_NPCData.Animation(4);
+									npcData.Animation(4);
 									break;
 								default:
 									break;
@@ -248,50 +248,50 @@ public partial class mapEngine : MonoBehaviour
 									// the rest, 18, 21, 24 and 28 also start with state 1.
 									if (!new int[] { 19, 20, 22, 23, 25 }.Contains(npcTag))
 									{
-										objNPC_NPCData.spriteToggle();
+										npcData.spriteToggle();
 										if (new int[] { 18, 21, 24, 28 }.Contains(npcTag))
 										{
-											objNPC_NPCData.state = 1;
+											npcData.state = 1;
 										}
 										// When torch 28 is reached, it is moved to slot 29 and a
 										// chest takes slot 28. Two more torches take slots 30 and
 										// 31. Because npcTag keeps counting from 28, the next
 										// placed object will overwrite slot 29 unless the layout
 										// ends here.
-										if (objNPC_NPCData.tag == 28)
+										if (npcData.tag == 28)
 										{
-											objNPC_NPCData.tag++;
+											npcData.tag++;
 
 											objNPC[29] = objNPC[28];
 
 											objNPC[28] = Instantiate(NPC[18], new Vector2(352, -544), Quaternion.identity);
-											objNPC_NPCData = objNPC[28].GetComponent<NPC>();
-											objNPC_NPCData.tag = 28;
+											npcData = objNPC[28].GetComponent<NPC>();
+											npcData.tag = 28;
 											if (getPuzzle(6))
 											{
-												objNPC_NPCData.openChest(false);
+												npcData.openChest(false);
 											}
 
 											objNPC[30] = Instantiate(NPC[4], new Vector2(288, -1024), Quaternion.identity);
-											objNPC_NPCData = objNPC[30].GetComponent<NPC>();
-											objNPC_NPCData.spriteToggle();
-											objNPC_NPCData.tag = 30;
+											npcData = objNPC[30].GetComponent<NPC>();
+											npcData.spriteToggle();
+											npcData.tag = 30;
 
 											objNPC[31] = Instantiate(NPC[4], new Vector2(304, -1024), Quaternion.identity);
-											objNPC_NPCData = objNPC[31].GetComponent<NPC>();
-											objNPC_NPCData.spriteToggle();
-											objNPC_NPCData.tag = 31;
+											npcData = objNPC[31].GetComponent<NPC>();
+											npcData.spriteToggle();
+											npcData.tag = 31;
 
 											Instance.CoordinateMod(true, 64, 18, 261, 1, false);
 											Instance.CoordinateMod(true, 64, 19, 261, 1, false);
 											Instance.CoordinateMod(true, 34, 22, 275, 1, false);
 										}
 									}
-									else if (objNPC_NPCData.tag == 20)
+									else if (npcData.tag == 20)
 									{
 										// Torch 20 is shifted, and a second object is created in
 										// slot 32 that reuses tag 20.
-										objNPC_NPCData.transportNPC(-73, 20);
+										npcData.transportNPC(-73, 20);
 
 										objNPC[32] = Instantiate(NPC[4], new Vector2(416, -1104), Quaternion.identity);
 										objNPC[32].GetComponent<NPC>().tag = 20;
@@ -302,46 +302,46 @@ public partial class mapEngine : MonoBehaviour
 								case 264: //SHOPKEEP
 									if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[4])
 									{
-										objNPC_NPCData.state = 2;
+										npcData.state = 2;
 									}
 									break;
 								case 265: //STEAM 1
 										  //ANIMATION
-									objNPC_NPCData.Animation(1);
+									npcData.Animation(1);
 
 									// The first steam vent moves up while only puzzle 0 is solved,
 									// and it is removed once puzzles 0 and 1 are both solved.
 									if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[0] && !ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[1])
 									{
-										objNPC_NPCData.moveUP(1, 0);
+										npcData.moveUP(1, 0);
 									}
 									else if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[0] && ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[1])
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									break;
 								case 266: //STEAM 2
 										  //DESTROY
 									if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[0] && ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[1] && ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[2])
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									//CLOSED
 									else if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[0] && !ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[1])
 									{
-										objNPC_NPCData.npcMoveOffset(8, 0, 0);
+										npcData.npcMoveOffset(8, 0, 0);
 									}
 									break;
 								case 275: //INVCHEST
 									if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[5])
 									{
-										objNPC_NPCData.openChest(false);
+										npcData.openChest(false);
 									}
 									break;
 								case 276: //Banner
 									if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[3])
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									break;
 								default:
@@ -355,46 +355,46 @@ public partial class mapEngine : MonoBehaviour
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[1] && iterator - 1 == 232) //Chest 1
 							{
 								print("OPENING CHEST");
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							else if (iterator - 1 == 232)
 							{
-								objNPC_NPCData.spriteToggle();
+								npcData.spriteToggle();
 								currentMap.overWorld[iterator - 1] = 0;
 							}
 
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[2] && iterator - 1 == 262) //Chest 2
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							else if (iterator - 1 == 262)
 							{
-								objNPC_NPCData.spriteToggle();
+								npcData.spriteToggle();
 								currentMap.overWorld[iterator - 1] = 0;
 							}
 
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[3] && iterator - 1 == 708) //Chest 3
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[4] && iterator - 1 == 1075) //Chest 4
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							if (iterator - 1 == 1075) //Torch
 							{
-								objNPC_NPCData.transportNPC(-29, 41);
+								npcData.transportNPC(-29, 41);
 							}
 
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[5] && iterator - 1 == 1637) //Chest 5
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 
 							if (ALL_MAPS[CURRENTMAP].overWorld[iterator - 1] == 273 || ALL_MAPS[CURRENTMAP].overWorld[iterator - 1] == 274) //Fires
 							{
-								objNPC_NPCData.fire(false);
+								npcData.fire(false);
 							}
 
 							// Character 0 is removed once puzzle 6 is solved. Tag 13 is mirrored
@@ -402,7 +402,7 @@ public partial class mapEngine : MonoBehaviour
 							if (npcTag == 0 && ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[6])
 							{
 								print("HERE!!");
-								objNPC_NPCData.destroy();
+								npcData.destroy();
 							}
 							if (npcTag == 13)
 							{
@@ -418,7 +418,7 @@ public partial class mapEngine : MonoBehaviour
 							}
 							if (npcTag == 26)
 							{
-								objNPC_NPCData.moveDOWN(1, 0);
+								npcData.moveDOWN(1, 0);
 							}
 							break;
 						case 7: //MAYORHOUSE
@@ -432,7 +432,7 @@ public partial class mapEngine : MonoBehaviour
 							{
 								case 1:
 								case 3:
-									objNPC_NPCData.fire(true);
+									npcData.fire(true);
 									break;
 								default:
 									break;
@@ -441,45 +441,45 @@ public partial class mapEngine : MonoBehaviour
 						case 9: //DUNGEON 1
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[0] && iterator - 1 == 146) //Chest 1
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[1] && iterator - 1 == 752) //Chest 2
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[2] && iterator - 1 == 1313) //Chest 3
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[3] && iterator - 1 == 1611) //Chest 4
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							break;
 						case 10: //SH: Desks 
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[1] && iterator - 1 == 44) //Chest 1
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[0] && iterator - 1 == 274) //Chest 2
 							{
-								objNPC_NPCData.openChest(false);
+								npcData.openChest(false);
 							}
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[2] && iterator - 1 == 821) //Desk H
 							{
-								objNPC_NPCData.moveUP(1, 0);
+								npcData.moveUP(1, 0);
 							}
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[2] && iterator - 1 == 823) //Desk H
 							{
-								objNPC_NPCData.destroy();
+								npcData.destroy();
 							}
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[2] && iterator - 1 == 855) //Desk H
 							{
-								objNPC_NPCData.destroy();
+								npcData.destroy();
 							}
 							if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[2] && iterator - 1 == 884) //Desk H
 							{
-								objNPC_NPCData.destroy();
+								npcData.destroy();
 							}
 							break;
 						case 12: //Beach House
@@ -488,19 +488,19 @@ public partial class mapEngine : MonoBehaviour
 								case 1:
 									if (getPuzzle(0))  //Starts sitting if sail is attached to the boat
 									{
-										objNPC_NPCData.state = 1;
+										npcData.state = 1;
 									}
 									break;
 								case 3:
 								case 6:
-									objNPC_NPCData.Animation(3);
+									npcData.Animation(3);
 									break;
 
 								case 7:
-									objNPC_NPCData.Animation(4);
+									npcData.Animation(4);
 									break;
 								default:
-									objNPC_NPCData.Animation(2);
+									npcData.Animation(2);
 									break;
 							}
 							break;
@@ -510,19 +510,19 @@ public partial class mapEngine : MonoBehaviour
 								case 6:
 									if (getPuzzle(4))
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									break;
 								case 7:
 									if (getPuzzle(5))
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									break;
 								case 13:
 									if (getPuzzle(13))
 									{
-										objNPC_NPCData.openChest(false);
+										npcData.openChest(false);
 									}
 									break;
 								case 12:
@@ -530,41 +530,41 @@ public partial class mapEngine : MonoBehaviour
 								case 23:
 								case 24:
 								case 25:
-									objNPC_NPCData.fire(true);
+									npcData.fire(true);
 									break;
 								case 30: //VINECHEST
 									if (getPuzzle(7))
 									{
-										objNPC_NPCData.openChest(false);
+										npcData.openChest(false);
 									}
 									break;
 								case 43: //VINELOCK
 									if (getPuzzle(14))
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									break;
 								case 68:
-									objNPC_NPCData.GetComponent<Animator>().SetInteger("state", 1);
+									npcData.GetComponent<Animator>().SetInteger("state", 1);
 									break;
 								case 89:
 									if (getPuzzle(12))
 									{
-										objNPC_NPCData.state = 1;
-										objNPC_NPCData.GetComponent<Animator>().SetBool("orb", true);
+										npcData.state = 1;
+										npcData.GetComponent<Animator>().SetBool("orb", true);
 									}
 									break;
 								case 90:
 									if (getPuzzle(15))
 									{
-										objNPC_NPCData.state = 1;
-										objNPC_NPCData.GetComponent<Animator>().SetBool("orb", true);
+										npcData.state = 1;
+										npcData.GetComponent<Animator>().SetBool("orb", true);
 									}
 									break;
 								case 98: //Chest
 									if (getPuzzle(6))
 									{
-										objNPC_NPCData.openChest(false);
+										npcData.openChest(false);
 									}
 									break;
 								default:
@@ -572,10 +572,10 @@ public partial class mapEngine : MonoBehaviour
 							}
 							break;
 						case 15: //G Forest
-							switch (objNPC_NPCData.ID)
+							switch (npcData.ID)
 							{
 								case 274:
-									objNPC_NPCData.fire(true);
+									npcData.fire(true);
 									break;
 								default:
 									break;
@@ -585,11 +585,11 @@ public partial class mapEngine : MonoBehaviour
 							switch (npcTag)
 							{
 								case 9: // Left Door
-									objNPC_NPCData.GetComponent<Animator>().SetInteger("state", 1);
+									npcData.GetComponent<Animator>().SetInteger("state", 1);
 									break;
 								case 37:
 								case 90:
-									objNPC_NPCData.GetComponent<SpriteRenderer>().flipX = true;
+									npcData.GetComponent<SpriteRenderer>().flipX = true;
 									break;
 
 								case 38:
@@ -599,24 +599,24 @@ public partial class mapEngine : MonoBehaviour
 								case 86:
 								case 88:
 								case 91:
-									objNPC_NPCData.fire(true);
+									npcData.fire(true);
 									break;
 								case 50:
 									if (getPuzzle(0))
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									break;
 								case 83:
 									if (getPuzzle(1))
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									break;
 								case 94:
 									if (getPuzzle(2))
 									{
-										objNPC_NPCData.destroy();
+										npcData.destroy();
 									}
 									break;
 								default:
@@ -627,64 +627,64 @@ public partial class mapEngine : MonoBehaviour
 						case 21: //House 3
 							if (npcTag == 0)
 							{
-								objNPC_NPCData.state = 1;
+								npcData.state = 1;
 							}
 							break;
 						case 22: //Room 3
 							// These Room 3 tags start in state 1.
 							if (new int[] { 1, 3, 6, 10, 23, 25, 26, 32, 33 }.Contains(npcTag))
 							{
-								objNPC_NPCData.state = 1;
+								npcData.state = 1;
 							}
-							if (objNPC_NPCData.ID == 273 || objNPC_NPCData.ID == 274)
+							if (npcData.ID == 273 || npcData.ID == 274)
 							{
-								objNPC_NPCData.fire(true);
+								npcData.fire(true);
 							}
 							break;
 						case 23: //Room 2
-							if (objNPC_NPCData.ID == 273 || objNPC_NPCData.ID == 274)
+							if (npcData.ID == 273 || npcData.ID == 274)
 							{
-								objNPC_NPCData.fire(true);
+								npcData.fire(true);
 							}
 
-							if (objNPC_NPCData.ID == 259)
+							if (npcData.ID == 259)
 							{
 								objNPC[npcTag].GetComponent<Animator>().SetBool("orb", true);
-								objNPC_NPCData.state++;
+								npcData.state++;
 							}
 							break;
 						case 25: //Room 1
-							print("ID: " + objNPC_NPCData.ID);
-							if (objNPC_NPCData.ID == 273 || objNPC_NPCData.ID == 274)
+							print("ID: " + npcData.ID);
+							if (npcData.ID == 273 || npcData.ID == 274)
 							{
 								// Only the listed fire tags are lit in Room 1. Any other fire
 								// keeps its default state.
-								if (new int[] { 0, 2, 3, 10, 13, 11, 16, 17, 19, 20, 21, 22, 23, 24 }.Contains(objNPC_NPCData.tag))
+								if (new int[] { 0, 2, 3, 10, 13, 11, 16, 17, 19, 20, 21, 22, 23, 24 }.Contains(npcData.tag))
 								{
-									objNPC_NPCData.fire(true);
+									npcData.fire(true);
 								}
 							}
 							break;
 						case 26: // Room 8
-							if (objNPC_NPCData.ID == 273 || objNPC_NPCData.ID == 274)
+							if (npcData.ID == 273 || npcData.ID == 274)
 							{
-								objNPC_NPCData.fire(true);
+								npcData.fire(true);
 							}
 							break;
 						case 27: // Room 5
-                            if (objNPC_NPCData.ID == 273 || objNPC_NPCData.ID == 274)
+                            if (npcData.ID == 273 || npcData.ID == 274)
                             {
-                                if (new int[] { 0, 2, 7, 9, 11, 12, 13, 16, 18, 17, 19 }.Contains(objNPC_NPCData.tag)) //All Fires
+                                if (new int[] { 0, 2, 7, 9, 11, 12, 13, 16, 18, 17, 19 }.Contains(npcData.tag)) //All Fires
                                 {
-                                    objNPC_NPCData.fire(true);
+                                    npcData.fire(true);
                                 }
                             }
 							break;
 						case 28: //Room 10
-							switch (objNPC_NPCData.ID)
+							switch (npcData.ID)
 							{
 								case 261: //TORCHES
-									objNPC_NPCData.spriteToggle();
+									npcData.spriteToggle();
 									break;
 								default:
 									break;

@@ -32,15 +32,15 @@ public partial class mapEngine : MonoBehaviour
                 {
                     ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[2] = false;
                 }
-                Animator moonJellAni = objNPC[13].GetComponent<Animator>();
-                Animator moonJellAni2 = objNPC[14].GetComponent<Animator>();
+                Animator leftOrb = objNPC[13].GetComponent<Animator>();
+                Animator rightOrb = objNPC[14].GetComponent<Animator>();
                 // Puzzle flags 7 and 8 are only ever set to true here, so once an orb was placed
                 // leaving the map never clears it.
-                if (moonJellAni.GetBool("orb"))
+                if (leftOrb.GetBool("orb"))
                 {
                     ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[7] = true;
                 }
-                if (moonJellAni2.GetBool("orb"))
+                if (rightOrb.GetBool("orb"))
                 {
                     ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[8] = true;
                 }
@@ -106,7 +106,7 @@ public partial class mapEngine : MonoBehaviour
 
         FIREBURST = true;
         float wait = .1f;
-        bool[] OBJ = new bool[3];
+        bool[] occupied = new bool[3];
         GameObject[] flames = new GameObject[3];
         // Each case reads all three tiles ahead up front, then spawns one flame per tile 0.1s
         // apart, so the whole burst lasts about 0.5s before the last flame is removed.
@@ -115,22 +115,22 @@ public partial class mapEngine : MonoBehaviour
             case PlayerManager.ORIENTATION.UP:
                 // Grid rows grow downward while world y grows upward, so the row index is y * -1;
                 // stepping UP one tile lowers the row by one.
-                OBJ[0] = coordinateCheck(1, "UP", y * -1, x) != 0;
-                OBJ[1] = coordinateCheck(1, "UP", (y * -1) - 1, x) != 0;
-                OBJ[2] = coordinateCheck(1, "UP", (y * -1) - 2, x) != 0;
-                print(OBJ[2]);
+                occupied[0] = coordinateCheck(1, "UP", y * -1, x) != 0;
+                occupied[1] = coordinateCheck(1, "UP", (y * -1) - 1, x) != 0;
+                occupied[2] = coordinateCheck(1, "UP", (y * -1) - 2, x) != 0;
+                print(occupied[2]);
                 // Flame world position is the tile coordinate times 16, one tile ahead of the
                 // player; z of 1 places it apart from the map layer.
                 flames[0] = Instantiate(player.keySpellObj[0], new Vector3(x * 16, (y + 1) * 16, 1), Quaternion.identity);
-                if (OBJ[0])
+                if (occupied[0])
                 {
-                    // The flag in OBJ[0] came from the check made from the player's own row, but
+                    // The flag in occupied[0] came from the check made from the player's own row, but
                     // the NPC lit here sits one row further, in the flame's tile.
                     getNPC(findTag("", true, (y * -1) - 1, x)).GetComponent<NPC>().fire(false);
                 }
                 yield return new WaitForSeconds(wait);
                 flames[1] = Instantiate(player.keySpellObj[0], new Vector3(x * 16, (y + 2) * 16, 1), Quaternion.identity);
-                if (OBJ[1])
+                if (occupied[1])
                 {
                     getNPC(findTag("", true, (y * -1) - 2, x)).GetComponent<NPC>().fire(false);
                 }
@@ -139,7 +139,7 @@ public partial class mapEngine : MonoBehaviour
                 // are on screen at once until the end.
                 Destroy(flames[0]);
                 flames[2] = Instantiate(player.keySpellObj[0], new Vector3(x * 16, (y + 3) * 16, 1), Quaternion.identity);
-                if (OBJ[2])
+                if (occupied[2])
                 {
                     getNPC(findTag("", true, (y * -1) - 3, x)).GetComponent<NPC>().fire(false);
                 }
@@ -147,25 +147,25 @@ public partial class mapEngine : MonoBehaviour
             case PlayerManager.ORIENTATION.DOWN:
                 // DOWN mirrors UP: rows increase by one per step, and the flames move to (y - 1),
                 // (y - 2), (y - 3) in world space.
-                OBJ[0] = coordinateCheck(1, "DOWN", y * -1, x) != 0;
-                OBJ[1] = coordinateCheck(1, "DOWN", (y * -1) + 1, x) != 0;
-                OBJ[2] = coordinateCheck(1, "DOWN", (y * -1) + 2, x) != 0;
-                print(OBJ[2]);
+                occupied[0] = coordinateCheck(1, "DOWN", y * -1, x) != 0;
+                occupied[1] = coordinateCheck(1, "DOWN", (y * -1) + 1, x) != 0;
+                occupied[2] = coordinateCheck(1, "DOWN", (y * -1) + 2, x) != 0;
+                print(occupied[2]);
                 flames[0] = Instantiate(player.keySpellObj[0], new Vector3(x * 16, (y - 1) * 16, 1), Quaternion.identity);
-                if (OBJ[0])
+                if (occupied[0])
                 {
                     getNPC(findTag("", true, (y * -1) + 1, x)).GetComponent<NPC>().fire(false);
                 }
                 yield return new WaitForSeconds(wait);
                 flames[1] = Instantiate(player.keySpellObj[0], new Vector3(x * 16, (y - 2) * 16, 1), Quaternion.identity);
-                if (OBJ[1])
+                if (occupied[1])
                 {
                     getNPC(findTag("", true, (y * -1) + 2, x)).GetComponent<NPC>().fire(false);
                 }
                 yield return new WaitForSeconds(wait);
                 Destroy(flames[0]);
                 flames[2] = Instantiate(player.keySpellObj[0], new Vector3(x * 16, (y - 3) * 16, 1), Quaternion.identity);
-                if (OBJ[2])
+                if (occupied[2])
                 {
                     getNPC(findTag("", true, (y * -1) + 3, x)).GetComponent<NPC>().fire(false);
                 }
@@ -174,50 +174,50 @@ public partial class mapEngine : MonoBehaviour
             case PlayerManager.ORIENTATION.LEFT:
                 // LEFT and RIGHT keep the row fixed and step x instead, so only the column offsets
                 // change between the check and the lit tile.
-                OBJ[0] = coordinateCheck(1, "LEFT", y * -1, x) != 0;
-                OBJ[1] = coordinateCheck(1, "LEFT", y * -1, x - 1 ) != 0;
-                OBJ[2] = coordinateCheck(1, "LEFT", y * -1, x - 2) != 0;
-                print(OBJ[2]);
+                occupied[0] = coordinateCheck(1, "LEFT", y * -1, x) != 0;
+                occupied[1] = coordinateCheck(1, "LEFT", y * -1, x - 1 ) != 0;
+                occupied[2] = coordinateCheck(1, "LEFT", y * -1, x - 2) != 0;
+                print(occupied[2]);
                 flames[0] = Instantiate(player.keySpellObj[0], new Vector3((x - 1) * 16, y * 16, 1), Quaternion.identity);
-                if (OBJ[0])
+                if (occupied[0])
                 {
                     getNPC(findTag("", true, (y * -1), x - 1)).GetComponent<NPC>().fire(false);
                 }
                 yield return new WaitForSeconds(wait);
                 flames[1] = Instantiate(player.keySpellObj[0], new Vector3((x - 2) * 16, y * 16, 1), Quaternion.identity);
-                if (OBJ[1])
+                if (occupied[1])
                 {
                     getNPC(findTag("", true, (y * -1), x - 2)).GetComponent<NPC>().fire(false);
                 }
                 yield return new WaitForSeconds(wait);
                 Destroy(flames[0]);
                 flames[2] = Instantiate(player.keySpellObj[0], new Vector3((x - 3) * 16, y * 16, 1), Quaternion.identity);
-                if (OBJ[2])
+                if (occupied[2])
                 {
                     getNPC(findTag("", true, (y * -1), x - 3)).GetComponent<NPC>().fire(false);
                 }
                 
                 break;
             case PlayerManager.ORIENTATION.RIGHT:
-                OBJ[0] = coordinateCheck(1, "RIGHT", y * -1, x) != 0;
-                OBJ[1] = coordinateCheck(1, "RIGHT", y * -1, x+1) != 0;
-                OBJ[2] = coordinateCheck(1, "RIGHT", y * -1, x+2) != 0;
-                print(OBJ[2]);
+                occupied[0] = coordinateCheck(1, "RIGHT", y * -1, x) != 0;
+                occupied[1] = coordinateCheck(1, "RIGHT", y * -1, x+1) != 0;
+                occupied[2] = coordinateCheck(1, "RIGHT", y * -1, x+2) != 0;
+                print(occupied[2]);
                 flames[0] = Instantiate(player.keySpellObj[0], new Vector3((x + 1) * 16, y * 16, 1), Quaternion.identity);
-                if (OBJ[0])
+                if (occupied[0])
                 {
                     getNPC(findTag("", true, (y * -1), x + 1)).GetComponent<NPC>().fire(false);
                 }
                 yield return new WaitForSeconds(wait);
                 flames[1] = Instantiate(player.keySpellObj[0], new Vector3((x + 2) * 16, y * 16, 1), Quaternion.identity);
-                if (OBJ[1])
+                if (occupied[1])
                 {
                     getNPC(findTag("", true, (y * -1), x + 2)).GetComponent<NPC>().fire(false);
                 }
                 yield return new WaitForSeconds(wait);
                 Destroy(flames[0]);
                 flames[2] = Instantiate(player.keySpellObj[0], new Vector3((x + 3) * 16, y * 16, 1), Quaternion.identity);
-                if (OBJ[2])
+                if (occupied[2])
                 {
                     getNPC(findTag("", true, (y * -1), x + 3)).GetComponent<NPC>().fire(false);
                 }
@@ -237,32 +237,32 @@ public partial class mapEngine : MonoBehaviour
     {
         // Thirteen checks cover a diamond of radius two around the player: the player's tile, the
         // four tiles next to it, the four diagonals, and the four tiles two steps away.
-        bool[] OBJ = new bool[13];
+        bool[] occupied = new bool[13];
         // Each check looks one step in the given direction from a neighbouring position, so the
         // tile acted on in the switch below sits one step past the coordinates passed here; for
-        // example OBJ[0] checks UP from row -y-1 and index 0 acts on row -y-2.
-        OBJ[0] = coordinateCheck(1, "UP", (y * -1) - 1, x) != 0;
-        OBJ[1] = coordinateCheck(1, "LEFT", (y * -1) - 1, x) != 0;
-        OBJ[2] = coordinateCheck(1, "UP", (y * -1) - 0, x) != 0;
-        OBJ[3] = coordinateCheck(1, "RIGHT", (y * -1) - 1, x) != 0;
-        OBJ[4] = coordinateCheck(1, "LEFT", (y * -1), x - 1) != 0;
-        OBJ[5] = coordinateCheck(1, "LEFT", (y * -1), x) != 0;
-        OBJ[6] = coordinateCheck(1, "RIGHT", (y * -1), x) != 0;
-        OBJ[7] = coordinateCheck(1, "RIGHT", (y * -1), x + 1) != 0;
-        OBJ[8] = coordinateCheck(1, "LEFT", (y * -1) + 1, x) != 0;
-        OBJ[9] = coordinateCheck(1, "DOWN", (y * -1) - 0, x) != 0;
-        OBJ[10] = coordinateCheck(1, "RIGHT", (y * -1) + 1, x) != 0;
-        OBJ[11] = coordinateCheck(1, "DOWN", (y * -1) + 1, x) != 0;
+        // example occupied[0] checks UP from row -y-1 and index 0 acts on row -y-2.
+        occupied[0] = coordinateCheck(1, "UP", (y * -1) - 1, x) != 0;
+        occupied[1] = coordinateCheck(1, "LEFT", (y * -1) - 1, x) != 0;
+        occupied[2] = coordinateCheck(1, "UP", (y * -1) - 0, x) != 0;
+        occupied[3] = coordinateCheck(1, "RIGHT", (y * -1) - 1, x) != 0;
+        occupied[4] = coordinateCheck(1, "LEFT", (y * -1), x - 1) != 0;
+        occupied[5] = coordinateCheck(1, "LEFT", (y * -1), x) != 0;
+        occupied[6] = coordinateCheck(1, "RIGHT", (y * -1), x) != 0;
+        occupied[7] = coordinateCheck(1, "RIGHT", (y * -1), x + 1) != 0;
+        occupied[8] = coordinateCheck(1, "LEFT", (y * -1) + 1, x) != 0;
+        occupied[9] = coordinateCheck(1, "DOWN", (y * -1) - 0, x) != 0;
+        occupied[10] = coordinateCheck(1, "RIGHT", (y * -1) + 1, x) != 0;
+        occupied[11] = coordinateCheck(1, "DOWN", (y * -1) + 1, x) != 0;
         // An empty direction checks the player's own tile, which matches index 12 acting on the
         // unchanged row and column.
-        OBJ[12] = coordinateCheck(1, "", (y * -1) + 0, x) != 0;
+        occupied[12] = coordinateCheck(1, "", (y * -1) + 0, x) != 0;
         for(int i = 0; i < 13; i++)
         {
-            print("Field NUmber: " + i + " "+ OBJ[i].ToString());
-            if (OBJ[i])
+            print("Field NUmber: " + i + " "+ occupied[i].ToString());
+            if (occupied[i])
             {
                 print("Object " + i);
-                // The case number must match the OBJ index above; reordering the checks without
+                // The case number must match the occupied index above; reordering the checks without
                 // changing the cases would act on the wrong tile.
                 switch (i)
                 {
@@ -318,13 +318,13 @@ public partial class mapEngine : MonoBehaviour
     {
         // Only objects with these IDs can be pushed; an ID not in the list makes this return false
         // so other handling can take over.
-        ArrayList PUSH_ID = new ArrayList();
-        PUSH_ID.Add(257);
-        PUSH_ID.Add(258);
-        PUSH_ID.Add(273);
-        PUSH_ID.Add(302);
-        PUSH_ID.Add(316);
-        if (PUSH_ID.Contains(mapEngine.Instance.autoCheck()))
+        ArrayList pushableIDs = new ArrayList();
+        pushableIDs.Add(257);
+        pushableIDs.Add(258);
+        pushableIDs.Add(273);
+        pushableIDs.Add(302);
+        pushableIDs.Add(316);
+        if (pushableIDs.Contains(mapEngine.Instance.autoCheck()))
         {
             // Equipped spell 1 is the one that moves the block; with any other spell the player
             // gets text 604 instead.

@@ -7,11 +7,11 @@ using System.Linq;
 public partial class mapEngine : MonoBehaviour
 {
     /// <summary>
-    /// Drops a barrel onto tile ID over about half a second plus 40 frames, then replaces that
+    /// Drops a barrel onto tile tag over about half a second plus 40 frames, then replaces that
     /// floor tile with tile 70. The FALLINGBARREL flag makes a second call return at once while one
     /// drop is still running.
     /// </summary>
-    IEnumerator FallingBarrel(int ID)
+    IEnumerator FallingBarrel(int tag)
     {
         // A second start while a barrel is falling ends here without any effect, so overlapping
         // drops never stack.
@@ -25,7 +25,7 @@ public partial class mapEngine : MonoBehaviour
         // The barrel starts five tiles above the target. Tiles are 16 units, and row y maps to
         // world y = -16 * y, so (y - 5) * -16 is 80 units higher than the tile.
         GameObject barrel = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29],
-        new Vector3(coordinate1Dto2D(ID).x * 16, (coordinate1Dto2D(ID).y - 5) * -16), Quaternion.identity);
+        new Vector3(coordinate1Dto2D(tag).x * 16, (coordinate1Dto2D(tag).y - 5) * -16), Quaternion.identity);
         barrel.GetComponent<SpriteRenderer>().sortingOrder = 3;
         // 40 frames at -2 units each make 80 units, which brings the barrel exactly onto the
         // target tile.
@@ -40,10 +40,10 @@ public partial class mapEngine : MonoBehaviour
         battleEngine.Instance.textureMNG.cameraShake(1);
         yield return new WaitForSeconds(.25f);
 
-        // The old floor object must be destroyed before buildFloor overwrites objFlr[ID], or the
+        // The old floor object must be destroyed before buildFloor overwrites objFlr[tag], or the
         // old tile would stay in the scene with no reference to it.
-        destroyFloor(ID);
-        buildFloor(70, ID);
+        destroyFloor(tag);
+        buildFloor(70, tag);
         yield return new WaitForSeconds(.125f);
         // The flag is cleared only after the last wait, so a new drop cannot start until the
         // replacement tile exists.
@@ -174,9 +174,9 @@ public partial class mapEngine : MonoBehaviour
                 // and 517 is rebuilt on every call.
                 if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[6] == false)
                 {
-                    Animator LEFTORB = objNPC[13].GetComponent<Animator>();
-                    Animator RIGHTORB = objNPC[14].GetComponent<Animator>();
-                    if (LEFTORB.GetBool("orb") == true && RIGHTORB.GetBool("orb") == true)
+                    Animator leftOrb = objNPC[13].GetComponent<Animator>();
+                    Animator rightOrb = objNPC[14].GetComponent<Animator>();
+                    if (leftOrb.GetBool("orb") == true && rightOrb.GetBool("orb") == true)
                     {
                         destroyFloor(472);
                         destroyFloor(517);
@@ -205,7 +205,7 @@ public partial class mapEngine : MonoBehaviour
                     if (ALL_MAPS[CURRENTMAP].mapPuzzlesSolved[9] == false)
                     {
                         // All eight orbs must be lit. The first unlit one makes the method return.
-                        bool[] Orbs_Lit = new bool[]
+                        bool[] orbsLit = new bool[]
                         {
                             getNPC(8).GetComponent<Animator>().GetBool("lit"),
                             getNPC(9).GetComponent<Animator>().GetBool("lit"),
@@ -216,9 +216,9 @@ public partial class mapEngine : MonoBehaviour
                             getNPC(20).GetComponent<Animator>().GetBool("lit"),
                             getNPC(23).GetComponent<Animator>().GetBool("lit"),
                         };
-                        for (int i = 0; i < Orbs_Lit.Length; i++)
+                        for (int i = 0; i < orbsLit.Length; i++)
                         {
-                            if (Orbs_Lit[i] == false)
+                            if (orbsLit[i] == false)
                             {
                                 return;
                             }
@@ -747,7 +747,7 @@ public partial class mapEngine : MonoBehaviour
     {
         bool addTag = true;
         yield return new WaitForSeconds(.125f);
-        List<int> tempTags = new List<int>();
+        List<int> freedTags = new List<int>();
         int tag = 0;
         int y=0, x=0;
 
@@ -844,7 +844,7 @@ public partial class mapEngine : MonoBehaviour
                 // Each destroyed NPC frees its tag for reuse in the rebuild below.
                 if (addTag)
                 {
-                    tempTags.Add(tag);
+                    freedTags.Add(tag);
 
                     currentNPC.destroy();
                 }
@@ -900,13 +900,13 @@ public partial class mapEngine : MonoBehaviour
                         {
                             // The overworld layer stores NPC prefab index + 257, so the value 258
                             // means NPC[1].
-                            objNPC[tempTags[0]] = Instantiate(NPC[ALL_MAPS[CURRENTMAP].overWorld[j] - 257],
+                            objNPC[freedTags[0]] = Instantiate(NPC[ALL_MAPS[CURRENTMAP].overWorld[j] - 257],
                              coordinateToPosition(coordinate1Dto2D(j)), Quaternion.identity);
                             CoordinateMod(true, (int)coordinate1Dto2D(j).y, (int)coordinate1Dto2D(j).x,
                              ALL_MAPS[CURRENTMAP].overWorld[j]);
-                            NPC rebuild = objNPC[tempTags[0]].GetComponent<NPC>();
-                            rebuild.tag = tempTags[0];
-                            tempTags.RemoveAt(0);
+                            NPC rebuild = objNPC[freedTags[0]].GetComponent<NPC>();
+                            rebuild.tag = freedTags[0];
+                            freedTags.RemoveAt(0);
 
                             // Some rebuilt objects need their starting state set again: lit fires,
                             // animator state, or a position that depends on puzzle flags.
@@ -970,8 +970,8 @@ public partial class mapEngine : MonoBehaviour
 
 
                             // Stop once every freed tag is used. Objects without a free tag are
-                            // not rebuilt, and if no tag was freed, tempTags[0] would throw.
-                            if (tempTags.Count() == 0)
+                            // not rebuilt, and if no tag was freed, freedTags[0] would throw.
+                            if (freedTags.Count() == 0)
                             {
                                 break;
                             }
@@ -1000,20 +1000,20 @@ public partial class mapEngine : MonoBehaviour
     /// </summary>
     public Vector2 gridGetter_from2D(int y, int x)
     {
-        int mapWidth;
-        int mapHeight;
+        int sectionX;
+        int sectionY;
         if (currentMap.bigGrid)
         {
-            mapHeight = y / 11 * -1;
-            mapWidth = x / 15;
+            sectionY = y / 11 * -1;
+            sectionX = x / 15;
 
         }
         else
         {
-            mapHeight = y / 8 * -1;
-            mapWidth = x / 10;
+            sectionY = y / 8 * -1;
+            sectionX = x / 10;
         }
-        return new Vector2(mapWidth, mapHeight);
+        return new Vector2(sectionX, sectionY);
     }
 
     /// <summary>
@@ -1048,13 +1048,13 @@ public partial class mapEngine : MonoBehaviour
     {
         int y = pos / currentMap.width;
         int x = pos % currentMap.width;
-        Vector3 pos3 = new Vector3((x) * tileSize, (y) * tileSize * -1);
+        Vector3 worldPos = new Vector3((x) * tileSize, (y) * tileSize * -1);
         // The overworld cell is written even if the free-slot search below finds no slot, and in
         // that case no NPC is created.
         CoordinateMod(true, y, x, ID, 1);
         if (tag != -1)
         {
-            objNPC[tag] = Instantiate(NPC[ID - 257], pos3, Quaternion.identity);
+            objNPC[tag] = Instantiate(NPC[ID - 257], worldPos, Quaternion.identity);
             objNPC[tag].GetComponent<NPC>().tag = tag;
         }
         else
@@ -1063,7 +1063,7 @@ public partial class mapEngine : MonoBehaviour
             {
                 if (objNPC[i] == null)
                 {
-                    objNPC[i] = Instantiate(NPC[ID - 257], pos3, Quaternion.identity);
+                    objNPC[i] = Instantiate(NPC[ID - 257], worldPos, Quaternion.identity);
                     objNPC[i].GetComponent<NPC>().tag = i;
                     return;
                 }

@@ -608,9 +608,9 @@ public partial class mapEngine : MonoBehaviour
 		// final resting tile, after any ice slide.
 		this.player.pushingFalse();
 		// Destroy skips the null slots left by pushes that spawned fewer than four puffs.
-		foreach (GameObject gameObject in dust)
+		foreach (GameObject puff in dust)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(puff);
 		}
 		this.player.animSpeed(0);
 		this.PUSHING = false;

@@ -173,24 +173,24 @@ public partial class mapEngine : MonoBehaviour
             {
                 if (objFlr[i].GetComponent<tileData>().ID == tileID)
                 {
-                    int movement_Y, movement_X;
+                    int gridY, gridX;
                     if (currentMap.bigGrid)
                     {
                         // Floor index to screen: row = i / width / screenHeight and column = (i
                         // mod width) / screenWidth. With width 30 on the small grid, i = 95 is row
                         // 3, column 5, so screen (0, 0).
-                        movement_Y = i / currentMap.width / 11;
-                        movement_X = (i - (currentMap.width * (i / currentMap.width))) / 15;
+                        gridY = i / currentMap.width / 11;
+                        gridX = (i - (currentMap.width * (i / currentMap.width))) / 15;
                     }
                     else
                     {
-                        movement_Y = i / currentMap.width / 8;
-                        movement_X = (i - (currentMap.width * (i / currentMap.width))) / 10;
+                        gridY = i / currentMap.width / 8;
+                        gridX = (i - (currentMap.width * (i / currentMap.width))) / 10;
                     }
 
                     if (local)
                     {
-                        if (movement_Y == player.gridY && movement_X == player.gridX)
+                        if (gridY == player.gridY && gridX == player.gridX)
                         {
                             list.Add(i);
                         }
@@ -219,29 +219,29 @@ public partial class mapEngine : MonoBehaviour
                 {
                     print("FOUND. LOOKING FOR GRID MATCH.");
                     print("TAG: " + npc.tag);
-                    int movement_Y, movement_X;
-                    int iter_tag = npc.tag;
+                    int gridY, gridX;
+                    int foundTag = npc.tag;
                     if (currentMap.bigGrid)
                     {
                         // Screen coordinates come from world position: divide by 16 for the tile,
                         // then by the screen size in tiles. Y is negated because world y grows
                         // upward.
-                        movement_Y = (int)f.transform.position.y / 16 / 11 * -1;
-                        movement_X = (int)f.transform.position.x / 16 / 15;
+                        gridY = (int)f.transform.position.y / 16 / 11 * -1;
+                        gridX = (int)f.transform.position.x / 16 / 15;
 
                     }
                     else
                     {
-                        movement_Y = (int)f.transform.position.y / 16 / 8 * -1;
-                        movement_X = (int)f.transform.position.x / 16 / 10;
+                        gridY = (int)f.transform.position.y / 16 / 8 * -1;
+                        gridX = (int)f.transform.position.x / 16 / 10;
 
                     }
 
-                    print("LOOKING FOR GRID XY: " + player.gridX + "," + player.gridY + " CURRENTGRID: " + movement_X + "," + movement_Y);
-                    if (movement_Y == player.gridY && movement_X == player.gridX)
+                    print("LOOKING FOR GRID XY: " + player.gridX + "," + player.gridY + " CURRENTGRID: " + gridX + "," + gridY);
+                    if (gridY == player.gridY && gridX == player.gridX)
                     {
                         print("GRID MATCH");
-                        list.Add(iter_tag);
+                        list.Add(foundTag);
 
                         if (list.Count() > 1)
                         {
@@ -272,25 +272,25 @@ public partial class mapEngine : MonoBehaviour
                 {
                     if (!wholeMap)
                     {
-                        int movement_Y, movement_X;
-                        int iter_tag = npc.tag;
+                        int gridY, gridX;
+                        int foundTag = npc.tag;
                         if (currentMap.bigGrid)
                         {
-                            movement_Y = (int)f.transform.position.y / 16 / 11 * -1;
-                            movement_X = (int)f.transform.position.x / 16 / 15;
+                            gridY = (int)f.transform.position.y / 16 / 11 * -1;
+                            gridX = (int)f.transform.position.x / 16 / 15;
 
                         }
                         else
                         {
                             // On the small grid the screen is worked out from the tag as a floor
                             // index, not from the transform position as on the big grid.
-                            movement_Y = iter_tag / currentMap.width / 8;
-                            movement_X = (iter_tag - (currentMap.width * (iter_tag / currentMap.width))) / 10;
+                            gridY = foundTag / currentMap.width / 8;
+                            gridX = (foundTag - (currentMap.width * (foundTag / currentMap.width))) / 10;
                         }
 
-                        if (movement_Y == player.gridY && movement_X == player.gridX)
+                        if (gridY == player.gridY && gridX == player.gridX)
                         {
-                            list.Add(iter_tag);
+                            list.Add(foundTag);
                         }
                     }
                     else
@@ -825,13 +825,13 @@ public partial class mapEngine : MonoBehaviour
         ICYFLOOR = false;
     }
 
-    void objectIcyFloor(int npc, int dir)
+    void objectIcyFloor(int tag, int dir)
     {
-        StartCoroutine(ObjectIcyFloor(npc, dir));
+        StartCoroutine(ObjectIcyFloor(tag, dir));
 
 
     }
-    private IEnumerator ObjectIcyFloor(int npc, int dir)
+    private IEnumerator ObjectIcyFloor(int tag, int dir)
     {
         if (ICYFLOOR)
         {
@@ -842,12 +842,12 @@ public partial class mapEngine : MonoBehaviour
         int travelLength = 0;
         // Object positions are in world units with y negative downward. Dividing by 16 and
         // negating gives a positive row.
-        int iterY = (int)getNPC(npc).transform.position.y / 16 * -1;
-        int iterX = (int)getNPC(npc).transform.position.x / 16;
+        int startY = (int)getNPC(tag).transform.position.y / 16 * -1;
+        int startX = (int)getNPC(tag).transform.position.x / 16;
         // The pushed object's starting cell is written with value 0 before it moves, and its ID is
         // written at the end cell after the move. The scan below then does not treat the object as
         // blocking itself.
-        Instance.CoordinateMod(true, iterY, (int)getNPC(npc).transform.position.x / 16, 0, 1, false);
+        Instance.CoordinateMod(true, startY, (int)getNPC(tag).transform.position.x / 16, 0, 1, false);
         int limit, width, height;
         if (currentMap.bigGrid)
         {
@@ -863,16 +863,16 @@ public partial class mapEngine : MonoBehaviour
         switch (dir)
         {
             case 0: //UP
-                limit = iterY - player.gridY * height;
+                limit = startY - player.gridY * height;
                 print("Border: " + limit);
                 for (i = 1; i < limit; i++)
                 {
-                    if (coordinateCheck(0, "", iterY - i, iterX) != 116)
+                    if (coordinateCheck(0, "", startY - i, startX) != 116)
                     {
-                        if (passableTerrain.Contains(coordinateCheck(0, "", iterY - i, iterX)))
+                        if (passableTerrain.Contains(coordinateCheck(0, "", startY - i, startX)))
                         {
-                            print("passabel" + (iterY - 1));
-                            if (coordinateCheck(1, "", iterY - i, iterX) != 0)
+                            print("passabel" + (startY - 1));
+                            if (coordinateCheck(1, "", startY - i, startX) != 0)
                             {
                                 break;
                             }
@@ -887,7 +887,7 @@ public partial class mapEngine : MonoBehaviour
                     }
                     else
                     {
-                        if (coordinateCheck(1, "", iterY - i, iterX) != 0)
+                        if (coordinateCheck(1, "", startY - i, startX) != 0)
                         {
                             break;
                         }
@@ -899,35 +899,35 @@ public partial class mapEngine : MonoBehaviour
                 // once, after the loop ends.
                 for (i = 0; i < travelLength * 8; i++)
                 {
-                    getNPC(npc).transform.position += new Vector3(0, 1);
+                    getNPC(tag).transform.position += new Vector3(0, 1);
                     yield return null;
-                    getNPC(npc).transform.position += new Vector3(0, 1);
+                    getNPC(tag).transform.position += new Vector3(0, 1);
                     yield return null;
                 }
-                Instance.CoordinateMod(true, (int)getNPC(npc).transform.position.y / 16 * -1, iterX, getNPC(npc).GetComponent<NPC>().ID, 1, false);
+                Instance.CoordinateMod(true, (int)getNPC(tag).transform.position.y / 16 * -1, startX, getNPC(tag).GetComponent<NPC>().ID, 1, false);
 
                 // After the slide, the cell one step further on is checked. If it is impassable or
                 // occupied, the camera shakes to show the object hit something.
-                if (!passableTerrain.Contains(this.coordinateCheck(0, "UP", (int)getNPC(npc).transform.position.y / 16 * -1, iterX)))
+                if (!passableTerrain.Contains(this.coordinateCheck(0, "UP", (int)getNPC(tag).transform.position.y / 16 * -1, startX)))
                 {
                     battleEngine.Instance.textureMNG.cameraShake(1);
                 }
-                else if (this.coordinateCheck(1, "UP", (int)getNPC(npc).transform.position.y / 16 * -1, iterX) != 0)
+                else if (this.coordinateCheck(1, "UP", (int)getNPC(tag).transform.position.y / 16 * -1, startX) != 0)
                 {
                     battleEngine.Instance.textureMNG.cameraShake(1);
                 }
                 break;
             case 1: //DOWN
-                limit = ((player.gridY + 1) * height - 1) - iterY;
+                limit = ((player.gridY + 1) * height - 1) - startY;
                 print("Border: " + limit);
 
                 for (i = 1; i < limit; i++)
                 {
-                    if (coordinateCheck(0, "", iterY + i, iterX) != 116)
+                    if (coordinateCheck(0, "", startY + i, startX) != 116)
                     {
-                        if (passableTerrain.Contains(coordinateCheck(0, "", iterY + i, iterX)))
+                        if (passableTerrain.Contains(coordinateCheck(0, "", startY + i, startX)))
                         {
-                            if (coordinateCheck(1, "", iterY + i, iterX) != 0)
+                            if (coordinateCheck(1, "", startY + i, startX) != 0)
                             {
                                 break;
                             }
@@ -941,7 +941,7 @@ public partial class mapEngine : MonoBehaviour
                     }
                     else
                     {
-                        if (coordinateCheck(1, "", iterY + i, iterX) != 0)
+                        if (coordinateCheck(1, "", startY + i, startX) != 0)
                         {
                             break;
                         }
@@ -951,33 +951,33 @@ public partial class mapEngine : MonoBehaviour
                 print(travelLength);
                 for (i = 0; i < travelLength * 8; i++)
                 {
-                    getNPC(npc).transform.position -= new Vector3(0, 1);
+                    getNPC(tag).transform.position -= new Vector3(0, 1);
                     yield return null;
-                    getNPC(npc).transform.position -= new Vector3(0, 1);
+                    getNPC(tag).transform.position -= new Vector3(0, 1);
                     yield return null;
                 }
-                Instance.CoordinateMod(true, (int)getNPC(npc).transform.position.y / 16 * -1, iterX, getNPC(npc).GetComponent<NPC>().ID, 1, false);
+                Instance.CoordinateMod(true, (int)getNPC(tag).transform.position.y / 16 * -1, startX, getNPC(tag).GetComponent<NPC>().ID, 1, false);
 
-                if (!passableTerrain.Contains(this.coordinateCheck(0, "DOWN", (int)getNPC(npc).transform.position.y / 16 * -1, iterX)))
+                if (!passableTerrain.Contains(this.coordinateCheck(0, "DOWN", (int)getNPC(tag).transform.position.y / 16 * -1, startX)))
                 {
                     battleEngine.Instance.textureMNG.cameraShake(1);
                 }
-                else if (this.coordinateCheck(1, "DOWN", (int)getNPC(npc).transform.position.y / 16 * -1, iterX) != 0)
+                else if (this.coordinateCheck(1, "DOWN", (int)getNPC(tag).transform.position.y / 16 * -1, startX) != 0)
                 {
                     battleEngine.Instance.textureMNG.cameraShake(1);
                 }
 
                 break;
             case 2: //LEFT
-                limit = iterX - player.gridX * width;
+                limit = startX - player.gridX * width;
 
                 for (i = 1; i < limit; i++)
                 {
-                    if (coordinateCheck(0, "", iterY, iterX - i) != 116)
+                    if (coordinateCheck(0, "", startY, startX - i) != 116)
                     {
-                        if (passableTerrain.Contains(coordinateCheck(0, "", iterY, iterX - i)))
+                        if (passableTerrain.Contains(coordinateCheck(0, "", startY, startX - i)))
                         {
-                            if (coordinateCheck(1, "", iterY, iterX - i) != 0)
+                            if (coordinateCheck(1, "", startY, startX - i) != 0)
                             {
                                 break;
                             }
@@ -991,7 +991,7 @@ public partial class mapEngine : MonoBehaviour
                     }
                     else
                     {
-                        if (coordinateCheck(1, "", iterY, iterX - i) != 0)
+                        if (coordinateCheck(1, "", startY, startX - i) != 0)
                         {
                             break;
                         }
@@ -1001,33 +1001,33 @@ public partial class mapEngine : MonoBehaviour
                 print(travelLength);
                 for (i = 0; i < travelLength * 8; i++)
                 {
-                    getNPC(npc).transform.position += new Vector3(-1, 0);
+                    getNPC(tag).transform.position += new Vector3(-1, 0);
                     yield return null;
-                    getNPC(npc).transform.position += new Vector3(-1, 0);
+                    getNPC(tag).transform.position += new Vector3(-1, 0);
                     yield return null;
                 }
-                Instance.CoordinateMod(true, iterY, (int)getNPC(npc).transform.position.x / 16, getNPC(npc).GetComponent<NPC>().ID, 1, false);
+                Instance.CoordinateMod(true, startY, (int)getNPC(tag).transform.position.x / 16, getNPC(tag).GetComponent<NPC>().ID, 1, false);
 
-                if (!passableTerrain.Contains(this.coordinateCheck(0, "LEFT", iterY, (int)getNPC(npc).transform.position.x / 16)))
+                if (!passableTerrain.Contains(this.coordinateCheck(0, "LEFT", startY, (int)getNPC(tag).transform.position.x / 16)))
                 {
                     battleEngine.Instance.textureMNG.cameraShake(1);
                 }
-                else if (this.coordinateCheck(1, "LEFT", iterY, (int)getNPC(npc).transform.position.x / 16) != 0)
+                else if (this.coordinateCheck(1, "LEFT", startY, (int)getNPC(tag).transform.position.x / 16) != 0)
                 {
                     battleEngine.Instance.textureMNG.cameraShake(1);
                 }
                 break;
             case 3: //RIGHT
-                limit = ((player.gridX + 1) * width - 1) - iterX;
+                limit = ((player.gridX + 1) * width - 1) - startX;
                 print("LIMIT:" + limit);
                 for (i = 1; i < limit; i++)
                 {
-                    if (coordinateCheck(0, "", iterY, iterX + i) != 116)
+                    if (coordinateCheck(0, "", startY, startX + i) != 116)
                     {
-                        if (passableTerrain.Contains(coordinateCheck(0, "", iterY, (iterX + i))))
+                        if (passableTerrain.Contains(coordinateCheck(0, "", startY, (startX + i))))
                         {
-                            print("passabel" + (iterX + i));
-                            if (coordinateCheck(1, "", iterY, (iterX + i)) != 0)
+                            print("passabel" + (startX + i));
+                            if (coordinateCheck(1, "", startY, (startX + i)) != 0)
                             {
                                 break;
                             }
@@ -1042,7 +1042,7 @@ public partial class mapEngine : MonoBehaviour
                     }
                     else
                     {
-                        if (coordinateCheck(1, "", iterY, iterX + i) != 0)
+                        if (coordinateCheck(1, "", startY, startX + i) != 0)
                         {
                             break;
                         }
@@ -1052,17 +1052,17 @@ public partial class mapEngine : MonoBehaviour
                 print(travelLength);
                 for (i = 0; i < travelLength * 8; i++)
                 {
-                    getNPC(npc).transform.position += new Vector3(1, 0);
+                    getNPC(tag).transform.position += new Vector3(1, 0);
                     yield return null;
-                    getNPC(npc).transform.position += new Vector3(1, 0);
+                    getNPC(tag).transform.position += new Vector3(1, 0);
                     yield return null;
                 }
-                Instance.CoordinateMod(true, iterY, (int)getNPC(npc).transform.position.x / 16, getNPC(npc).GetComponent<NPC>().ID, 1, false);
-                if (!passableTerrain.Contains(this.coordinateCheck(0, "RIGHT", iterY, (int)getNPC(npc).transform.position.x / 16)))
+                Instance.CoordinateMod(true, startY, (int)getNPC(tag).transform.position.x / 16, getNPC(tag).GetComponent<NPC>().ID, 1, false);
+                if (!passableTerrain.Contains(this.coordinateCheck(0, "RIGHT", startY, (int)getNPC(tag).transform.position.x / 16)))
                 {
                     battleEngine.Instance.textureMNG.cameraShake(1);
                 }
-                else if (this.coordinateCheck(1, "RIGHT", iterY, (int)getNPC(npc).transform.position.x / 16) != 0)
+                else if (this.coordinateCheck(1, "RIGHT", startY, (int)getNPC(tag).transform.position.x / 16) != 0)
                 {
                     battleEngine.Instance.textureMNG.cameraShake(1);
                 }
