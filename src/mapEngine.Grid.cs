@@ -112,9 +112,7 @@ public partial class mapEngine : MonoBehaviour
     /// </summary>
     public void checkMapCondition()
     {
-        int CURRENT = CURRENTMAP;
-
-        switch (CURRENT)
+        switch (CURRENTMAP)
         {
 
             case 6:
@@ -580,8 +578,7 @@ public partial class mapEngine : MonoBehaviour
     /// </summary>
     public bool gridResetCheck(int gY, int gX)
     {
-        int CURRENT = CURRENTMAP;
-        switch (CURRENT)
+        switch (CURRENTMAP)
         {
             case (6):
                 if (gY == 0 && gX == 0)

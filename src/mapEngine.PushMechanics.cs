@@ -46,8 +46,7 @@ public partial class mapEngine : MonoBehaviour
 			// and passesBorder have to agree before anything moves. The last passesBorder argument
 			// is the direction index (0 up, 1 down, 2 left, 3 right), matching objectIcyFloor
 			// below.
-			bool flag = direction == PlayerManager.ORIENTATION.UP && boulder.GetComponent<NPC>().ableToMove("UP") && !this.passesBorder((int)(boulder.transform.position.x / 16f), (int)(boulder.transform.position.y / 16f * -1f), 0);
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.UP && boulder.GetComponent<NPC>().ableToMove("UP") && !this.passesBorder((int)(boulder.transform.position.x / 16f), (int)(boulder.transform.position.y / 16f * -1f), 0))
 			{
 				this.player.pushingAnim();
 				// The tile position is updated first, so the NPC is logically on the new tile
@@ -75,8 +74,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[1] = UnityEngine.Object.Instantiate<GameObject>(battleEngine.Instance.textureMNG.battleSpells[30], new Vector3(boulder.transform.position.x + 12f, boulder.transform.position.y - 4f), Quaternion.identity);
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag2 = i % 2 == 0;
-					if (flag2)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -90,8 +88,7 @@ public partial class mapEngine : MonoBehaviour
 				// runs per push.
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.DOWN && boulder.GetComponent<NPC>().ableToMove("DOWN") && !this.passesBorder((int)(boulder.transform.position.x / 16f), (int)(boulder.transform.position.y / 16f * -1f), 1));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.DOWN && boulder.GetComponent<NPC>().ableToMove("DOWN") && !this.passesBorder((int)(boulder.transform.position.x / 16f), (int)(boulder.transform.position.y / 16f * -1f), 1))
 			{
 				this.player.pushingAnim();
 				// The child sprite "Player" is nudged 4 px to look braced against the boulder
@@ -113,8 +110,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[1] = UnityEngine.Object.Instantiate<GameObject>(battleEngine.Instance.textureMNG.battleSpells[30], new Vector3(boulder.transform.position.x + 12f, boulder.transform.position.y - 4f), Quaternion.identity);
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag3 = i % 2 == 0;
-					if (flag3)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -125,8 +121,7 @@ public partial class mapEngine : MonoBehaviour
 				pushed = true;
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.LEFT && boulder.GetComponent<NPC>().ableToMove("LEFT") && !this.passesBorder((int)(boulder.transform.position.x / 16f), (int)(boulder.transform.position.y / 16f * -1f), 2));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.LEFT && boulder.GetComponent<NPC>().ableToMove("LEFT") && !this.passesBorder((int)(boulder.transform.position.x / 16f), (int)(boulder.transform.position.y / 16f * -1f), 2))
 			{
 				this.player.pushingAnim();
 				this.player.transform.Find("Player").transform.position -= new Vector3(4f, 0f);
@@ -146,8 +141,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[1] = UnityEngine.Object.Instantiate<GameObject>(battleEngine.Instance.textureMNG.battleSpells[30], new Vector3(boulder.transform.position.x + 12f, boulder.transform.position.y - 4f), Quaternion.identity);
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag4 = i % 2 == 0;
-					if (flag4)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -158,8 +152,7 @@ public partial class mapEngine : MonoBehaviour
 				pushed = true;
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.RIGHT && boulder.GetComponent<NPC>().ableToMove("RIGHT") && !this.passesBorder((int)(boulder.transform.position.x / 16f), (int)(boulder.transform.position.y / 16f * -1f), 3));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.RIGHT && boulder.GetComponent<NPC>().ableToMove("RIGHT") && !this.passesBorder((int)(boulder.transform.position.x / 16f), (int)(boulder.transform.position.y / 16f * -1f), 3))
 			{
 				this.player.pushingAnim();
 				this.player.transform.Find("Player").transform.position += new Vector3(4f, 0f);
@@ -178,8 +171,7 @@ public partial class mapEngine : MonoBehaviour
 						// stays null.
 						dust[0] = UnityEngine.Object.Instantiate<GameObject>(battleEngine.Instance.textureMNG.battleSpells[30], new Vector3(boulder.transform.position.x - 12f, boulder.transform.position.y - 4f), Quaternion.identity);
 					}
-					bool flag5 = i % 2 == 0;
-					if (flag5)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -201,8 +193,7 @@ public partial class mapEngine : MonoBehaviour
 			GameObject magicBoulder2 = this.objNPC[list[1]];
 			// Unlike the single boulders, the mirror pairs are not checked with passesBorder. Both
 			// have to be free to move, or neither moves.
-			bool flag = direction == PlayerManager.ORIENTATION.UP && magicBoulder1.GetComponent<NPC>().ableToMove("UP") && magicBoulder2.GetComponent<NPC>().ableToMove("UP");
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.UP && magicBoulder1.GetComponent<NPC>().ableToMove("UP") && magicBoulder2.GetComponent<NPC>().ableToMove("UP"))
 			{
 				this.player.pushingAnim();
 				magicBoulder1.GetComponent<NPC>().transportNPC((int)(magicBoulder1.transform.position.y / 16f) + 1, (int)(magicBoulder1.transform.position.x / 16f));
@@ -226,8 +217,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 						dust[3].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag6 = i % 2 == 0;
-					if (flag6)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -237,8 +227,7 @@ public partial class mapEngine : MonoBehaviour
 				pushed = true;
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.DOWN && magicBoulder1.GetComponent<NPC>().ableToMove("DOWN") && magicBoulder2.GetComponent<NPC>().ableToMove("DOWN"));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.DOWN && magicBoulder1.GetComponent<NPC>().ableToMove("DOWN") && magicBoulder2.GetComponent<NPC>().ableToMove("DOWN"))
 			{
 				this.player.pushingAnim();
 				magicBoulder1.GetComponent<NPC>().transportNPC((int)(magicBoulder1.transform.position.y / 16f) - 1, (int)(magicBoulder1.transform.position.x / 16f));
@@ -263,8 +252,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 						dust[3].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag7 = i % 2 == 0;
-					if (flag7)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -275,8 +263,7 @@ public partial class mapEngine : MonoBehaviour
 				pushed = true;
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.LEFT && magicBoulder1.GetComponent<NPC>().ableToMove("LEFT") && magicBoulder2.GetComponent<NPC>().ableToMove("LEFT"));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.LEFT && magicBoulder1.GetComponent<NPC>().ableToMove("LEFT") && magicBoulder2.GetComponent<NPC>().ableToMove("LEFT"))
 			{
 				this.player.pushingAnim();
 				this.player.transform.Find("Player").transform.position -= new Vector3(4f, 0f);
@@ -301,8 +288,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[0].GetComponent<SpriteRenderer>().flipX = true;
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag8 = i % 2 == 0;
-					if (flag8)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -313,8 +299,7 @@ public partial class mapEngine : MonoBehaviour
 				pushed = true;
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.RIGHT && magicBoulder1.GetComponent<NPC>().ableToMove("RIGHT") && magicBoulder2.GetComponent<NPC>().ableToMove("RIGHT"));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.RIGHT && magicBoulder1.GetComponent<NPC>().ableToMove("RIGHT") && magicBoulder2.GetComponent<NPC>().ableToMove("RIGHT"))
 			{
 				this.player.pushingAnim();
 				this.player.transform.Find("Player").transform.position += new Vector3(4f, 0f);
@@ -335,8 +320,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[0] = UnityEngine.Object.Instantiate<GameObject>(battleEngine.Instance.textureMNG.battleSpells[30], new Vector3(magicBoulder1.transform.position.x - 12f, magicBoulder1.transform.position.y - 4f), Quaternion.identity);
 						dust[1] = UnityEngine.Object.Instantiate<GameObject>(battleEngine.Instance.textureMNG.battleSpells[30], new Vector3(magicBoulder2.transform.position.x - 12f, magicBoulder2.transform.position.y - 4f), Quaternion.identity);
 					}
-					bool flag9 = i % 2 == 0;
-					if (flag9)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -356,16 +340,14 @@ public partial class mapEngine : MonoBehaviour
 			GameObject magicBoulder2 = this.objNPC[list[1]];
 			// Orders the pair so magicBoulder1 is always the one the player touched, identified by
 			// tag. That lets it follow the push while its partner moves the opposite way.
-			bool flag10 = magicBoulder1.GetComponent<NPC>().tag != tag;
-			if (flag10)
+			if (magicBoulder1.GetComponent<NPC>().tag != tag)
 			{
 				magicBoulder1 = this.objNPC[list[1]];
 				magicBoulder2 = this.objNPC[list[0]];
 			}
 			// The partner must be able to move the opposite way. For example, pushing UP needs the
 			// partner to be free DOWN.
-			bool flag = direction == PlayerManager.ORIENTATION.UP && magicBoulder1.GetComponent<NPC>().ableToMove("UP") && magicBoulder2.GetComponent<NPC>().ableToMove("DOWN");
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.UP && magicBoulder1.GetComponent<NPC>().ableToMove("UP") && magicBoulder2.GetComponent<NPC>().ableToMove("DOWN"))
 			{
 				this.player.pushingAnim();
 				magicBoulder1.GetComponent<NPC>().transportNPC((int)(magicBoulder1.transform.position.y / 16f) + 1, (int)(magicBoulder1.transform.position.x / 16f));
@@ -389,8 +371,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 						dust[3].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag11 = i % 2 == 0;
-					if (flag11)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -400,8 +381,7 @@ public partial class mapEngine : MonoBehaviour
 				pushed = true;
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.DOWN && magicBoulder1.GetComponent<NPC>().ableToMove("DOWN") && magicBoulder2.GetComponent<NPC>().ableToMove("UP"));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.DOWN && magicBoulder1.GetComponent<NPC>().ableToMove("DOWN") && magicBoulder2.GetComponent<NPC>().ableToMove("UP"))
 			{
 				this.player.pushingAnim();
 				magicBoulder1.GetComponent<NPC>().transportNPC((int)(magicBoulder1.transform.position.y / 16f) - 1, (int)(magicBoulder1.transform.position.x / 16f));
@@ -426,8 +406,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 						dust[3].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag12 = i % 2 == 0;
-					if (flag12)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -438,8 +417,7 @@ public partial class mapEngine : MonoBehaviour
 				pushed = true;
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.LEFT && magicBoulder1.GetComponent<NPC>().ableToMove("LEFT") && magicBoulder2.GetComponent<NPC>().ableToMove("RIGHT"));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.LEFT && magicBoulder1.GetComponent<NPC>().ableToMove("LEFT") && magicBoulder2.GetComponent<NPC>().ableToMove("RIGHT"))
 			{
 				this.player.pushingAnim();
 				this.player.transform.Find("Player").transform.position -= new Vector3(4f, 0f);
@@ -462,8 +440,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[0].GetComponent<SpriteRenderer>().flipX = true;
 						dust[1].GetComponent<SpriteRenderer>().flipX = true;
 					}
-					bool flag13 = i % 2 == 0;
-					if (flag13)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -474,8 +451,7 @@ public partial class mapEngine : MonoBehaviour
 				pushed = true;
 				break;
 			}
-			flag = (direction == PlayerManager.ORIENTATION.RIGHT && magicBoulder1.GetComponent<NPC>().ableToMove("RIGHT") && magicBoulder2.GetComponent<NPC>().ableToMove("LEFT"));
-			if (flag)
+			if (direction == PlayerManager.ORIENTATION.RIGHT && magicBoulder1.GetComponent<NPC>().ableToMove("RIGHT") && magicBoulder2.GetComponent<NPC>().ableToMove("LEFT"))
 			{
 				// This is the only branch that clears abletoMove again. It was already cleared at
 				// the start.
@@ -499,8 +475,7 @@ public partial class mapEngine : MonoBehaviour
 						dust[0] = UnityEngine.Object.Instantiate<GameObject>(battleEngine.Instance.textureMNG.battleSpells[30], new Vector3(magicBoulder1.transform.position.x - 12f, magicBoulder1.transform.position.y - 4f), Quaternion.identity);
 						dust[1] = UnityEngine.Object.Instantiate<GameObject>(battleEngine.Instance.textureMNG.battleSpells[30], new Vector3(magicBoulder2.transform.position.x + 12f, magicBoulder2.transform.position.y - 4f), Quaternion.identity);
 					}
-					bool flag14 = i % 2 == 0;
-					if (flag14)
+					if (i % 2 == 0)
 					{
 						SoundEngine.Instance.playEffect(13);
 					}
@@ -529,8 +504,7 @@ public partial class mapEngine : MonoBehaviour
 		SoundEngine.Instance.setSFXVolume();
 		// Boulders with ID 273 lock in place after their first successful push and call revealCast
 		// first.
-		bool flag15 = ID == 273;
-		if (flag15)
+		if (ID == 273)
 		{
 			// Left as it stands in the code, printing a marker to the Unity console.
 			print("lock");
@@ -545,8 +519,7 @@ public partial class mapEngine : MonoBehaviour
 			// boulder with this tag is checked, so a mirror partner on ice does not slide. Here
 			// the row is worked out as (int)y / 16 * -1, which truncates the float before
 			// dividing, unlike the float division used above.
-			bool flag16 = this.coordinateCheck(0, "", (int)this.getNPC(tag).transform.position.y / 16 * -1, (int)this.getNPC(tag).transform.position.x / 16) == 116;
-			if (flag16)
+			if (this.coordinateCheck(0, "", (int)this.getNPC(tag).transform.position.y / 16 * -1, (int)this.getNPC(tag).transform.position.x / 16) == 116)
 			{
 				// The slide continues with the same direction index the push used. pushingFalse
 				// drops the pushing pose during the slide, and the loop waits every frame until
@@ -562,8 +535,7 @@ public partial class mapEngine : MonoBehaviour
 		}
 		case PlayerManager.ORIENTATION.DOWN:
 		{
-			bool flag17 = this.coordinateCheck(0, "", (int)this.getNPC(tag).transform.position.y / 16 * -1, (int)this.getNPC(tag).transform.position.x / 16) == 116;
-			if (flag17)
+			if (this.coordinateCheck(0, "", (int)this.getNPC(tag).transform.position.y / 16 * -1, (int)this.getNPC(tag).transform.position.x / 16) == 116)
 			{
 				this.objectIcyFloor(tag, 1);
 				this.player.pushingFalse();
@@ -576,8 +548,7 @@ public partial class mapEngine : MonoBehaviour
 		}
 		case PlayerManager.ORIENTATION.LEFT:
 		{
-			bool flag18 = this.coordinateCheck(0, "", (int)this.getNPC(tag).transform.position.y / 16 * -1, (int)this.getNPC(tag).transform.position.x / 16) == 116;
-			if (flag18)
+			if (this.coordinateCheck(0, "", (int)this.getNPC(tag).transform.position.y / 16 * -1, (int)this.getNPC(tag).transform.position.x / 16) == 116)
 			{
 				this.objectIcyFloor(tag, 2);
 				this.player.pushingFalse();
@@ -590,8 +561,7 @@ public partial class mapEngine : MonoBehaviour
 		}
 		case PlayerManager.ORIENTATION.RIGHT:
 		{
-			bool flag19 = this.coordinateCheck(0, "", (int)this.getNPC(tag).transform.position.y / 16 * -1, (int)this.getNPC(tag).transform.position.x / 16) == 116;
-			if (flag19)
+			if (this.coordinateCheck(0, "", (int)this.getNPC(tag).transform.position.y / 16 * -1, (int)this.getNPC(tag).transform.position.x / 16) == 116)
 			{
 				this.objectIcyFloor(tag, 3);
 				this.player.pushingFalse();
