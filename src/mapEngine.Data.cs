@@ -73,7 +73,7 @@ public partial class mapEngine
             // banner, 14-17 barrel triggers, 18-25 and 28 the switches of the four barrel cells (69, 23),
             // (71, 21), (71, 25), (73, 23) (tile 70 until a switch opens one), 26 the chest of puzzle 5 (its
             // screen (0, 6)), 27 a barrel trigger. Tag 28 must be the last object (its build moves it to slot 29
-            // and fills 28-32). The elder (263) has no action and no free tag, so it is left out.
+            // and fills 28-32). The elder (263) is not placed: it has no action and no free tag.
             map(5, "WOODWRKSHP", true, 30, 77, 7, new int[] { 57, 29, GROUND, 2, 22, CAMP, 69, 23, 71, 71, 21, 71,
                 71, 25, 71, 73, 23, 71 }, at(6, 22, 264), line(22, 8, 3, 261, 261), line(28, 6, 3, 261, 261),
                 at(34, 7, 266), at(41, 8, 265), line(44, 6, 1, 261, 261, 261), line(46, 6, 1, 261, 261, 261),

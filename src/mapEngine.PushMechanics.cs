@@ -506,7 +506,7 @@ public partial class mapEngine : MonoBehaviour
 		// first.
 		if (ID == 273)
 		{
-			// Left as it stands in the code, printing a marker to the Unity console.
+			// Prints a debug marker to the Unity console.
 			print("lock");
 			this.getNPC(tag).GetComponent<NPC>().revealCast();
 			this.getNPC(tag).GetComponent<NPC>().lockMovement();
