@@ -20,9 +20,9 @@ public partial class textureManagement : MonoBehaviour {
             // Slot width is 256 divided by the full team count plus one, dead members included, so
             // survivors pack from the left. Example: 3 monsters, 2 alive gives a width of 64, so x
             // values of 736 and 800.
-            float xPosOffset = ((i + 1) * (256f / (GameManager.Instance.cpuTeam.Count + 1))) + 672;                 
-            Vector3 movePos = MonsterSprite[j].transform.position;                                      
-            Vector3 endPos = new Vector3(xPosOffset, 400f);                                                      
+            float targetX = ((i + 1) * (256f / (GameManager.Instance.cpuTeam.Count + 1))) + 672;                 
+            Vector3 startPos = MonsterSprite[j].transform.position;                                      
+            Vector3 endPos = new Vector3(targetX, 400f);                                                      
             float startTime = Time.time;                                                                
             float endTime = startTime + lerpTime;                                                       
             // The loop exits before progress reaches 1, so the sprite is set on endPos after it.
@@ -31,7 +31,7 @@ public partial class textureManagement : MonoBehaviour {
                 // Progress snaps to sixteenths for stepped, retro-style motion. Example: 0.1s into
                 // 0.25s gives 0.4*16 = 6.4, floored to 6, so 6/16 = 0.375.
                 float percentage = Mathf.Floor(((Time.time - startTime) / lerpTime) * 16) / 16;           
-                MonsterSprite[j].transform.position = Vector3.Lerp(movePos, endPos, percentage);             
+                MonsterSprite[j].transform.position = Vector3.Lerp(startPos, endPos, percentage);             
                 yield return new WaitForFixedUpdate();                                                      
             }
             MonsterSprite[j].transform.position = endPos;
@@ -224,7 +224,7 @@ public partial class textureManagement : MonoBehaviour {
         MonsterSprite[0].GetComponent<Animator>().SetBool("damage", true);
         Color pearl = new Color(0.9882353f, 0.8784314f, 0.65882355f);
         Color gray = new Color(0.7372549f, 0.7372549f, 188.000f / 255.000f);
-        Color darkGray = new Color(0.4862745f, 0.4862745f, 0.4862745f);
+        Color midGray = new Color(0.4862745f, 0.4862745f, 0.4862745f);
         Color black = new Color(0.000f, 0.000f, 0.000f);
         Color brown = new Color(0.6745098f, 0.4862745f, 0.000f);
         Camera cam = GameManager.Instance.player.battleCam;
@@ -235,7 +235,7 @@ public partial class textureManagement : MonoBehaviour {
         cam.GetComponent<PaletteSwap>().In3 = new Color(0.000f, 0.1254902f, 0.000f);
         cam.GetComponent<PaletteSwap>().Out0 = pearl;
         cam.GetComponent<PaletteSwap>().Out1 = gray;
-        cam.GetComponent<PaletteSwap>().Out2 = darkGray;
+        cam.GetComponent<PaletteSwap>().Out2 = midGray;
         cam.GetComponent<PaletteSwap>().Out3 = black;
 
         int frames = 5;
@@ -244,7 +244,7 @@ public partial class textureManagement : MonoBehaviour {
             yield return null;
         }
         cam.GetComponent<PaletteSwap>().Out0 = gray;
-        cam.GetComponent<PaletteSwap>().Out1 = darkGray;
+        cam.GetComponent<PaletteSwap>().Out1 = midGray;
         cam.GetComponent<PaletteSwap>().Out2 = black;
         cam.GetComponent<PaletteSwap>().Out3 = brown;
         frames = 10;
@@ -252,7 +252,7 @@ public partial class textureManagement : MonoBehaviour {
             frames--;
             yield return null;
         }
-        cam.GetComponent<PaletteSwap>().Out0 = darkGray;
+        cam.GetComponent<PaletteSwap>().Out0 = midGray;
         cam.GetComponent<PaletteSwap>().Out1 = black;
         cam.GetComponent<PaletteSwap>().Out2 = brown;
         cam.GetComponent<PaletteSwap>().Out3 = pearl;
@@ -273,7 +273,7 @@ public partial class textureManagement : MonoBehaviour {
         cam.GetComponent<PaletteSwap>().Out0 = brown;
         cam.GetComponent<PaletteSwap>().Out1 = pearl;
         cam.GetComponent<PaletteSwap>().Out2 = gray;
-        cam.GetComponent<PaletteSwap>().Out3 = darkGray;
+        cam.GetComponent<PaletteSwap>().Out3 = midGray;
         frames = 5;
         while (frames > 1) {
             frames--;
@@ -281,7 +281,7 @@ public partial class textureManagement : MonoBehaviour {
         }
         cam.GetComponent<PaletteSwap>().Out0 = pearl;
         cam.GetComponent<PaletteSwap>().Out1 = gray;
-        cam.GetComponent<PaletteSwap>().Out2 = darkGray;
+        cam.GetComponent<PaletteSwap>().Out2 = midGray;
         cam.GetComponent<PaletteSwap>().Out3 = black;
         frames = 5;
         while (frames > 1) {

@@ -15,8 +15,8 @@ public partial class textureManagement : MonoBehaviour {
 			// battleHexis is one shared style for the whole method. Every block sets its colour
 			// and must reset it, because the next block inherits whatever is left.
 			battleHexis.normal.textColor = Color.white;
-			int iconOne = 0;
-			int iconTwo = 0;
+			int iconX = 0;
+			int iconY = 0;
 			// Maps the icon number to the pixel origin of an 8x8 cell in the hudElements[0] atlas.
 			// Rows 0-3 use y=24, rows 4-7 use y=16 and rows 8-11 use y=8. Texture coordinates
 			// start at the bottom-left, so a larger y is higher on the sheet. For example, icon 5
@@ -24,52 +24,52 @@ public partial class textureManagement : MonoBehaviour {
 			// (0,0).
 			switch(gameMessageIcon){
 				case 0:
-					iconOne = 0;
-					iconTwo = 24;
+					iconX = 0;
+					iconY = 24;
 					break;
 				case 1:
-					iconOne = 8;
-					iconTwo = 24;
+					iconX = 8;
+					iconY = 24;
 					break;
 				case 2:
-					iconOne = 16;
-					iconTwo = 24;
+					iconX = 16;
+					iconY = 24;
 					break;
 				case 3:
-					iconOne = 24;
-					iconTwo = 24;
+					iconX = 24;
+					iconY = 24;
 					break;
 				case 4:
-					iconOne = 0;
-					iconTwo = 16;
+					iconX = 0;
+					iconY = 16;
 					break;
 				case 5:
-					iconOne = 8;
-					iconTwo = 16;
+					iconX = 8;
+					iconY = 16;
 					break;
 				case 6:
-					iconOne = 16;
-					iconTwo = 16;
+					iconX = 16;
+					iconY = 16;
 					break;
 				case 7:
-					iconOne = 24;
-					iconTwo = 16;
+					iconX = 24;
+					iconY = 16;
 					break;
 				case 8:
-					iconOne = 0;
-					iconTwo = 8;
+					iconX = 0;
+					iconY = 8;
 					break;
 				case 9:
-					iconOne = 8;
-					iconTwo = 8;
+					iconX = 8;
+					iconY = 8;
 					break;
 				case 10:
-					iconOne = 16;
-					iconTwo = 8;
+					iconX = 16;
+					iconY = 8;
 					break;
 				case 11:
-					iconOne = 24;
-					iconTwo = 8;
+					iconX = 24;
+					iconY = 8;
 					break;
 			}
 			GUI.DrawTexture(new Rect(16 * GameSize + dynamicX,80 * GameSize + dynamicY,128 * GameSize,32 * GameSize),hudElements[16]);
@@ -81,7 +81,7 @@ public partial class textureManagement : MonoBehaviour {
 			if(gameMessageIcon != -1){
 				// Converts the pixel cell to normalised UVs by dividing by the atlas size. For
 				// example, on a 32-pixel-wide atlas, x=8 becomes 0.25.
-				GUI.DrawTextureWithTexCoords(new Rect(76 * GameSize + dynamicX,84 * GameSize + dynamicY,8 * GameSize,8 * GameSize), hudElements[0],new Rect((float)iconOne/hudElements[0].width,(float)iconTwo/hudElements[0].height, 8f/hudElements[0].width, 8f/hudElements[0].height));
+				GUI.DrawTextureWithTexCoords(new Rect(76 * GameSize + dynamicX,84 * GameSize + dynamicY,8 * GameSize,8 * GameSize), hudElements[0],new Rect((float)iconX/hudElements[0].width,(float)iconY/hudElements[0].height, 8f/hudElements[0].width, 8f/hudElements[0].height));
 			}
 
 			// Restores black so later blocks that do not set a colour keep their expected default.
@@ -308,14 +308,14 @@ public partial class textureManagement : MonoBehaviour {
 					// two buttons below the grid.
 					string letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 						for(int x = 0; x < letters.Length; x++){
-							int mult = 0;
+							int row = 0;
 							// Splits the letters into rows of 10, 10 and 6.
 							if(x <= 9){
-								mult = 0;
+								row = 0;
 							}else if(x <= 19){
-								mult = 1;
+								row = 1;
 							}else{
-								mult = 2;
+								row = 2;
 							}
 							if(GameManager.Instance.menuOption == x){
 								battleHexis.normal.textColor = redColor;
@@ -324,7 +324,7 @@ public partial class textureManagement : MonoBehaviour {
 							// holds 10 letters 12 pixels apart. For example, letter 10 gives 18 -
 							// 120 + 120 = 18, the first column of row 1. Rows are 11 pixels apart,
 							// starting at y=87.
-							GUI.Box(new Rect((18 - 120*mult + x*12) * GameSize + dynamicX,(87 + mult * 11) * GameSize + dynamicY,101 * GameSize,6 * GameSize), letters.Substring(x,1), battleHexis);
+							GUI.Box(new Rect((18 - 120*row + x*12) * GameSize + dynamicX,(87 + row * 11) * GameSize + dynamicY,101 * GameSize,6 * GameSize), letters.Substring(x,1), battleHexis);
 							// Reset after each letter so only the selected letter stays red.
 							battleHexis.normal.textColor = Color.white;
 						}
@@ -373,18 +373,18 @@ public partial class textureManagement : MonoBehaviour {
 						// switch's scope.
 						letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 						for(int x = 0; x < letters.Length; x++){
-							int mult = 0;
+							int row = 0;
 							if(x <= 9){
-								mult = 0;
+								row = 0;
 							}else if(x <= 19){
-								mult = 1;
+								row = 1;
 							}else{
-								mult = 2;
+								row = 2;
 							}
 							if(GameManager.Instance.menuOption == x){
 								battleHexis.normal.textColor = redColor;
 							}
-							GUI.Box(new Rect((18 - 120*mult + x*12) * GameSize + dynamicX,(87 + mult * 11) * GameSize + dynamicY,101 * GameSize,6 * GameSize), letters.Substring(x,1), battleHexis);
+							GUI.Box(new Rect((18 - 120*row + x*12) * GameSize + dynamicX,(87 + row * 11) * GameSize + dynamicY,101 * GameSize,6 * GameSize), letters.Substring(x,1), battleHexis);
 							battleHexis.normal.textColor = Color.white;
 						}
 
@@ -1429,41 +1429,41 @@ public partial class textureManagement : MonoBehaviour {
 							GUI.DrawTextureWithTexCoords(new Rect(95 * GameSize + dynamicX, 0 * GameSize + dynamicY, 18 * GameSize, 16 * GameSize), hudElements[14],new Rect(0f/hudElements[14].width, 32f/hudElements[14].height, 18f/hudElements[14].width, 16f/hudElements[14].height));
 							break;
 					}
-					int spellX = 123;
-					int spellY = 9;
-					int spellIconX = 145;
-					int spellIconY = 8;
+					int statusX = 123;
+					int statusY = 9;
+					int statusIconX = 145;
+					int statusIconY = 8;
 					// Only non-normal statuses draw a tag and an icon. Each case restores black
 					// afterwards.
 					switch(GameManager.Instance.player.team[0].hardStatus){
 						case status.ASLEEP:
 							battleHexis.normal.textColor = new Color(0.59607846f,0.47058824f,0.972549f);
-							GUI.Box(new Rect(spellX * GameSize + dynamicX, spellY * GameSize + dynamicY, 20 * GameSize, 6 * GameSize), "SLP",battleHexis);
-							GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[30]);
+							GUI.Box(new Rect(statusX * GameSize + dynamicX, statusY * GameSize + dynamicY, 20 * GameSize, 6 * GameSize), "SLP",battleHexis);
+							GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[30]);
 							battleHexis.normal.textColor = Color.black;
 							break;
 						case status.BURNED:
 							battleHexis.normal.textColor = new Color(0.972549f,0.47058824f,0.34509805f);
-							GUI.Box(new Rect(spellX * GameSize + dynamicX,spellY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"BRN",battleHexis);
-							GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[26]);
+							GUI.Box(new Rect(statusX * GameSize + dynamicX,statusY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"BRN",battleHexis);
+							GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[26]);
 							battleHexis.normal.textColor = Color.black;
 							break;
 						case status.FROZEN:
 							battleHexis.normal.textColor = new Color(0.23529412f,0.7372549f,0.9882353f);
-							GUI.Box(new Rect(spellX * GameSize + dynamicX,spellY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"FRZ",battleHexis);
-							GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[27]);
+							GUI.Box(new Rect(statusX * GameSize + dynamicX,statusY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"FRZ",battleHexis);
+							GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[27]);
 							battleHexis.normal.textColor = Color.black;
 							break;
 						case status.PARALYZED:
 							battleHexis.normal.textColor = new Color(0.972549f,0.72156864f,0);
-							GUI.Box(new Rect(spellX * GameSize + dynamicX,spellY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"PRZ",battleHexis);
-							GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[28]);
+							GUI.Box(new Rect(statusX * GameSize + dynamicX,statusY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"PRZ",battleHexis);
+							GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[28]);
 							battleHexis.normal.textColor = Color.black;
 							break;
 						case status.POISONED:
 							battleHexis.normal.textColor = new Color(0.40784314f,0.26666668f,0.9882353f);
-							GUI.Box(new Rect(spellX * GameSize + dynamicX,spellY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"PSN",battleHexis);
-							GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[29]);
+							GUI.Box(new Rect(statusX * GameSize + dynamicX,statusY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"PSN",battleHexis);
+							GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[29]);
 							battleHexis.normal.textColor = Color.black;
 							break;
 					}
@@ -1808,70 +1808,70 @@ public partial class textureManagement : MonoBehaviour {
 				// 0.
 				if(battleEngine.Instance.currentState == battleEngine.BATTLESTATE.TURN && GameManager.Instance.getMonsterCounter(GameManager.Instance.cpuTeam[0].ID) > 0){
 					if(!battleEngine.Instance.COMMANDS[0].cpuSide && battleEngine.Instance.EXECALC && !battleEngine.Instance.COMBOATTACK){
-						// Width scales HP to a 46-pixel bar. For example, 30 of 60 HP gives 23
+						// hpBarWidth scales HP to a 46-pixel bar. For example, 30 of 60 HP gives 23
 						// pixels. The cast to float avoids integer division dropping the bar to 0.
-						float width = (GameManager.Instance.cpuTeam[0].stats["HP"]/(float)GameManager.Instance.cpuTeam[0].stats["MAX HP"])*46;
+						float hpBarWidth = (GameManager.Instance.cpuTeam[0].stats["HP"]/(float)GameManager.Instance.cpuTeam[0].stats["MAX HP"])*46;
 						// The bar's y position is set per monster ID. Unlisted IDs keep -20, which
 						// places the bar off the top of the screen.
-						int sty = -20;
+						int hpBarY = -20;
 						switch(GameManager.Instance.cpuTeam[0].ID){
 							case 0:
 							case 1:
-								sty = 30;
+								hpBarY = 30;
 								break;
 							case 3:
-								sty = 49;
+								hpBarY = 49;
 								break;
 							case 4:
-								sty = 39;
+								hpBarY = 39;
 								break;
 							case 5:
-								sty = 55;
+								hpBarY = 55;
 								break;
 							case 6:
-								sty = 43;
+								hpBarY = 43;
 								break;
 							case 7:
-								sty = 41;
+								hpBarY = 41;
 								break;
 							case 8:
-								sty = 34;
+								hpBarY = 34;
 								break;
 							case 9:
-								sty = 27;
+								hpBarY = 27;
 								break;
 							case 10:
-								sty = 42;
+								hpBarY = 42;
 								break;
 							case 11:
-								sty = 25;
+								hpBarY = 25;
 								break;
 							case 12:
-								sty = 64;
+								hpBarY = 64;
 								break;
 							case 14:
-								sty = 45;
+								hpBarY = 45;
 								break;
 							case 17:
-								sty = 51;
+								hpBarY = 51;
 								break;
 							case 18:
-								sty = 26;
+								hpBarY = 26;
 								break;
 							case 19:
 							case 20:
-								sty = 32;
+								hpBarY = 32;
 								break;
 							case 21:
-								sty = 46;
+								hpBarY = 46;
 								break;
 							case 22:
-								sty = 27;
+								hpBarY = 27;
 								break;
 						}
 						// The 48x4 background sits under a 2-pixel fill inset by 1 pixel.
-						GUI.DrawTexture(new Rect(55 * GameSize + dynamicX,sty * GameSize + dynamicY,48 * GameSize,4 * GameSize),hudElements[16]);
-						GUI.DrawTexture(new Rect(56 * GameSize + dynamicX,(sty+1) * GameSize + dynamicY,width * GameSize,2 * GameSize),selector);
+						GUI.DrawTexture(new Rect(55 * GameSize + dynamicX,hpBarY * GameSize + dynamicY,48 * GameSize,4 * GameSize),hudElements[16]);
+						GUI.DrawTexture(new Rect(56 * GameSize + dynamicX,(hpBarY+1) * GameSize + dynamicY,hpBarWidth * GameSize,2 * GameSize),selector);
 					}
 				}
                 break;
@@ -1914,39 +1914,39 @@ public partial class textureManagement : MonoBehaviour {
                         break;
                 }
                 // This repeats the map HUD layout, so both need the same changes.
-                int spellX = (int)(123);
-                int spellY = (int)(9);
-                int spellIconX = (int)(145);
-                int spellIconY = (int)(8);
+                int statusX = (int)(123);
+                int statusY = (int)(9);
+                int statusIconX = (int)(145);
+                int statusIconY = (int)(8);
                 switch(GameManager.Instance.player.team[0].hardStatus){
                     case status.ASLEEP:
                         battleHexis.normal.textColor = new Color(0.59607846f,0.47058824f,0.972549f);
-                        GUI.Box(new Rect(spellX * GameSize + dynamicX, spellY * GameSize + dynamicY, 20 * GameSize, 6 * GameSize), "SLP",battleHexis);
-                        GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[30]);
+                        GUI.Box(new Rect(statusX * GameSize + dynamicX, statusY * GameSize + dynamicY, 20 * GameSize, 6 * GameSize), "SLP",battleHexis);
+                        GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[30]);
                         battleHexis.normal.textColor = Color.black;
                         break;
                     case status.BURNED:
                         battleHexis.normal.textColor = new Color(0.972549f,0.47058824f,0.34509805f);
-                        GUI.Box(new Rect(spellX * GameSize + dynamicX,spellY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"BRN",battleHexis);
-                        GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[26]);
+                        GUI.Box(new Rect(statusX * GameSize + dynamicX,statusY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"BRN",battleHexis);
+                        GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[26]);
                         battleHexis.normal.textColor = Color.black;
                         break;
                     case status.FROZEN:
                         battleHexis.normal.textColor = new Color(0.23529412f,0.7372549f,0.9882353f);
-                        GUI.Box(new Rect(spellX * GameSize + dynamicX,spellY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"FRZ",battleHexis);
-                        GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[27]);
+                        GUI.Box(new Rect(statusX * GameSize + dynamicX,statusY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"FRZ",battleHexis);
+                        GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[27]);
                         battleHexis.normal.textColor = Color.black;
                         break;
                     case status.PARALYZED:
                         battleHexis.normal.textColor = new Color(0.972549f,0.72156864f,0);
-                        GUI.Box(new Rect(spellX * GameSize + dynamicX,spellY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"PRZ",battleHexis);
-                        GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[28]);
+                        GUI.Box(new Rect(statusX * GameSize + dynamicX,statusY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"PRZ",battleHexis);
+                        GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[28]);
                         battleHexis.normal.textColor = Color.black;
                         break;
                     case status.POISONED:
                         battleHexis.normal.textColor = new Color(0.40784314f,0.26666668f,0.9882353f);
-                        GUI.Box(new Rect(spellX * GameSize + dynamicX,spellY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"PSN",battleHexis);
-                        GUI.DrawTexture(new Rect(spellIconX*GameSize + dynamicX,spellIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[29]);
+                        GUI.Box(new Rect(statusX * GameSize + dynamicX,statusY * GameSize + dynamicY,20 * GameSize,6 * GameSize),"PSN",battleHexis);
+                        GUI.DrawTexture(new Rect(statusIconX*GameSize + dynamicX,statusIconY * GameSize + dynamicY,8 * GameSize,8 * GameSize),hudElements[29]);
                         battleHexis.normal.textColor = Color.black;
                         break;
                 }

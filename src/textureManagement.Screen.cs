@@ -42,35 +42,35 @@ public partial class textureManagement : MonoBehaviour
 
 	Color redColor = new Color(248f/255f, 56f/255f, 0f);
 	Color brownColor = new Color(172f/255f, 124f/255f, 0f);
-	Color darkblue2 = new Color(0, 0, 188f/255f);
+	Color darkBlueColor = new Color(0, 0, 188f/255f);
 	Color darkBrownColor = new Color(80f/255f, 48f/255f, 0f);
 	Color lightGray = new Color(188f/255f, 188f/255f, 188f/255f);
 	Color darkGray = new Color(64f/255f, 64f/255f, 64f/255f);
 	public void res_Settings()
     {
-		float ss = Screen.height;
-		float tt = Screen.width;
+		float screenHeight = Screen.height;
+		float screenWidth = Screen.width;
 
 		Debug.Log(System.Math.Ceiling(749f/1000f));
-		Debug.Log(System.Math.Ceiling(100*ss/tt));
+		Debug.Log(System.Math.Ceiling(100*screenHeight/screenWidth));
 
 		// Only ratios that round up to 75 match. 768/1024 gives 75, while 720/1280 gives 57 and
 		// falls through.
 		if (System.Math.Ceiling((float)Screen.height / (float)Screen.width * 100) == 75) {
 
-			float x = .75f;
+			float scale = .75f;
 			Debug.Log("12:10 resolution");
 			// At height 768: 768 / 144 * 12 = 64.
-			hexis.fontSize = battleHexis.fontSize = (int)(Screen.height / 144f * (16f * x));
-			hexis.contentOffset = battleHexis.contentOffset = new Vector2(0, Screen.height / 144f * x * -4.5f);
+			hexis.fontSize = battleHexis.fontSize = (int)(Screen.height / 144f * (16f * scale));
+			hexis.contentOffset = battleHexis.contentOffset = new Vector2(0, Screen.height / 144f * scale * -4.5f);
 
-			GameSize = Screen.height / 144f * x;
+			GameSize = Screen.height / 144f * scale;
 
 			// Game area is about 160/144 of the height. At 768: 768 * 1.111111 * .75 = 640, so
 			// dynamicX = (1024 - 640) / 2 = 192.
-			int t = (int)(System.Math.Round(Screen.height * 1.111111f * x));
-			Debug.Log(t);
-			dynamicX = (Screen.width - t) / 2f;
+			int gameWidth = (int)(System.Math.Round(Screen.height * 1.111111f * scale));
+			Debug.Log(gameWidth);
+			dynamicX = (Screen.width - gameWidth) / 2f;
 			// Splits the leftover quarter of the height top and bottom: 768 * .25 / 2 = 96.
 			dynamicY = Screen.height * .25f / 2;
 			GameManager.Instance.player.playerCam.orthographicSize = GameManager.Instance.player.battleCam.orthographicSize = 96f;
@@ -86,9 +86,9 @@ public partial class textureManagement : MonoBehaviour
 
 			GameSize = Screen.height / 144f;
 
-			int t = (int)(System.Math.Round(Screen.height * 1.111111f));
-			Debug.Log(t);
-			dynamicX = (Screen.width - t) / 2f;
+			int gameWidth = (int)(System.Math.Round(Screen.height * 1.111111f));
+			Debug.Log(gameWidth);
+			dynamicX = (Screen.width - gameWidth) / 2f;
 
 		}
 		SelectZ = -1;

@@ -203,9 +203,9 @@ public partial class textureManagement : MonoBehaviour
 
         resultArr[0] = 0;
 
-        int sen = 0; //Keeps track of where we are in the sentence.
-        int pg = 0;
-        int sens = 146; // Max length before breaking
+        int lineWidth = 0; //Keeps track of where we are in the sentence.
+        int breakCount = 0;
+        int maxLineWidth = 146; // Max length before breaking
         bool wordStart = false; // Everytime the wordStart variable is false and we get a new character, we run wordCheck to see if
         //adding this word would go past the maximum length allowed.
         int lastChar = 0;
@@ -220,14 +220,14 @@ public partial class textureManagement : MonoBehaviour
                 // split; a single word wider than 146 units still gets its own line.
                 if (!wordStart)
                 {
-                    int wc = GameManager.Instance.wordCheck(i, true, GameManager.Instance.getItem(ID).getDesc(), true);
+                    int wordWidth = GameManager.Instance.wordCheck(i, true, GameManager.Instance.getItem(ID).getDesc(), true);
                     wordStart = true;
-                    if (wc + sen > sens)
+                    if (wordWidth + lineWidth > maxLineWidth)
                     {
-                        // pg counts breaks already made. The first break only records where line
+                        // breakCount counts breaks already made. The first break only records where line
                         // one ends; the second break closes lines two and three and returns at
                         // once, so text past a third break still lands in line three.
-                        switch (pg)
+                        switch (breakCount)
                         {
                             case 0:
                                 // lastChar is the index of the character just before this word,
@@ -259,8 +259,8 @@ public partial class textureManagement : MonoBehaviour
                                 }
                                 return resultArr;
                         }
-                        pg++;
-                        sen = 0;
+                        breakCount++;
+                        lineWidth = 0;
                     }
                 }
             }
@@ -270,14 +270,14 @@ public partial class textureManagement : MonoBehaviour
             }
 
             // Widths are added after the check, so the first character of the new word counts
-            // toward the new line because sen has just been reset to 0.
-            sen += GameManager.Instance.characterLength(GameManager.Instance.getItem(ID).getDesc()[i].ToString().ToUpper(), 0);
+            // toward the new line because lineWidth has just been reset to 0.
+            lineWidth += GameManager.Instance.characterLength(GameManager.Instance.getItem(ID).getDesc()[i].ToString().ToUpper(), 0);
             lastChar = i;
         }
 
         // After the loop lastChar is the final index, so lastChar + 1 is the full length. For a
         // 40-character text that fits, the result is [0, 40, 0, 0, 0, 0].
-        switch (pg)
+        switch (breakCount)
         {
             case 0:
                 resultArr[1] = lastChar + 1;
@@ -315,9 +315,9 @@ public partial class textureManagement : MonoBehaviour
 
         resultArr[0] = 0;
         
-        int sen = 0; //Keeps track of where we are in the sentence.
-        int pg = 0;
-        int sens = 146; // Max length before breaking
+        int lineWidth = 0; //Keeps track of where we are in the sentence.
+        int breakCount = 0;
+        int maxLineWidth = 146; // Max length before breaking
         bool wordStart = false; // Everytime the wordStart variable is false and we get a new character, we run wordCheck to see if
         //adding this word would go past the maximum length allowed.
         int lastChar = 0;
@@ -328,11 +328,11 @@ public partial class textureManagement : MonoBehaviour
             {
                 if (!wordStart)
                 {
-                    int wc = GameManager.Instance.wordCheck(i, true, GameManager.Instance.getMove(ID).description, true);
+                    int wordWidth = GameManager.Instance.wordCheck(i, true, GameManager.Instance.getMove(ID).description, true);
                     wordStart = true;
-                    if (wc + sen > sens)
+                    if (wordWidth + lineWidth > maxLineWidth)
                     {
-                        switch (pg)
+                        switch (breakCount)
                         {
                             case 0:
                                 resultArr[1] = lastChar;
@@ -357,8 +357,8 @@ public partial class textureManagement : MonoBehaviour
                                 }
                                 return resultArr;
                         }
-                        pg++;
-                        sen = 0;
+                        breakCount++;
+                        lineWidth = 0;
                     }
                 }
             }
@@ -367,11 +367,11 @@ public partial class textureManagement : MonoBehaviour
                 wordStart = false;
             }
             
-            sen += GameManager.Instance.characterLength(GameManager.Instance.getMove(ID).description[i].ToString().ToUpper(),0);
+            lineWidth += GameManager.Instance.characterLength(GameManager.Instance.getMove(ID).description[i].ToString().ToUpper(),0);
             lastChar = i;
         }
 
-        switch (pg)
+        switch (breakCount)
         {
             case 0:
                 resultArr[1] = lastChar + 1;
@@ -444,24 +444,24 @@ public partial class textureManagement : MonoBehaviour
         
         GAMEMESSAGE = true;
 
-        int tmpWidth = 0;
-        int tmpWidth2 = 0;
+        int line1Width = 0;
+        int line2Width = 0;
 
         foreach (char chr in textLines[0])
         {
-            tmpWidth += GameManager.Instance.characterLength(chr.ToString());
+            line1Width += GameManager.Instance.characterLength(chr.ToString());
         }
 
         // Half the pixel width of each line is stored, which lets the drawing code centre the
         // text. Line one is measured with characterLength's default mode; line two uses mode 1.
-        gameStringWidth = tmpWidth / 2;
+        gameStringWidth = line1Width / 2;
 
         foreach (char chr in textLines[1])
         {
-            tmpWidth2 += GameManager.Instance.characterLength(chr.ToString(),1);
+            line2Width += GameManager.Instance.characterLength(chr.ToString(),1);
         }
 
-        gameStringWidth2 = tmpWidth2 / 2;
+        gameStringWidth2 = line2Width / 2;
 
         // The message stays up for a fixed 2 seconds, after which music is raised back to
         // music_volume and the icon is reset to -1.
@@ -502,11 +502,11 @@ public partial class textureManagement : MonoBehaviour
     }
 
     /// <summary>
-    /// With _switch true, the wave amplitude ramps up over 40 steps of 0.05 s, about 2 s, and then
-    /// _Blend goes from 0 to 1 in 0.01 steps. With _switch false, it starts at amplitude 0.5, fades
+    /// With warpIn true, the wave amplitude ramps up over 40 steps of 0.05 s, about 2 s, and then
+    /// _Blend goes from 0 to 1 in 0.01 steps. With warpIn false, it starts at amplitude 0.5, fades
     /// _Blend down, and then lowers the amplitude.
     /// </summary>
-    public IEnumerator screenWarp(bool _switch = true)
+    public IEnumerator screenWarp(bool warpIn = true)
     {
         SCREENWARP = true;
 
@@ -515,7 +515,7 @@ public partial class textureManagement : MonoBehaviour
         float rate = 0.005f;
         float setting = 0f;
 
-        if (_switch)
+        if (warpIn)
         {
             SoundEngine.Instance.playEffect(42);
             battleTransition.TransitionMaterial = screenEffects[1];
@@ -626,7 +626,7 @@ public partial class textureManagement : MonoBehaviour
 
     public void lightColor()
     {
-        Camera Lit = GameManager.Instance.player.playerCam.transform.Find("SpriteLight").GetComponent<Camera>();
+        Camera spriteLightCam = GameManager.Instance.player.playerCam.transform.Find("SpriteLight").GetComponent<Camera>();
         switch (mapEngine.Instance.CURRENTMAP)
         {
             case 10:
@@ -636,7 +636,7 @@ public partial class textureManagement : MonoBehaviour
             case 26:
             case 27:
 
-                Lit.backgroundColor = darkblue2;
+                spriteLightCam.backgroundColor = darkBlueColor;
                 break;
         }
     }
