@@ -1914,10 +1914,10 @@ public partial class textureManagement : MonoBehaviour {
                         break;
                 }
                 // This repeats the map HUD layout, so both need the same changes.
-                int statusX = (int)(123);
-                int statusY = (int)(9);
-                int statusIconX = (int)(145);
-                int statusIconY = (int)(8);
+                int statusX = 123;
+                int statusY = 9;
+                int statusIconX = 145;
+                int statusIconY = 8;
                 switch(GameManager.Instance.player.team[0].hardStatus){
                     case status.ASLEEP:
                         battleHexis.normal.textColor = new Color(0.59607846f,0.47058824f,0.972549f);

@@ -56,7 +56,7 @@ public partial class textureManagement : MonoBehaviour
 
 		// Only ratios that round up to 75 match. 768/1024 gives 75, while 720/1280 gives 57 and
 		// falls through.
-		if (System.Math.Ceiling((float)Screen.height / (float)Screen.width * 100) == 75) {
+		if (System.Math.Ceiling((float)Screen.height / Screen.width * 100) == 75) {
 
 			float scale = .75f;
 			Debug.Log("12:10 resolution");

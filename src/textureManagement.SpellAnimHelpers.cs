@@ -18,12 +18,10 @@ public partial class textureManagement : MonoBehaviour {
   void disableBG() {
     // The backdrop is looked up by name on every call, so a rename of "battleBackground" breaks
     // both toggles.
-    GameObject BG = GameObject.Find("battleBackground").gameObject;
-    BG.GetComponent<SpriteRenderer>().enabled = false;
+    GameObject.Find("battleBackground").GetComponent<SpriteRenderer>().enabled = false;
   }
   void enableBG() {
-    GameObject BG = GameObject.Find("battleBackground").gameObject;
-    BG.GetComponent<SpriteRenderer>().enabled = true;
+    GameObject.Find("battleBackground").GetComponent<SpriteRenderer>().enabled = true;
   }
   bool playerSide() {
     //this if statement can be changed to tailor whether animations occur

@@ -13,7 +13,7 @@ public partial class textureManagement : MonoBehaviour{
     public IEnumerator animateBattleSpell(int ID, int custom = 0){
         // Looked up by name on every call, so a scene without an object named "battleBackground"
         // fails here, before the busy flag is set.
-        SpriteRenderer background = GameObject.Find("battleBackground").gameObject.GetComponent<SpriteRenderer>();
+        SpriteRenderer background = GameObject.Find("battleBackground").GetComponent<SpriteRenderer>();
         // Set before the animations-off check so that even the skipped path marks the battle busy
         // for a short time.
         BATTLESPELLANIM = true;

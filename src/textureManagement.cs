@@ -495,7 +495,7 @@ public partial class textureManagement : MonoBehaviour
                 case 2:
                 case 3:
                 case 11:
-                    GameObject cld = Instantiate(particleObjects[0], GameManager.Instance.player.playerCam.transform, false); ;
+                    Instantiate(particleObjects[0], GameManager.Instance.player.playerCam.transform, false);
                     break;
             }
         }
@@ -863,7 +863,7 @@ public partial class textureManagement : MonoBehaviour
 
     public void setBattleBG()
     {
-        GameObject bg = GameObject.Find("battleBackground").gameObject;
+        GameObject bg = GameObject.Find("battleBackground");
         switch (mapEngine.Instance.CURRENTMAP)
         {
             case 0:
