@@ -50,15 +50,15 @@ public partial class textureManagement : MonoBehaviour {
         DAMAGEANIM = true;
         MonsterSprite[0].GetComponent<Animator>().SetBool("damage", true);
         Color lightBlue = new Color(0.6431373f, 0.89411765f, 0.9882353f);
-        Color red = new Color(0.972549f, 0.21960784f, 0.000f);
+        Color red = redColor;
         Color darkRed = new Color(0.53333336f, 0.06666667f, 0.000f);
-        Color black = new Color(0.000f, 0.000f, 0.000f);
+        Color black = Color.black;
         Color darkBlue = new Color(0.000f, 0.2509804f, 0.34509805f);
         Camera cam = GameManager.Instance.player.battleCam;
         cam.GetComponent<PaletteSwap>().enabled = true;
         // The In colours are the four source shades the PaletteSwap maps from. Each Out slot below
         // receives the replacement for the matching In slot.
-        cam.GetComponent<PaletteSwap>().In0 = new Color(1.000f, 1.000f, 1.000f);
+        cam.GetComponent<PaletteSwap>().In0 = Color.white;
         cam.GetComponent<PaletteSwap>().In1 = new Color(0.6666667f, 0.6666667f, 0.6666667f);
         cam.GetComponent<PaletteSwap>().In2 = new Color(0.33333334f, 0.33333334f, 0.33333334f);
         cam.GetComponent<PaletteSwap>().In3 = new Color(0.000f, 0.1254902f, 0.000f);
@@ -142,13 +142,13 @@ public partial class textureManagement : MonoBehaviour {
         DAMAGEANIM = true;
         MonsterSprite[0].GetComponent<Animator>().SetBool("damage", true);
         Color pearl = new Color(0.9882353f, 0.8784314f, 0.65882355f);
-        Color red = new Color(0.972549f, 0.21960784f, 0.000f);
+        Color red = redColor;
         Color darkRed = new Color(0.53333336f, 0.06666667f, 0.000f);
-        Color black = new Color(0.000f, 0.000f, 0.000f);
+        Color black = Color.black;
         Color orange = new Color(0.89411765f, 0.36078432f, 0.0627451f);
         Camera cam = GameManager.Instance.player.battleCam;
         cam.GetComponent<PaletteSwap>().enabled = true;
-        cam.GetComponent<PaletteSwap>().In0 = new Color(1.000f, 1.000f, 1.000f);
+        cam.GetComponent<PaletteSwap>().In0 = Color.white;
         cam.GetComponent<PaletteSwap>().In1 = new Color(0.6666667f, 0.6666667f, 0.6666667f);
         cam.GetComponent<PaletteSwap>().In2 = new Color(0.33333334f, 0.33333334f, 0.33333334f);
         cam.GetComponent<PaletteSwap>().In3 = new Color(0.000f, 0.1254902f, 0.000f);
@@ -225,11 +225,11 @@ public partial class textureManagement : MonoBehaviour {
         Color pearl = new Color(0.9882353f, 0.8784314f, 0.65882355f);
         Color gray = new Color(0.7372549f, 0.7372549f, 188.000f / 255.000f);
         Color midGray = new Color(0.4862745f, 0.4862745f, 0.4862745f);
-        Color black = new Color(0.000f, 0.000f, 0.000f);
+        Color black = Color.black;
         Color brown = new Color(0.6745098f, 0.4862745f, 0.000f);
         Camera cam = GameManager.Instance.player.battleCam;
         cam.GetComponent<PaletteSwap>().enabled = true;
-        cam.GetComponent<PaletteSwap>().In0 = new Color(1.000f, 1.000f, 1.000f);
+        cam.GetComponent<PaletteSwap>().In0 = Color.white;
         cam.GetComponent<PaletteSwap>().In1 = new Color(0.6666667f, 0.6666667f, 0.6666667f);
         cam.GetComponent<PaletteSwap>().In2 = new Color(0.33333334f, 0.33333334f, 0.33333334f);
         cam.GetComponent<PaletteSwap>().In3 = new Color(0.000f, 0.1254902f, 0.000f);

@@ -392,7 +392,7 @@ public partial class textureManagement : MonoBehaviour{
                     BattleSpells[0] = Instantiate(battleSpells[6], new Vector3(800, 400), Quaternion.identity);
                     // Tints the background sprite during the bolt. The reset at the end of the
                     // case restores white on both branches.
-                    background.color = new Color(80/255f, 48/255f, 0);
+                    background.color = darkBrownColor;
                     BattleSpells[0].transform.localScale = new Vector3(2, 2, 1);
                     yield return new WaitForSeconds(0.9f);
                     SoundEngine.Instance.playEffect(5);
@@ -834,7 +834,7 @@ public partial class textureManagement : MonoBehaviour{
                     yield return new WaitForSeconds(0.05f);
                     GameManager.Instance.player.battleCam.backgroundColor = new Color(124/255f, 124/255f, 124/255f);
                     yield return new WaitForSeconds(0.05f);
-                    GameManager.Instance.player.battleCam.backgroundColor = new Color(64/255f, 64/255f, 64/255f);
+                    GameManager.Instance.player.battleCam.backgroundColor = darkGray;
                     yield return new WaitForSeconds(0.05f);
                     GameManager.Instance.player.battleCam.backgroundColor = Color.black;
                     yield return new WaitForSeconds(0.05f);
