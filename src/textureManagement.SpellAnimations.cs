@@ -298,8 +298,8 @@ public partial class textureManagement : MonoBehaviour{
                 }
 
                 destroySpell();
-                // Called instead of initDamageCycle() here. The "Mute" in the name suggests the
-                // damage cycle runs without its usual sound.
+                // Called instead of initDamageCycle() here. initCycleMute is initDamageCycle without
+                // sound effect 33.
                 initCycleMute();
                 break;
 
