@@ -18,7 +18,7 @@ public class NPC : MonoBehaviour {
     private bool cantMoveAgain;
     private Renderer selfSprite;
     private float walkSpeed = 0.25f;
-    private bool CANON;
+    private bool CANNON;
     private bool CYCLONE;
     private bool FIREBLOCK;
     /// <summary>
@@ -296,13 +296,13 @@ public class NPC : MonoBehaviour {
                 if (ableToMove("UP")) {
                     // Reads the occupant value of the current cell (layer 1) before that cell is
                     // cleared, so the same value can be written into the destination cell.
-                    int cast = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
+                    int occupant = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
                     // The occupancy entry moves to the new cell when the tween starts, not when it
                     // ends. Other movers and checks see the target cell as taken at once.
                     mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
                     ppy--;
                     StartCoroutine(moveFunction(transform.position, new Vector3(mapEngine.Instance.tileSize * ppx, mapEngine.Instance.tileSize * ppy * -1), walkSpeed));
-                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, cast, 1, true);
+                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, occupant, 1, true);
                 }
             }
             // The map condition is re-checked after every step attempt, including blocked ones.
@@ -343,11 +343,11 @@ public class NPC : MonoBehaviour {
                 int ppx = (int)transform.position.x / 16;
                 int ppy = ((int)transform.position.y / 16) * -1;
                 if (ableToMove("DOWN")) {
-                    int cast = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
+                    int occupant = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
                     mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
                     ppy++;
                     StartCoroutine(moveFunction(transform.position, new Vector3(mapEngine.Instance.tileSize * ppx, mapEngine.Instance.tileSize * ppy * -1), walkSpeed));
-                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, cast, 1, true);
+                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, occupant, 1, true);
                 }
             }
             mapEngine.Instance.checkMapCondition();
@@ -382,11 +382,11 @@ public class NPC : MonoBehaviour {
                 int ppx = (int)transform.position.x / 16;
                 int ppy = ((int)transform.position.y / 16) * -1;
                 if (ableToMove("LEFT")) {
-                    int cast = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
+                    int occupant = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
                     mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
                     ppx--;
                     StartCoroutine(moveFunction(transform.position, new Vector3(mapEngine.Instance.tileSize * ppx, mapEngine.Instance.tileSize * ppy * -1), walkSpeed));
-                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, cast, 1, true);
+                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, occupant, 1, true);
                 }
             }
             mapEngine.Instance.checkMapCondition();
@@ -421,11 +421,11 @@ public class NPC : MonoBehaviour {
                 int ppx = (int)transform.position.x / 16;
                 int ppy = ((int)transform.position.y / 16) * -1;
                 if (ableToMove("RIGHT")) {
-                    int cast = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
+                    int occupant = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
                     mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
                     ppx++;
                     StartCoroutine(moveFunction(transform.position, new Vector3(mapEngine.Instance.tileSize * ppx, mapEngine.Instance.tileSize * ppy * -1), walkSpeed));
-                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, cast, 1, true);
+                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, occupant, 1, true);
                 }
             }
             mapEngine.Instance.checkMapCondition();
@@ -484,10 +484,10 @@ public class NPC : MonoBehaviour {
 
     /// <summary>
     /// Spotlights (273, 274) light only once until extinguished: state becomes 1 and the child
-    /// named "spotlight" is shown. GM true skips revealCast. ID 304 fires the cannon and ID 316
-    /// melts.
+    /// named "spotlight" is shown. fromMapBuild true skips revealCast. ID 304 fires the cannon and
+    /// ID 316 melts.
     /// </summary>
-    public void fire(bool GM = false) {
+    public void fire(bool fromMapBuild = false) {
         switch (ID) {
             case 273: //spotlight fire
             case 274:
@@ -497,7 +497,7 @@ public class NPC : MonoBehaviour {
                     a.SetBool("lit", true);
                     this.transform.Find("spotlight").gameObject.SetActive(true);
 
-                    if (!GM)
+                    if (!fromMapBuild)
                         revealCast();
                 }
                 break;
@@ -525,13 +525,13 @@ public class NPC : MonoBehaviour {
     }
 
     /// <summary>
-    /// The CANON flag blocks a second shot while one is playing. It is never cleared in the code
+    /// The CANNON flag blocks a second shot while one is playing. It is never cleared in the code
     /// shown, so each object fires once.
     /// </summary>
     private IEnumerator cannon() {
-        if (CANON)
+        if (CANNON)
             yield break;
-        CANON = true;
+        CANNON = true;
         int ppx = (int)transform.position.x / 16;
         int ppy = ((int)transform.position.y / 16) * -1;
         GameObject[] obj = new GameObject[5];
@@ -793,17 +793,17 @@ public class NPC : MonoBehaviour {
         } else
             return;
 
-        // queue stays -1 on success. If the inventory is full it holds the category that lacked
-        // room: 0 key item, 1 item, 2 crafting, 3 weapon. A 'break' inside an if leaves the whole
-        // map switch.
-        int queue = -1;
+        // fullCategory stays -1 on success. If the inventory is full it holds the category that
+        // lacked room: 0 key item, 1 item, 2 crafting, 3 weapon. A 'break' inside an if leaves the
+        // whole map switch.
+        int fullCategory = -1;
         switch (mapEngine.Instance.CURRENTMAP) {
             case 5: //HOUSE 5
                 // Chests are told apart by the player's grid cell on the current map, so moving a
                 // chest or its approach cell in a map means editing these coordinates.
                 if (GameManager.Instance.player.gridY == 6 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     // solvePuzzle marks this chest as done before the reward is given. On a full
@@ -815,7 +815,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 6);
@@ -826,7 +826,7 @@ public class NPC : MonoBehaviour {
             case 6: //HOUSE 6
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -835,7 +835,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 2);
@@ -863,7 +863,7 @@ public class NPC : MonoBehaviour {
             case 9: //HOUSE 9
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 0);
@@ -872,7 +872,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 3) {
                     if (!GameManager.Instance.canCarry(2)) {
-                        queue = 2;
+                        fullCategory = 2;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -881,7 +881,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 5) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 2);
@@ -890,7 +890,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 5) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 3);
@@ -901,7 +901,7 @@ public class NPC : MonoBehaviour {
             case 10: //HOUSE 10
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 0);
@@ -911,7 +911,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -927,7 +927,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 10);
@@ -936,7 +936,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(2)) {
-                        queue = 2;
+                        fullCategory = 2;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 13);
@@ -946,7 +946,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 8);
@@ -955,7 +955,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 7);
@@ -971,7 +971,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 4 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -981,7 +981,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 6 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 6);
@@ -993,7 +993,7 @@ public class NPC : MonoBehaviour {
             case 15: //HOUSE 15
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 2);
@@ -1006,7 +1006,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -1017,7 +1017,7 @@ public class NPC : MonoBehaviour {
             case 16: //HOUSE 16
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -1034,7 +1034,7 @@ public class NPC : MonoBehaviour {
             case 17: //HOUSE 17
                 if (GameManager.Instance.player.gridY == 4 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 3);
@@ -1043,7 +1043,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 4) {
                     if (!GameManager.Instance.canCarry(2)) {
-                        queue = 2;
+                        fullCategory = 2;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 4);
@@ -1054,7 +1054,7 @@ public class NPC : MonoBehaviour {
             case 18: //HOUSE 18
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 6);
@@ -1069,7 +1069,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 3) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 7);
@@ -1082,7 +1082,7 @@ public class NPC : MonoBehaviour {
             case 19: //HOUSE 19
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 0);
@@ -1091,7 +1091,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -1133,7 +1133,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(2)) {
-                        queue = 2;
+                        fullCategory = 2;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 2);
@@ -1144,7 +1144,7 @@ public class NPC : MonoBehaviour {
             case 25: //HOUSE 25
                 if (GameManager.Instance.player.gridY == 4 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 6);
@@ -1153,7 +1153,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 3) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 0);
@@ -1164,7 +1164,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 5);
@@ -1185,7 +1185,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -1196,7 +1196,7 @@ public class NPC : MonoBehaviour {
             case 28:
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(
@@ -1210,7 +1210,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 5) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(
@@ -1224,20 +1224,20 @@ public class NPC : MonoBehaviour {
             default:
                 break;
         }
-        // Reached with queue >= 0 only when a capacity check failed.
-        if (queue == -1)
+        // Reached with fullCategory >= 0 only when a capacity check failed.
+        if (fullCategory == -1)
             return;
 
-        string item;
-        if (queue == 0)
-            item = "KEY ITEM";
-        else if (queue == 1)
-            item = "ITEM";
-        else if (queue == 2)
-            item = "CRAFTING";
+        string categoryName;
+        if (fullCategory == 0)
+            categoryName = "KEY ITEM";
+        else if (fullCategory == 1)
+            categoryName = "ITEM";
+        else if (fullCategory == 2)
+            categoryName = "CRAFTING";
         else
-            item= "WEAPON";
-        GameManager.Instance.setandtype(GameManager.Instance.TEXTDB.getText(532) + " " + item + " " + GameManager.Instance.TEXTDB.getText(533), false);
+            categoryName= "WEAPON";
+        GameManager.Instance.setandtype(GameManager.Instance.TEXTDB.getText(532) + " " + categoryName + " " + GameManager.Instance.TEXTDB.getText(533), false);
         // The chest is closed again so the player can retry after freeing space. state goes back
         // to 0 to match.
         state = 0;
@@ -1319,8 +1319,8 @@ public class NPC : MonoBehaviour {
             // Progress is floored to a multiple of 1/16, so a 16-unit tile is crossed in
             // whole-unit jumps. With lerpTime 0.25, 0.1 s elapsed gives floor(0.4 * 16) / 16 =
             // 0.375, which is 6 units along.
-            float pixelPos = (float)System.Math.Floor((Time.time - startTime) / lerpTime * 16f) / 16f;
-            transform.position = Vector3.Lerp(startpos, endpos, pixelPos);
+            float progress = (float)System.Math.Floor((Time.time - startTime) / lerpTime * 16f) / 16f;
+            transform.position = Vector3.Lerp(startpos, endpos, progress);
             yield return new WaitForFixedUpdate();
         }
 
@@ -1333,18 +1333,17 @@ public class NPC : MonoBehaviour {
     /// <summary>
     /// Runs forever for ID 313. It moves three children 0.5, 1 and 1.5 units per frame for 32
     /// frames, which is 16, 32 and 48 units, the same spacing as the reset positions. The local
-    /// variable 'moving' here is a direction code (1 up, 2 down, 3 right, 4 left), not the class
-    /// field.
+    /// 'direction' is the current segment's direction code (1 up, 2 down, 3 right, 4 left).
     /// </summary>
     private IEnumerator fireBlock() {
         if (FIREBLOCK)
             yield break;
 
         FIREBLOCK = true;
-        int moving = 4;
+        int direction = 4;
         while (true) {
             if (state == 0) {
-                if (moving == 1) {
+                if (direction == 1) {
                     for (int i = 0; i < 32; i++) {
                         // Freezes the motion while the menu is paused, during battle and during
                         // transitions.
@@ -1359,12 +1358,12 @@ public class NPC : MonoBehaviour {
                     // Once the inner child passes ±16, all three children are snapped to the next
                     // corner, which keeps rounding drift from building up.
                     if (this.transform.GetChild(0).transform.localPosition.y >= 16) {
-                        moving = 4;
+                        direction = 4;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(16, 16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(32, 32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(48, 48);
                     }
-                } else if (moving == 2) {
+                } else if (direction == 2) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1375,12 +1374,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.y <= -16) {
-                        moving = 3;
+                        direction = 3;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(-16, -16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(-32, -32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(-48, -48);
                     }
-                } else if (moving == 4) {
+                } else if (direction == 4) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1391,12 +1390,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.x <= -16) {
-                        moving = 2;
+                        direction = 2;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(-16, 16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(-32, 32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(-48, 48);
                     }
-                } else if (moving == 3) {
+                } else if (direction == 3) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1406,7 +1405,7 @@ public class NPC : MonoBehaviour {
                         yield return null;
                     }
                     if (this.transform.GetChild(0).transform.localPosition.x >= 16) {
-                        moving = 1;
+                        direction = 1;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(16, -16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(32, -32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(48, -48);
@@ -1415,7 +1414,7 @@ public class NPC : MonoBehaviour {
             } else {
                 // With state not 0 the same segments run in the opposite cycle order, turning the
                 // rotation the other way.
-                if (moving == 1) {
+                if (direction == 1) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1426,12 +1425,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.y >= 16) {
-                        moving = 4;
+                        direction = 4;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(-16, 16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(-32, 32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(-48, 48);
                     }
-                } else if (moving == 2) {
+                } else if (direction == 2) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1442,12 +1441,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.y <= -16) {
-                        moving = 3;
+                        direction = 3;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(16, -16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(32, -32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(48, -48);
                     }
-                } else if (moving == 3) {
+                } else if (direction == 3) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1458,12 +1457,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.x <= -16) {
-                        moving = 1;
+                        direction = 1;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(-16, -16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(-32, -32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(-48, -48);
                     }
-                } else if (moving == 4) {
+                } else if (direction == 4) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1474,7 +1473,7 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.x >= 16) {
-                        moving = 2;
+                        direction = 2;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(16, 16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(32, 32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(48, 48);
@@ -1626,17 +1625,17 @@ public class NPC : MonoBehaviour {
     /// A* search over 1D map indices. It stops after 100 iterations, and then feralPath keeps its
     /// previous contents. If no path is found, feralPath is also left unchanged.
     /// </summary>
-    private void findPath(int _startNode, int _targetNode) {
+    private void findPath(int startCoord, int targetCoord) {
         List<Node> openSet = new List<Node>();
         HashSet<Node> closedSet = new HashSet<Node>();
-        Node startNode = new Node(_startNode);
-        Node targetNode = new Node(_targetNode);
+        Node startNode = new Node(startCoord);
+        Node targetNode = new Node(targetCoord);
 
         openSet.Add(startNode);
-        int fail = 100;
+        int iterationsLeft = 100;
         while (openSet.Count > 0) {
-            fail--;
-            if (fail == 0)
+            iterationsLeft--;
+            if (iterationsLeft == 0)
                 return;
 
             Node currentNode = openSet[0];
