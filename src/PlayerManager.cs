@@ -772,12 +772,12 @@ public class PlayerManager : MonoBehaviour
                     hooked = mapEngine.Instance.hookedSuccess((int)spellObj[0].transform.position.y / 16, (int)spellObj[0].transform.position.x / 16);
                     // The landing tile is the tile before the hook's end. Both its terrain and its
                     // object must be in the passable sets for the pull to happen.
-                    int toCheck = ppy + travelLength - 1;
-                    print(toCheck);
-                    print(mapEngine.Instance.coordinateCheck(0, "", toCheck * -1, ppx));
-                    print(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", toCheck * -1, ppx)));
-                    print(mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", toCheck * -1, ppx)));
-                    if(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", toCheck * -1, ppx)) && mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", toCheck * -1, ppx))) 
+                    int landingTile = ppy + travelLength - 1;
+                    print(landingTile);
+                    print(mapEngine.Instance.coordinateCheck(0, "", landingTile * -1, ppx));
+                    print(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", landingTile * -1, ppx)));
+                    print(mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", landingTile * -1, ppx)));
+                    if(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", landingTile * -1, ppx)) && mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", landingTile * -1, ppx))) 
                     {
                         passable = true;
                     }
@@ -850,12 +850,12 @@ public class PlayerManager : MonoBehaviour
                         chainObjects[++chainNum] = Instantiate(keySpellObj[3], new Vector3(ppx * 16, chain), Quaternion.identity);
                     }
                     hooked = mapEngine.Instance.hookedSuccess((int)spellObj[0].transform.position.y / 16, (int)spellObj[0].transform.position.x / 16);
-                    toCheck = ppy - travelLength + 1;
-                    print(toCheck);
-                    print(mapEngine.Instance.coordinateCheck(0, "", toCheck * -1, ppx));
-                    print(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", toCheck * -1, ppx)));
-                    print(mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", toCheck * -1, ppx)));
-                    if(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", toCheck * -1, ppx)) && mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", toCheck * -1, ppx))) 
+                    landingTile = ppy - travelLength + 1;
+                    print(landingTile);
+                    print(mapEngine.Instance.coordinateCheck(0, "", landingTile * -1, ppx));
+                    print(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", landingTile * -1, ppx)));
+                    print(mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", landingTile * -1, ppx)));
+                    if(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", landingTile * -1, ppx)) && mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", landingTile * -1, ppx))) 
                     {
                         passable = true;
                     }
@@ -922,12 +922,12 @@ public class PlayerManager : MonoBehaviour
                         chainObjects[chainNum].transform.Rotate(0, 0, 90);
                     }
                     hooked = mapEngine.Instance.hookedSuccess((int)spellObj[0].transform.position.y / 16, (int)spellObj[0].transform.position.x / 16);
-                    toCheck = ppx - travelLength + 1;
-                    print(toCheck);
-                    print(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, toCheck));
-                    print(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, toCheck)));
-                    print(mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", ppy * -1, toCheck)));
-                    if(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, toCheck)) && mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", ppy * -1, toCheck))) 
+                    landingTile = ppx - travelLength + 1;
+                    print(landingTile);
+                    print(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, landingTile));
+                    print(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, landingTile)));
+                    print(mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", ppy * -1, landingTile)));
+                    if(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, landingTile)) && mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", ppy * -1, landingTile))) 
                     {
                         passable = true;
                     }
@@ -991,12 +991,12 @@ public class PlayerManager : MonoBehaviour
                         chainObjects[chainNum].transform.Rotate(0, 0, 90);
                     }
                     hooked = mapEngine.Instance.hookedSuccess((int)spellObj[0].transform.position.y / 16, (int)spellObj[0].transform.position.x / 16);
-                    toCheck = ppx + travelLength - 1;
-                    print(toCheck);
-                    print(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, toCheck));
-                    print(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, toCheck)));
-                    print(mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", ppy * -1, toCheck)));
-                    if(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, toCheck)) && mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", ppy * -1, toCheck))) 
+                    landingTile = ppx + travelLength - 1;
+                    print(landingTile);
+                    print(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, landingTile));
+                    print(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, landingTile)));
+                    print(mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", ppy * -1, landingTile)));
+                    if(mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", ppy * -1, landingTile)) && mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", ppy * -1, landingTile))) 
                     {
                         passable = true;
                     }
@@ -1234,7 +1234,7 @@ public class PlayerManager : MonoBehaviour
         FLICKERING = true;
         // Damage is applied before the animation. If it ends the game, the knockout pose it set
         // is kept and the following GAMEOVER check stops the flicker loop.
-        triggerFireBoulder();
+        takeContactDamage();
         if(!GAMEOVER)
             out_AnimToggle();
         if(GAMEOVER)
@@ -1259,7 +1259,7 @@ public class PlayerManager : MonoBehaviour
         FLICKERING = false;
     }
 
-    void triggerFireBoulder()
+    void takeContactDamage()
     {
         // Every contact with anything that has no NPC component costs a flat 5 HP. HP is clamped
         // to 0 before game over starts.
@@ -1281,7 +1281,7 @@ public class PlayerManager : MonoBehaviour
     /// </summary>
     private void spawnMonster()
     {
-        int newspawnX, newspawnY;
+        int firstSpawnX, firstSpawnY;
 
         int finalX, finalY;
 
@@ -1291,26 +1291,26 @@ public class PlayerManager : MonoBehaviour
         {
             if(!mapEngine.Instance.currentGridType())
             {
-                newspawnY = UnityEngine.Random.Range(1, 8);
-                newspawnX = UnityEngine.Random.Range(1, 10);
+                firstSpawnY = UnityEngine.Random.Range(1, 8);
+                firstSpawnX = UnityEngine.Random.Range(1, 10);
             }
             else
             {
-                newspawnY = UnityEngine.Random.Range(1, 11);
-                newspawnX = UnityEngine.Random.Range(1, 15);
+                firstSpawnY = UnityEngine.Random.Range(1, 11);
+                firstSpawnX = UnityEngine.Random.Range(1, 15);
             }
-            finalX = gridX * mapEngine.Instance.gridWidth() + newspawnX;   
-            finalY = gridY * mapEngine.Instance.gridHeight() + newspawnY;       
+            finalX = gridX * mapEngine.Instance.gridWidth() + firstSpawnX;   
+            finalY = gridY * mapEngine.Instance.gridHeight() + firstSpawnY;       
         } while(!mapEngine.Instance.passableObjects.Contains(mapEngine.Instance.coordinateCheck(1, "", finalY, finalX)) || !mapEngine.Instance.passableTerrain.Contains(mapEngine.Instance.coordinateCheck(0, "", finalY, finalX)) || (ppx == finalX && ppy == finalY * -1));
         // feralCount is raised before the ID lookup, so on a map with no table entry it counts a
         // monster that never spawns and MonsterEvent waits on it.
         feralCount++;
-        int tempFeral = getFeralID();
-        if(tempFeral == -1)
+        int feralID = getFeralID();
+        if(feralID == -1)
         {
             return;
         }
-        feralMonsters[0] = Instantiate(battleEngine.Instance.textureMNG.feralSprite[tempFeral], new Vector3 (finalX * 16, (finalY*-1 * 16), 1), Quaternion.identity);
+        feralMonsters[0] = Instantiate(battleEngine.Instance.textureMNG.feralSprite[feralID], new Vector3 (finalX * 16, (finalY*-1 * 16), 1), Quaternion.identity);
         if(feralDiff <= 1)
         {
             return;
@@ -1330,7 +1330,7 @@ public class PlayerManager : MonoBehaviour
             }
             // The second spawn only rejects the exact same offset as the first. The loop has no
             // retry limit.
-            if(secondSpawnY == newspawnY && secondSpawnX == newspawnX)
+            if(secondSpawnY == firstSpawnY && secondSpawnX == firstSpawnX)
             {
                 continue;
             }
@@ -1343,12 +1343,12 @@ public class PlayerManager : MonoBehaviour
             }
         }
         feralCount++;
-        tempFeral = getFeralID();
-        if(tempFeral == -1)
+        feralID = getFeralID();
+        if(feralID == -1)
         {
             return;
         }
-        feralMonsters[1] = Instantiate(battleEngine.Instance.textureMNG.feralSprite[tempFeral], new Vector3 (finalX * 16, (finalY*-1 * 16), 1), Quaternion.identity);       
+        feralMonsters[1] = Instantiate(battleEngine.Instance.textureMNG.feralSprite[feralID], new Vector3 (finalX * 16, (finalY*-1 * 16), 1), Quaternion.identity);       
 
     }
 
@@ -1359,12 +1359,12 @@ public class PlayerManager : MonoBehaviour
     /// </summary>
     private int getFeralID()
     {
-        int num = 0;
+        int roll = 0;
         switch(mapEngine.Instance.CURRENTMAP)
         {
             case 1:
-            num = UnityEngine.Random.Range(0, 4);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 4);
+            switch(roll)
             {
                 case 0:
                 return 31;
@@ -1378,8 +1378,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 3:
-            num = UnityEngine.Random.Range(0, 10);
-            if(Enumerable.Range(0, 6).Contains(num))
+            roll = UnityEngine.Random.Range(0, 10);
+            if(Enumerable.Range(0, 6).Contains(roll))
             {
                 return 12;
             }
@@ -1389,8 +1389,8 @@ public class PlayerManager : MonoBehaviour
             }
 
             case 5:
-            num = UnityEngine.Random.Range(0, 4);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 4);
+            switch(roll)
             {
                 case 0:
                 return 0;
@@ -1404,8 +1404,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 6:
-            num = UnityEngine.Random.Range(0, 3);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 3);
+            switch(roll)
             {
                 case 0:
                 return 7;
@@ -1417,8 +1417,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 9:
-            num = UnityEngine.Random.Range(0, 5);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 5);
+            switch(roll)
             {
                 case 0:
                 return 0;
@@ -1432,8 +1432,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 10:
-            num = UnityEngine.Random.Range(0, 3);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 3);
+            switch(roll)
             {
                 case 0:
                 case 1:
@@ -1444,8 +1444,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 13:
-            num = UnityEngine.Random.Range(0, 3);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 3);
+            switch(roll)
             {
                 case 0:
                 case 1:
@@ -1456,8 +1456,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 14:
-            num = UnityEngine.Random.Range(0, 8);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 8);
+            switch(roll)
             {
                 case 0:
                 return 3;
@@ -1475,8 +1475,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 15:
-            num = UnityEngine.Random.Range(0, 3);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 3);
+            switch(roll)
             {
                 case 0:
                 return 32;
@@ -1488,8 +1488,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 16:
-            num = UnityEngine.Random.Range(0, 5);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 5);
+            switch(roll)
             {
                 case 0:
                 return 6;
@@ -1503,8 +1503,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 17:
-            num = UnityEngine.Random.Range(0, 3);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 3);
+            switch(roll)
             {
                 case 0:
                 return 5;
@@ -1516,8 +1516,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 18:
-            num = UnityEngine.Random.Range(0, 2);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 2);
+            switch(roll)
             {
                 case 0:
                 return 24;
@@ -1528,8 +1528,8 @@ public class PlayerManager : MonoBehaviour
 
             case 22:
             case 23:
-            num = UnityEngine.Random.Range(0, 5);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 5);
+            switch(roll)
             {
                 case 0:
                 case 1:
@@ -1543,8 +1543,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 24:
-            num = UnityEngine.Random.Range(0, 7);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 7);
+            switch(roll)
             {
                 case 0:
                 case 1:
@@ -1560,8 +1560,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 25:
-            num = UnityEngine.Random.Range(0, 7);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 7);
+            switch(roll)
             {
                 case 0:
                 case 1:
@@ -1576,8 +1576,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 26:
-            num = UnityEngine.Random.Range(0, 7);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 7);
+            switch(roll)
             {
                 case 0:
                 case 1:
@@ -1592,8 +1592,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 27:
-            num = UnityEngine.Random.Range(0, 7);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 7);
+            switch(roll)
             {
                 case 0:
                 case 1:
@@ -1609,8 +1609,8 @@ public class PlayerManager : MonoBehaviour
             break;
 
             case 28:
-            num = UnityEngine.Random.Range(0, 5);
-            switch(num)
+            roll = UnityEngine.Random.Range(0, 5);
+            switch(roll)
             {
                 case 0:
                 return 33;
@@ -1746,8 +1746,8 @@ public class PlayerManager : MonoBehaviour
         {
             // Progress is quantized to 64 steps and positions are floored, so the camera moves in
             // whole-pixel jumps. Example: 2 s into 4 s gives floor(32)/64 = 0.5.
-            float process = (float)((Math.Floor((Time.time - startTime) / lerpTime * 64)))/64;
-            playerCam.transform.position = roundVect(Vector3.Lerp(originalCamPOS, (originalCamPOS + direction), process));
+            float progress = (float)((Math.Floor((Time.time - startTime) / lerpTime * 64)))/64;
+            playerCam.transform.position = roundVect(Vector3.Lerp(originalCamPOS, (originalCamPOS + direction), progress));
             print(GameManager.Instance.player.playerCam.transform.position);
             yield return new WaitForFixedUpdate();
         }
@@ -1896,21 +1896,21 @@ public class PlayerManager : MonoBehaviour
 
     public void feralBattle(int battleID)
     {
-        bool isFeral = false;
+        bool isStoryBattle = false;
         // IDs above 500 count as wild battles. Monster contacts pass NPC ID minus 400, so only NPC
         // IDs above 900 qualify.
         if(battleID > 500)
         {
-            isFeral = true;
+            isStoryBattle = true;
         }
         battleEngine.Instance.textureMNG.setBattleBG();
         GameManager.Instance.gameCanvas.worldCamera = battleCam;
         playerCam.enabled = false;
         battleCam.enabled = true;
-        GameManager.Instance.feralMonster( isFeral , battleID);
+        GameManager.Instance.feralMonster( isStoryBattle , battleID);
         GameManager.Instance.inBattle = true;
         GameManager.Instance.gameState = GAMESTATE.BATTLE;
-        StartCoroutine(battleEngine.Instance.BATTLEFUNCTION(isFeral,battleID));
+        StartCoroutine(battleEngine.Instance.BATTLEFUNCTION(isStoryBattle,battleID));
     }
 
     public void exitBattle(bool moveAfter = true, bool music = true)
@@ -2114,8 +2114,8 @@ public class PlayerManager : MonoBehaviour
     /// </summary>
     private bool GridChange()
     {
-        int topVal = 72;
-        int bottomVal = -48;
+        int camBaseX = 72;
+        int camBaseY = -48;
         
         int x = 0;
         int y = 0;
@@ -2134,13 +2134,13 @@ public class PlayerManager : MonoBehaviour
         }
         else
         {
-            int tempX = ppx/10 * 160 + topVal;
-            int tempY = ppy/8 * 128 + bottomVal;
+            int camX = ppx/10 * 160 + camBaseX;
+            int camY = ppy/8 * 128 + camBaseY;
 
             gridX = ppx/10;
             gridY = ppy/8 * -1;
 
-            if(tempX != playerCam.transform.position.x || tempY != playerCam.transform.position.y)
+            if(camX != playerCam.transform.position.x || camY != playerCam.transform.position.y)
             {
                 return true;
             }            
@@ -2155,8 +2155,8 @@ public class PlayerManager : MonoBehaviour
     {
         bool change = false;
         int tempGridX = 0, tempGridY = 0; //15 x 11
-        int topVal = 72;
-        int bottomVal = -48;
+        int camBaseX = 72;
+        int camBaseY = -48;
         if(mapEngine.Instance.currentGridType())
         {
             tempGridX = ppx/15;
@@ -2195,7 +2195,7 @@ public class PlayerManager : MonoBehaviour
             else
             {
                 camX = pastX - 4;
-                topVal -= 8;
+                camBaseX -= 8;
             }
 
             // The vertical pan is clamped to 0..3 tiles. Example: pastY 5 gives camY 2.
@@ -2212,8 +2212,8 @@ public class PlayerManager : MonoBehaviour
                 camY = pastY - 3;
             }
             
-            camX = (camX + gridX*15) * 16 + topVal;
-            camY = (camY + gridY*11) * -1 * 16 + bottomVal;
+            camX = (camX + gridX*15) * 16 + camBaseX;
+            camY = (camY + gridY*11) * -1 * 16 + camBaseY;
 
             if(instantSet)
             {
@@ -2228,8 +2228,8 @@ public class PlayerManager : MonoBehaviour
         {
             // Example: ppx 25, ppy -12 gives camX 2*160+72 = 392 and camY -1*128-48 = -176.
             // Integer division truncates toward zero on the negative ppy.
-            int camX = ppx/10 * 160 + topVal;
-            int camY = ppy/8 * 128 + bottomVal;
+            int camX = ppx/10 * 160 + camBaseX;
+            int camY = ppy/8 * 128 + camBaseY;
 
             gridX = ppx/10;
             gridY = ppy/8 * -1;
@@ -2266,8 +2266,8 @@ public class PlayerManager : MonoBehaviour
     public IEnumerator customCameraScroll(int customX, int customY, float scrollTime)
     {
         
-        int topVal = 72;
-        int bottomVal = -48;
+        int camBaseX = 72;
+        int camBaseY = -48;
         int camX;
         int camY;
         if(mapEngine.Instance.currentGridType())
@@ -2275,37 +2275,37 @@ public class PlayerManager : MonoBehaviour
             int pastX = customX - gridX * 15;
             int pastY = customY * -1 - gridY * 11;
 
-            int tempX = 0;
-            int tempY = 0;
+            int panX = 0;
+            int panY = 0;
             if(pastX < 5)
             {
-                tempX = 0;
+                panX = 0;
             }
             else if(pastX > 9)
             {
-                tempX = 5;
+                panX = 5;
             }
             else
             {
-                tempX = pastX - 4;
-                topVal -= 8;
+                panX = pastX - 4;
+                camBaseX -= 8;
             }
 
             if(pastY < 4)
             {
-                tempY = 0;
+                panY = 0;
             }
             else if(pastY > 6)
             {
-                tempY = 3;
+                panY = 3;
             }
             else
             {
-                tempY = pastY - 3;
+                panY = pastY - 3;
             }
             
-            camX = (tempX + gridX*15) * 16 + topVal;
-            camY = (tempY + gridY*11) * -1 * 16 + bottomVal;
+            camX = (panX + gridX*15) * 16 + camBaseX;
+            camY = (panY + gridY*11) * -1 * 16 + camBaseY;
         }
         else
         {
@@ -2323,8 +2323,8 @@ public class PlayerManager : MonoBehaviour
             float endTime = startTime + scrollTime;
             while (Time.time < endTime)
             {
-                float process = (float)((System.Math.Floor((UnityEngine.Time.time - startTime) / scrollTime * 16)))/16;
-                playerCam.transform.position = roundVect(Vector3.Lerp(originalCamPOS, new Vector3(camX, camY, -1), process));
+                float progress = (float)((System.Math.Floor((UnityEngine.Time.time - startTime) / scrollTime * 16)))/16;
+                playerCam.transform.position = roundVect(Vector3.Lerp(originalCamPOS, new Vector3(camX, camY, -1), progress));
                 yield return new WaitForFixedUpdate();
             }
             playerCam.transform.position = new Vector3(camX, camY, -1);
@@ -2363,8 +2363,8 @@ public class PlayerManager : MonoBehaviour
         float endTime = startTime + lerpTime;
         while (Time.time < endTime)
         {
-            float process = (float)((Math.Floor((UnityEngine.Time.time - startTime) / lerpTime * 16)))/16;
-            playerCam.transform.position = roundVect(Vector3.Lerp(originalCamPOS, new Vector3(x, y, -1), process));
+            float progress = (float)((Math.Floor((UnityEngine.Time.time - startTime) / lerpTime * 16)))/16;
+            playerCam.transform.position = roundVect(Vector3.Lerp(originalCamPOS, new Vector3(x, y, -1), progress));
             yield return new WaitForFixedUpdate();
         }
         playerCam.transform.position = new Vector3(x, y, -1);
@@ -2471,8 +2471,8 @@ public class PlayerManager : MonoBehaviour
        float endTime = startTime + lerpTime;
        while (Time.time < endTime)
        {
-           float process = (float)((Math.Floor((UnityEngine.Time.time - startTime) / lerpTime * 16)))/16;
-           transform.position = Vector3.Lerp(startpos, endpos, process);
+           float progress = (float)((Math.Floor((UnityEngine.Time.time - startTime) / lerpTime * 16)))/16;
+           transform.position = Vector3.Lerp(startpos, endpos, progress);
            yield return null;
        }
        moveF = false;
@@ -2603,7 +2603,7 @@ public class PlayerManager : MonoBehaviour
         {
             yield break;
         }
-        int holder = GameManager.Instance.menuOption;
+        int savedMenuOption = GameManager.Instance.menuOption;
         USINGSPELL = true;
         switch(spellID)
         {
@@ -2660,6 +2660,6 @@ public class PlayerManager : MonoBehaviour
             break;
         }
         USINGSPELL = false;
-        GameManager.Instance.menuOption = holder;
+        GameManager.Instance.menuOption = savedMenuOption;
     }
 }
