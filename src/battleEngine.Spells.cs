@@ -43,8 +43,8 @@ public partial class battleEngine : MonoBehaviour {
         Move spell = caster.getSpell(c.move);
         textDB text = GameManager.Instance.TEXTDB;
         // ROCK STORM (effect 45, NEEDS TO CHARGE) spends its MP and a turn charging, then strikes on its next cast.
-        bool strike = spell.effect == 45 && caster.softStatus[sftStatus.CHARGED] > 0;
-        if (!strike) {
+        bool chargedStrike = spell.effect == 45 && caster.softStatus[sftStatus.CHARGED] > 0;
+        if (!chargedStrike) {
             if (spellCost(caster, spell) > caster.stats["MP"]) {
                 yield return say(caster.name + " " + text.getText(338));
                 yield break;
@@ -52,7 +52,7 @@ public partial class battleEngine : MonoBehaviour {
             GameManager.Instance.removeMonsterMP(caster, spellCost(caster, spell));
         }
         yield return say(caster.name + " " + text.getText(339) + " " + spell.getName() + "!");
-        if (spell.effect == 45 && !strike) {
+        if (spell.effect == 45 && !chargedStrike) {
             caster.softStatus[sftStatus.CHARGED] = 1;
             yield return say(caster.name + " " + text.getText(340));
             yield break;

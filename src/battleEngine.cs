@@ -42,13 +42,13 @@ public partial class battleEngine : MonoBehaviour {
 
     /// <summary>
     /// The whole battle: enemy sprite, intro text, then rounds of DECISION and TURN until one side is out
-    /// or the player escapes. isFeral is true for the scripted battles (battleID above 500).
+    /// or the player escapes. isStoryBattle is true for the scripted battles (battleID above 500).
     /// </summary>
-    public IEnumerator BATTLEFUNCTION(bool isFeral, int battleID) {
+    public IEnumerator BATTLEFUNCTION(bool isStoryBattle, int battleID) {
         GameManager gm = GameManager.Instance;
         List<monster> cpu = gm.cpuTeam;
         List<monster> team = gm.player.team;
-        storyBattle = isFeral;
+        storyBattle = isStoryBattle;
         escaped = false;
         // Battle 28100 puts the player's own monster in cpuTeam; the fight is against a copy of it.
         for(int i = 0; i < cpu.Count; i++) {
@@ -138,7 +138,7 @@ public partial class battleEngine : MonoBehaviour {
         // event again with the next state. Not so the mimic chests (10000, 10001), events 281 and 318, which
         // do not wait for the battle, and the rival's battle 26501, which goes on in event 278 (state 1).
         NPC caller = null;
-        if(isFeral && battleID % 100 == 0 && battleID != 10000 && battleID != 28100 && battleID != 31800) {
+        if(isStoryBattle && battleID % 100 == 0 && battleID != 10000 && battleID != 28100 && battleID != 31800) {
             foreach(GameObject o in GameObject.FindGameObjectsWithTag("NPC")) {
                 if(o.GetComponent<NPC>() != null && o.GetComponent<NPC>().ID == battleID / 100) {
                     caller = o.GetComponent<NPC>();
@@ -169,8 +169,8 @@ public partial class battleEngine : MonoBehaviour {
         if(hasPerk(gm.player.team[pickSwitch], 20)) {
             speed *= 2;
         }
-        int foe = gm.cpuTeam.Where(m => m.hardStatus != status.OUT).Max(m => m.stats["SPEED"]);
-        escaped = !storyBattle && Random.Range(0, speed + foe) < speed;
+        int foeSpeed = gm.cpuTeam.Where(m => m.hardStatus != status.OUT).Max(m => m.stats["SPEED"]);
+        escaped = !storyBattle && Random.Range(0, speed + foeSpeed) < speed;
         yield return say(gm.TEXTDB.getText(storyBattle ? 330 : escaped ? 331 : 332));
         if(!escaped) {
             startTurn(false);
