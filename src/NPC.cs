@@ -449,13 +449,12 @@ public class NPC : MonoBehaviour {
     /// direction string other than UP, DOWN, LEFT or RIGHT returns false.
     /// </summary>
     public bool ableToMove(string DIRECTION) {
-        string direction = DIRECTION;
         int npcX = (int)transform.position.x / 16;
         int npcY = ((int)transform.position.y / 16) * -1;
         if (ID == 273 && cantMoveAgain) //cantmove is for the rotating spotlight npcs, they should never move anyways
             return false;
 
-        switch (direction) {
+        switch (DIRECTION) {
             case "UP":
                 if (terrainRule().Contains(mapEngine.Instance.coordinateCheck(0, DIRECTION, npcY, npcX)) && mapEngine.Instance.coordinateCheck(1, DIRECTION, npcY, npcX) == 0)
                     return true;
@@ -543,11 +542,11 @@ public class NPC : MonoBehaviour {
             yield return new WaitForSeconds(1);
 
             battleEngine.Instance.textureMNG.cameraShake(2);
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[28], new Vector3(transform.position.x - 8, transform.position.y + 6), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[28], new Vector3(transform.position.x - 8, transform.position.y + 6), Quaternion.identity);
             yield return new WaitForSeconds(0.25f);
             Destroy(obj[0]);
 
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[27], new Vector3(transform.position.x - 10, transform.position.y + 6), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[27], new Vector3(transform.position.x - 10, transform.position.y + 6), Quaternion.identity);
             SoundEngine.Instance.playEffect(27);
             // 35 frames at 2 units each move the shell 70 units, a little over four tiles. It
             // rises 16 units over the first 8 frames and drops 14 over the last 7.
@@ -592,10 +591,10 @@ public class NPC : MonoBehaviour {
             // Four debris pieces start around the centre of the carved block and spread sideways.
             // For 32 frames they flicker, hidden on every fourth frame, and rise 16 units over the
             // first 8 frames.
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 6) * 16, (ppy) * -16), Quaternion.identity) as GameObject;
-            obj[1] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 5) * 16, (ppy - 1) * -16), Quaternion.identity) as GameObject;
-            obj[2] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 5) * 16, (ppy + 1) * -16), Quaternion.identity) as GameObject;
-            obj[3] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 4) * 16, (ppy) * -16), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 6) * 16, (ppy) * -16), Quaternion.identity);
+            obj[1] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 5) * 16, (ppy - 1) * -16), Quaternion.identity);
+            obj[2] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 5) * 16, (ppy + 1) * -16), Quaternion.identity);
+            obj[3] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 4) * 16, (ppy) * -16), Quaternion.identity);
 
             SoundEngine.Instance.playEffect(16);
             for (int i = 0; i < 32; i++) {
@@ -638,11 +637,11 @@ public class NPC : MonoBehaviour {
             yield return new WaitForSeconds(1);
 
             battleEngine.Instance.textureMNG.cameraShake(2);
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[28], new Vector3(transform.position.x + 8, transform.position.y + 6), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[28], new Vector3(transform.position.x + 8, transform.position.y + 6), Quaternion.identity);
             yield return new WaitForSeconds(0.25f);
             Destroy(obj[0]);
 
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[27], new Vector3(transform.position.x + 10, transform.position.y + 6), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[27], new Vector3(transform.position.x + 10, transform.position.y + 6), Quaternion.identity);
             SoundEngine.Instance.playEffect(27);
             for (int i = 0; i < 35; i++) {
                 obj[0].transform.position += new Vector3(2, 0);
@@ -679,10 +678,10 @@ public class NPC : MonoBehaviour {
             mapEngine.Instance.buildFloor(164, mapEngine.Instance.coordinate2Dto1D(ppy + 1, ppx + 4));
 
             Destroy(obj[0]);
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 6) * 16, (ppy) * -16), Quaternion.identity) as GameObject;
-            obj[1] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 5) * 16, (ppy - 1) * -16), Quaternion.identity) as GameObject;
-            obj[2] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 5) * 16, (ppy + 1) * -16), Quaternion.identity) as GameObject;
-            obj[3] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 4) * 16, (ppy) * -16), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 6) * 16, (ppy) * -16), Quaternion.identity);
+            obj[1] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 5) * 16, (ppy - 1) * -16), Quaternion.identity);
+            obj[2] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 5) * 16, (ppy + 1) * -16), Quaternion.identity);
+            obj[3] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 4) * 16, (ppy) * -16), Quaternion.identity);
 
             SoundEngine.Instance.playEffect(27);
             for (int i = 0; i < 32; i++) {
@@ -1490,8 +1489,7 @@ public class NPC : MonoBehaviour {
     /// the current values.
     /// </summary>
     public void setFeral() {
-        feralDifficult diff = (feralDifficult)GameManager.Instance.player.feralDiff;
-        switch (diff) {
+        switch ((feralDifficult)GameManager.Instance.player.feralDiff) {
             case feralDifficult.RANDOM:
                 break;
             case feralDifficult.SIMPLE:
@@ -1585,7 +1583,7 @@ public class NPC : MonoBehaviour {
             yield break;
 
         GetComponentInChildren<SpriteRenderer>().enabled = false;
-        GameObject spawnEffect = Instantiate(battleEngine.Instance.textureMNG.battleSpells[53], new Vector3(transform.position.x, transform.position.y, 1), Quaternion.identity) as GameObject;
+        GameObject spawnEffect = Instantiate(battleEngine.Instance.textureMNG.battleSpells[53], new Vector3(transform.position.x, transform.position.y, 1), Quaternion.identity);
         SoundEngine.Instance.playEffect(8);
         yield return new WaitForSeconds(0.3f);
         SoundEngine.Instance.stopEffect();

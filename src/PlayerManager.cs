@@ -1834,7 +1834,7 @@ public class PlayerManager : MonoBehaviour
         float limit = 72;
         // A 4:3 screen (height/width*100 ceiling is 75) gets a larger camera size of 96 instead of
         // 72, so the battle view fills the taller aspect.
-        if(Math.Ceiling((float)UnityEngine.Screen.height/(float)UnityEngine.Screen.width*100) == 75)
+        if(Math.Ceiling((float)UnityEngine.Screen.height/UnityEngine.Screen.width*100) == 75)
         {
             limit = 96;
         }

@@ -22,8 +22,8 @@ public class TeamList : MonoBehaviour
 
         // The layout is written for a 512 by 384 screen and scaled per axis, so labels stretch
         // with non-matching aspect ratios.
-        float resRatioX = (float) Screen.width / original_width;
-        float resRatioY = (float) Screen.height / original_height;
+        float resRatioX = Screen.width / original_width;
+        float resRatioY = Screen.height / original_height;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0), Quaternion.identity, new Vector3(resRatioX,resRatioY, 1));
 
         GUI.skin.font = tlFont;

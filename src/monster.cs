@@ -78,11 +78,11 @@ public class monster
         stats["MAX MP"] = 2 * level;
         // Multiplication runs before division, so small bases still grow with level: base_att 40
         // at level 10 gives 800/100+5 = 13.
-        stats["ATT"]   = (int)(2 * base_att  * level / 100) + 5;
-        stats["DEF"]  = (int)(2 * base_def * level / 100) + 5;
-        stats["S.ATT"]   = (int)(2 * base_int * level / 100) + 5;
-        stats["S.DEF"]  = (int)(2 * base_mgdef * level / 100 ) + 5;
-        stats["SPEED"] = (int)(2 * base_speed * level / 100) + 5;
+        stats["ATT"]   = 2 * base_att  * level / 100 + 5;
+        stats["DEF"]  = 2 * base_def * level / 100 + 5;
+        stats["S.ATT"]   = 2 * base_int * level / 100 + 5;
+        stats["S.DEF"]  = 2 * base_mgdef * level / 100 + 5;
+        stats["SPEED"] = 2 * base_speed * level / 100 + 5;
 
         // Leveling fully restores HP and MP, since both are reset to the new maximums.
         stats["HP"] = stats["MAX HP"];
