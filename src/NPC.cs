@@ -524,8 +524,8 @@ public class NPC : MonoBehaviour {
     }
 
     /// <summary>
-    /// The CANNON flag blocks a second shot while one is playing. It is never cleared in the code
-    /// shown, so each object fires once.
+    /// The CANNON flag blocks a second shot while one is playing. It is never cleared, so each
+    /// object fires once.
     /// </summary>
     private IEnumerator cannon() {
         if (CANNON)

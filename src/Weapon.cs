@@ -163,7 +163,7 @@ public class Weapon
 	}
 
 	/// <summary>
-	/// This uses its own ID-to-key table, separate from the one in getName for the same IDs.
+	/// Outside English, the weapon ID picks the TEXTDB key of the name's first word.
 	/// </summary>
 	public string nameOne()
 	{

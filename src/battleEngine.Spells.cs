@@ -119,7 +119,7 @@ public partial class battleEngine : MonoBehaviour {
         return damageCalc(caster, target, power, spell.kind == moveKind.SPECIAL);
     }
 
-    // Effect rolls: effect_acc is a percentage, and 0 stands for the comment's 255, a sure effect.
+    // Effect rolls: effect_acc is a percentage, and 0 means a sure effect.
     bool effectRoll(Move spell) {
         return spell.effect_acc == 0 || Random.Range(0, 100) < spell.effect_acc;
     }
@@ -167,7 +167,7 @@ public partial class battleEngine : MonoBehaviour {
             case 6:
                 yield return inflict(target, status.PARALYZED, says);
                 break;
-            case 10: // VENOM and BILGE WATER: PSN (move.cs's comment says paralyze; the data's descriptions say poison).
+            case 10: // VENOM and BILGE WATER: PSN (effect 10 is poison).
                 yield return inflict(target, status.POISONED, says);
                 break;
             case 11:

@@ -1,6 +1,6 @@
 // Stands in for the game's missing Unity scene: builds in code the objects, components, inspector
-// fields and prefabs that the scripts in src expect (facts: shared notes scene.md), with blank
-// placeholder art and sound. Nothing is drawn or heard.
+// fields and prefabs that the scripts in src expect, with blank placeholder art and sound.
+// Nothing is drawn or heard.
 using UnityEngine;
 using UnityEngine.UI;
 using Prime31;
