@@ -26,11 +26,7 @@ namespace UnityEngine
 			EngineLoop.drawing.Add(new GUIRecord(placed, text, kind));
 		}
 
-		public static void Box(Rect position, string text) { Record(position, text, "Box"); }
-
 		public static void Box(Rect position, string text, GUIStyle style) { Record(position, text, "Box"); }
-
-		public static void Label(Rect position, string text) { Record(position, text, "Label"); }
 
 		public static void Label(Rect position, string text, GUIStyle style) { Record(position, text, "Label"); }
 

@@ -10,8 +10,6 @@ namespace UnityEngine
 		internal bool activeSelfValue = true;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;

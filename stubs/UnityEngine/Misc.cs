@@ -96,7 +96,6 @@ namespace UnityEngine.UI
 {
 	public class Text : Behaviour
 	{
-		public string text { get; set; }
 	}
 }
 

@@ -52,14 +52,6 @@ namespace UnityEngine
 
 		public Material(Shader shader) { }
 
-		public Material(Material source)
-		{
-			name = source.name;
-			floats = new Dictionary<string, float>(source.floats);
-			colors = new Dictionary<string, Color>(source.colors);
-			textures = new Dictionary<string, Texture>(source.textures);
-		}
-
 		public Color color { get { return colors.TryGetValue("_Color", out Color c) ? c : Color.white; } set { colors["_Color"] = value; } }
 
 		public float GetFloat(string name) { return floats.TryGetValue(name, out float f) ? f : 0f; }
@@ -73,7 +65,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public Material sharedMaterial;
 		[NonSerialized] Material instance;
 		bool enabledValue = true;
 
@@ -95,12 +86,12 @@ namespace UnityEngine
 
 		public bool enabled { get { return enabledValue; } set { enabledValue = value; } }
 
-		// Like Unity, the first read gives this renderer its own copy of the shared material.
+		// The first read gives this renderer its own material.
 		public Material material
 		{
 			get
 			{
-				if (instance == null) instance = sharedMaterial == null ? new Material() : new Material(sharedMaterial);
+				if (instance == null) instance = new Material();
 				return instance;
 			}
 		}

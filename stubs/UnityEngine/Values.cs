@@ -18,8 +18,6 @@ namespace UnityEngine
 
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
 		public override bool Equals(object o) { return o is Vector2 v && this == v; }
 
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
@@ -114,8 +112,6 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public static float Abs(float f) { return Math.Abs(f); }
-
 		public static int Abs(int i) { return Math.Abs(i); }
 
 		public static float Floor(float f) { return (float)Math.Floor(f); }
