@@ -18,7 +18,7 @@ public class NPC : MonoBehaviour {
     private bool cantMoveAgain;
     private Renderer selfSprite;
     private float walkSpeed = 0.25f;
-    private bool CANON;
+    private bool CANNON;
     private bool CYCLONE;
     private bool FIREBLOCK;
     /// <summary>
@@ -296,13 +296,13 @@ public class NPC : MonoBehaviour {
                 if (ableToMove("UP")) {
                     // Reads the occupant value of the current cell (layer 1) before that cell is
                     // cleared, so the same value can be written into the destination cell.
-                    int cast = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
+                    int occupant = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
                     // The occupancy entry moves to the new cell when the tween starts, not when it
                     // ends. Other movers and checks see the target cell as taken at once.
                     mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
                     ppy--;
                     StartCoroutine(moveFunction(transform.position, new Vector3(mapEngine.Instance.tileSize * ppx, mapEngine.Instance.tileSize * ppy * -1), walkSpeed));
-                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, cast, 1, true);
+                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, occupant, 1, true);
                 }
             }
             // The map condition is re-checked after every step attempt, including blocked ones.
@@ -343,11 +343,11 @@ public class NPC : MonoBehaviour {
                 int ppx = (int)transform.position.x / 16;
                 int ppy = ((int)transform.position.y / 16) * -1;
                 if (ableToMove("DOWN")) {
-                    int cast = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
+                    int occupant = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
                     mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
                     ppy++;
                     StartCoroutine(moveFunction(transform.position, new Vector3(mapEngine.Instance.tileSize * ppx, mapEngine.Instance.tileSize * ppy * -1), walkSpeed));
-                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, cast, 1, true);
+                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, occupant, 1, true);
                 }
             }
             mapEngine.Instance.checkMapCondition();
@@ -382,11 +382,11 @@ public class NPC : MonoBehaviour {
                 int ppx = (int)transform.position.x / 16;
                 int ppy = ((int)transform.position.y / 16) * -1;
                 if (ableToMove("LEFT")) {
-                    int cast = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
+                    int occupant = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
                     mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
                     ppx--;
                     StartCoroutine(moveFunction(transform.position, new Vector3(mapEngine.Instance.tileSize * ppx, mapEngine.Instance.tileSize * ppy * -1), walkSpeed));
-                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, cast, 1, true);
+                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, occupant, 1, true);
                 }
             }
             mapEngine.Instance.checkMapCondition();
@@ -421,11 +421,11 @@ public class NPC : MonoBehaviour {
                 int ppx = (int)transform.position.x / 16;
                 int ppy = ((int)transform.position.y / 16) * -1;
                 if (ableToMove("RIGHT")) {
-                    int cast = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
+                    int occupant = mapEngine.Instance.coordinateCheck(1, "", ppy, ppx);
                     mapEngine.Instance.CoordinateMod(true, ppy, ppx, 0, 1);
                     ppx++;
                     StartCoroutine(moveFunction(transform.position, new Vector3(mapEngine.Instance.tileSize * ppx, mapEngine.Instance.tileSize * ppy * -1), walkSpeed));
-                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, cast, 1, true);
+                    mapEngine.Instance.CoordinateMod(true, ppy, ppx, occupant, 1, true);
                 }
             }
             mapEngine.Instance.checkMapCondition();
@@ -449,13 +449,12 @@ public class NPC : MonoBehaviour {
     /// direction string other than UP, DOWN, LEFT or RIGHT returns false.
     /// </summary>
     public bool ableToMove(string DIRECTION) {
-        string direction = DIRECTION;
         int npcX = (int)transform.position.x / 16;
         int npcY = ((int)transform.position.y / 16) * -1;
         if (ID == 273 && cantMoveAgain) //cantmove is for the rotating spotlight npcs, they should never move anyways
             return false;
 
-        switch (direction) {
+        switch (DIRECTION) {
             case "UP":
                 if (terrainRule().Contains(mapEngine.Instance.coordinateCheck(0, DIRECTION, npcY, npcX)) && mapEngine.Instance.coordinateCheck(1, DIRECTION, npcY, npcX) == 0)
                     return true;
@@ -484,10 +483,10 @@ public class NPC : MonoBehaviour {
 
     /// <summary>
     /// Spotlights (273, 274) light only once until extinguished: state becomes 1 and the child
-    /// named "spotlight" is shown. GM true skips revealCast. ID 304 fires the cannon and ID 316
-    /// melts.
+    /// named "spotlight" is shown. fromMapBuild true skips revealCast. ID 304 fires the cannon and
+    /// ID 316 melts.
     /// </summary>
-    public void fire(bool GM = false) {
+    public void fire(bool fromMapBuild = false) {
         switch (ID) {
             case 273: //spotlight fire
             case 274:
@@ -497,7 +496,7 @@ public class NPC : MonoBehaviour {
                     a.SetBool("lit", true);
                     this.transform.Find("spotlight").gameObject.SetActive(true);
 
-                    if (!GM)
+                    if (!fromMapBuild)
                         revealCast();
                 }
                 break;
@@ -525,13 +524,13 @@ public class NPC : MonoBehaviour {
     }
 
     /// <summary>
-    /// The CANON flag blocks a second shot while one is playing. It is never cleared in the code
-    /// shown, so each object fires once.
+    /// The CANNON flag blocks a second shot while one is playing. It is never cleared, so each
+    /// object fires once.
     /// </summary>
     private IEnumerator cannon() {
-        if (CANON)
+        if (CANNON)
             yield break;
-        CANON = true;
+        CANNON = true;
         int ppx = (int)transform.position.x / 16;
         int ppy = ((int)transform.position.y / 16) * -1;
         GameObject[] obj = new GameObject[5];
@@ -543,11 +542,11 @@ public class NPC : MonoBehaviour {
             yield return new WaitForSeconds(1);
 
             battleEngine.Instance.textureMNG.cameraShake(2);
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[28], new Vector3(transform.position.x - 8, transform.position.y + 6), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[28], new Vector3(transform.position.x - 8, transform.position.y + 6), Quaternion.identity);
             yield return new WaitForSeconds(0.25f);
             Destroy(obj[0]);
 
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[27], new Vector3(transform.position.x - 10, transform.position.y + 6), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[27], new Vector3(transform.position.x - 10, transform.position.y + 6), Quaternion.identity);
             SoundEngine.Instance.playEffect(27);
             // 35 frames at 2 units each move the shell 70 units, a little over four tiles. It
             // rises 16 units over the first 8 frames and drops 14 over the last 7.
@@ -592,10 +591,10 @@ public class NPC : MonoBehaviour {
             // Four debris pieces start around the centre of the carved block and spread sideways.
             // For 32 frames they flicker, hidden on every fourth frame, and rise 16 units over the
             // first 8 frames.
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 6) * 16, (ppy) * -16), Quaternion.identity) as GameObject;
-            obj[1] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 5) * 16, (ppy - 1) * -16), Quaternion.identity) as GameObject;
-            obj[2] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 5) * 16, (ppy + 1) * -16), Quaternion.identity) as GameObject;
-            obj[3] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 4) * 16, (ppy) * -16), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 6) * 16, (ppy) * -16), Quaternion.identity);
+            obj[1] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 5) * 16, (ppy - 1) * -16), Quaternion.identity);
+            obj[2] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 5) * 16, (ppy + 1) * -16), Quaternion.identity);
+            obj[3] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx - 4) * 16, (ppy) * -16), Quaternion.identity);
 
             SoundEngine.Instance.playEffect(16);
             for (int i = 0; i < 32; i++) {
@@ -638,11 +637,11 @@ public class NPC : MonoBehaviour {
             yield return new WaitForSeconds(1);
 
             battleEngine.Instance.textureMNG.cameraShake(2);
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[28], new Vector3(transform.position.x + 8, transform.position.y + 6), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[28], new Vector3(transform.position.x + 8, transform.position.y + 6), Quaternion.identity);
             yield return new WaitForSeconds(0.25f);
             Destroy(obj[0]);
 
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[27], new Vector3(transform.position.x + 10, transform.position.y + 6), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[27], new Vector3(transform.position.x + 10, transform.position.y + 6), Quaternion.identity);
             SoundEngine.Instance.playEffect(27);
             for (int i = 0; i < 35; i++) {
                 obj[0].transform.position += new Vector3(2, 0);
@@ -679,10 +678,10 @@ public class NPC : MonoBehaviour {
             mapEngine.Instance.buildFloor(164, mapEngine.Instance.coordinate2Dto1D(ppy + 1, ppx + 4));
 
             Destroy(obj[0]);
-            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 6) * 16, (ppy) * -16), Quaternion.identity) as GameObject;
-            obj[1] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 5) * 16, (ppy - 1) * -16), Quaternion.identity) as GameObject;
-            obj[2] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 5) * 16, (ppy + 1) * -16), Quaternion.identity) as GameObject;
-            obj[3] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 4) * 16, (ppy) * -16), Quaternion.identity) as GameObject;
+            obj[0] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 6) * 16, (ppy) * -16), Quaternion.identity);
+            obj[1] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 5) * 16, (ppy - 1) * -16), Quaternion.identity);
+            obj[2] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 5) * 16, (ppy + 1) * -16), Quaternion.identity);
+            obj[3] = Instantiate(battleEngine.Instance.textureMNG.battleSpells[29], new Vector3((ppx + 4) * 16, (ppy) * -16), Quaternion.identity);
 
             SoundEngine.Instance.playEffect(27);
             for (int i = 0; i < 32; i++) {
@@ -793,17 +792,17 @@ public class NPC : MonoBehaviour {
         } else
             return;
 
-        // queue stays -1 on success. If the inventory is full it holds the category that lacked
-        // room: 0 key item, 1 item, 2 crafting, 3 weapon. A 'break' inside an if leaves the whole
-        // map switch.
-        int queue = -1;
+        // fullCategory stays -1 on success. If the inventory is full it holds the category that
+        // lacked room: 0 key item, 1 item, 2 crafting, 3 weapon. A 'break' inside an if leaves the
+        // whole map switch.
+        int fullCategory = -1;
         switch (mapEngine.Instance.CURRENTMAP) {
             case 5: //HOUSE 5
                 // Chests are told apart by the player's grid cell on the current map, so moving a
                 // chest or its approach cell in a map means editing these coordinates.
                 if (GameManager.Instance.player.gridY == 6 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     // solvePuzzle marks this chest as done before the reward is given. On a full
@@ -815,7 +814,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 6);
@@ -826,7 +825,7 @@ public class NPC : MonoBehaviour {
             case 6: //HOUSE 6
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -835,7 +834,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 2);
@@ -863,7 +862,7 @@ public class NPC : MonoBehaviour {
             case 9: //HOUSE 9
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 0);
@@ -872,7 +871,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 3) {
                     if (!GameManager.Instance.canCarry(2)) {
-                        queue = 2;
+                        fullCategory = 2;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -881,7 +880,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 5) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 2);
@@ -890,7 +889,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 5) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 3);
@@ -901,7 +900,7 @@ public class NPC : MonoBehaviour {
             case 10: //HOUSE 10
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 0);
@@ -911,7 +910,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -927,7 +926,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 10);
@@ -936,7 +935,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(2)) {
-                        queue = 2;
+                        fullCategory = 2;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 13);
@@ -946,7 +945,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 8);
@@ -955,7 +954,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 7);
@@ -971,7 +970,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 4 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -981,7 +980,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 6 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 6);
@@ -993,7 +992,7 @@ public class NPC : MonoBehaviour {
             case 15: //HOUSE 15
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 2);
@@ -1006,7 +1005,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -1017,7 +1016,7 @@ public class NPC : MonoBehaviour {
             case 16: //HOUSE 16
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -1034,7 +1033,7 @@ public class NPC : MonoBehaviour {
             case 17: //HOUSE 17
                 if (GameManager.Instance.player.gridY == 4 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 3);
@@ -1043,7 +1042,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 4) {
                     if (!GameManager.Instance.canCarry(2)) {
-                        queue = 2;
+                        fullCategory = 2;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 4);
@@ -1054,7 +1053,7 @@ public class NPC : MonoBehaviour {
             case 18: //HOUSE 18
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 6);
@@ -1069,7 +1068,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 3) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 7);
@@ -1082,7 +1081,7 @@ public class NPC : MonoBehaviour {
             case 19: //HOUSE 19
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 0);
@@ -1091,7 +1090,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -1133,7 +1132,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 3 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(2)) {
-                        queue = 2;
+                        fullCategory = 2;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 2);
@@ -1144,7 +1143,7 @@ public class NPC : MonoBehaviour {
             case 25: //HOUSE 25
                 if (GameManager.Instance.player.gridY == 4 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 6);
@@ -1153,7 +1152,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 0 && GameManager.Instance.player.gridX == 3) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 0);
@@ -1164,7 +1163,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 2) {
                     if (!GameManager.Instance.canCarry(3)) {
-                        queue = 3;
+                        fullCategory = 3;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 5);
@@ -1185,7 +1184,7 @@ public class NPC : MonoBehaviour {
                 }
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 1) {
                     if (!GameManager.Instance.canCarry(1)) {
-                        queue = 1;
+                        fullCategory = 1;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(changepuzzle: 1);
@@ -1196,7 +1195,7 @@ public class NPC : MonoBehaviour {
             case 28:
                 if (GameManager.Instance.player.gridY == 1 && GameManager.Instance.player.gridX == 0) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(
@@ -1210,7 +1209,7 @@ public class NPC : MonoBehaviour {
 
                 if (GameManager.Instance.player.gridY == 2 && GameManager.Instance.player.gridX == 5) {
                     if (!GameManager.Instance.canCarry(0)) {
-                        queue = 0;
+                        fullCategory = 0;
                         break;
                     }
                     mapEngine.Instance.solvePuzzle(
@@ -1224,20 +1223,20 @@ public class NPC : MonoBehaviour {
             default:
                 break;
         }
-        // Reached with queue >= 0 only when a capacity check failed.
-        if (queue == -1)
+        // Reached with fullCategory >= 0 only when a capacity check failed.
+        if (fullCategory == -1)
             return;
 
-        string item;
-        if (queue == 0)
-            item = "KEY ITEM";
-        else if (queue == 1)
-            item = "ITEM";
-        else if (queue == 2)
-            item = "CRAFTING";
+        string categoryName;
+        if (fullCategory == 0)
+            categoryName = "KEY ITEM";
+        else if (fullCategory == 1)
+            categoryName = "ITEM";
+        else if (fullCategory == 2)
+            categoryName = "CRAFTING";
         else
-            item= "WEAPON";
-        GameManager.Instance.setandtype(GameManager.Instance.TEXTDB.getText(532) + " " + item + " " + GameManager.Instance.TEXTDB.getText(533), false);
+            categoryName= "WEAPON";
+        GameManager.Instance.setandtype(GameManager.Instance.TEXTDB.getText(532) + " " + categoryName + " " + GameManager.Instance.TEXTDB.getText(533), false);
         // The chest is closed again so the player can retry after freeing space. state goes back
         // to 0 to match.
         state = 0;
@@ -1319,8 +1318,8 @@ public class NPC : MonoBehaviour {
             // Progress is floored to a multiple of 1/16, so a 16-unit tile is crossed in
             // whole-unit jumps. With lerpTime 0.25, 0.1 s elapsed gives floor(0.4 * 16) / 16 =
             // 0.375, which is 6 units along.
-            float pixelPos = (float)System.Math.Floor((Time.time - startTime) / lerpTime * 16f) / 16f;
-            transform.position = Vector3.Lerp(startpos, endpos, pixelPos);
+            float progress = (float)System.Math.Floor((Time.time - startTime) / lerpTime * 16f) / 16f;
+            transform.position = Vector3.Lerp(startpos, endpos, progress);
             yield return new WaitForFixedUpdate();
         }
 
@@ -1333,18 +1332,17 @@ public class NPC : MonoBehaviour {
     /// <summary>
     /// Runs forever for ID 313. It moves three children 0.5, 1 and 1.5 units per frame for 32
     /// frames, which is 16, 32 and 48 units, the same spacing as the reset positions. The local
-    /// variable 'moving' here is a direction code (1 up, 2 down, 3 right, 4 left), not the class
-    /// field.
+    /// 'direction' is the current segment's direction code (1 up, 2 down, 3 right, 4 left).
     /// </summary>
     private IEnumerator fireBlock() {
         if (FIREBLOCK)
             yield break;
 
         FIREBLOCK = true;
-        int moving = 4;
+        int direction = 4;
         while (true) {
             if (state == 0) {
-                if (moving == 1) {
+                if (direction == 1) {
                     for (int i = 0; i < 32; i++) {
                         // Freezes the motion while the menu is paused, during battle and during
                         // transitions.
@@ -1359,12 +1357,12 @@ public class NPC : MonoBehaviour {
                     // Once the inner child passes ±16, all three children are snapped to the next
                     // corner, which keeps rounding drift from building up.
                     if (this.transform.GetChild(0).transform.localPosition.y >= 16) {
-                        moving = 4;
+                        direction = 4;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(16, 16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(32, 32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(48, 48);
                     }
-                } else if (moving == 2) {
+                } else if (direction == 2) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1375,12 +1373,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.y <= -16) {
-                        moving = 3;
+                        direction = 3;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(-16, -16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(-32, -32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(-48, -48);
                     }
-                } else if (moving == 4) {
+                } else if (direction == 4) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1391,12 +1389,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.x <= -16) {
-                        moving = 2;
+                        direction = 2;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(-16, 16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(-32, 32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(-48, 48);
                     }
-                } else if (moving == 3) {
+                } else if (direction == 3) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1406,7 +1404,7 @@ public class NPC : MonoBehaviour {
                         yield return null;
                     }
                     if (this.transform.GetChild(0).transform.localPosition.x >= 16) {
-                        moving = 1;
+                        direction = 1;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(16, -16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(32, -32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(48, -48);
@@ -1415,7 +1413,7 @@ public class NPC : MonoBehaviour {
             } else {
                 // With state not 0 the same segments run in the opposite cycle order, turning the
                 // rotation the other way.
-                if (moving == 1) {
+                if (direction == 1) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1426,12 +1424,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.y >= 16) {
-                        moving = 4;
+                        direction = 4;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(-16, 16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(-32, 32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(-48, 48);
                     }
-                } else if (moving == 2) {
+                } else if (direction == 2) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1442,12 +1440,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.y <= -16) {
-                        moving = 3;
+                        direction = 3;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(16, -16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(32, -32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(48, -48);
                     }
-                } else if (moving == 3) {
+                } else if (direction == 3) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1458,12 +1456,12 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.x <= -16) {
-                        moving = 1;
+                        direction = 1;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(-16, -16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(-32, -32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(-48, -48);
                     }
-                } else if (moving == 4) {
+                } else if (direction == 4) {
                     for (int i = 0; i < 32; i++) {
                         while (battleEngine.Instance.textureMNG.mainMenu.gamePause || GameManager.Instance.gameState == GAMESTATE.BATTLE || battleEngine.Instance.inTransition)
                             yield return null;
@@ -1474,7 +1472,7 @@ public class NPC : MonoBehaviour {
                     }
 
                     if (this.transform.GetChild(0).transform.localPosition.x >= 16) {
-                        moving = 2;
+                        direction = 2;
                         this.transform.GetChild(0).transform.localPosition = new Vector3(16, 16);
                         this.transform.GetChild(1).transform.localPosition = new Vector3(32, 32);
                         this.transform.GetChild(2).transform.localPosition = new Vector3(48, 48);
@@ -1491,8 +1489,7 @@ public class NPC : MonoBehaviour {
     /// the current values.
     /// </summary>
     public void setFeral() {
-        feralDifficult diff = (feralDifficult)GameManager.Instance.player.feralDiff;
-        switch (diff) {
+        switch ((feralDifficult)GameManager.Instance.player.feralDiff) {
             case feralDifficult.RANDOM:
                 break;
             case feralDifficult.SIMPLE:
@@ -1586,7 +1583,7 @@ public class NPC : MonoBehaviour {
             yield break;
 
         GetComponentInChildren<SpriteRenderer>().enabled = false;
-        GameObject spawnEffect = Instantiate(battleEngine.Instance.textureMNG.battleSpells[53], new Vector3(transform.position.x, transform.position.y, 1), Quaternion.identity) as GameObject;
+        GameObject spawnEffect = Instantiate(battleEngine.Instance.textureMNG.battleSpells[53], new Vector3(transform.position.x, transform.position.y, 1), Quaternion.identity);
         SoundEngine.Instance.playEffect(8);
         yield return new WaitForSeconds(0.3f);
         SoundEngine.Instance.stopEffect();
@@ -1626,17 +1623,17 @@ public class NPC : MonoBehaviour {
     /// A* search over 1D map indices. It stops after 100 iterations, and then feralPath keeps its
     /// previous contents. If no path is found, feralPath is also left unchanged.
     /// </summary>
-    private void findPath(int _startNode, int _targetNode) {
+    private void findPath(int startCoord, int targetCoord) {
         List<Node> openSet = new List<Node>();
         HashSet<Node> closedSet = new HashSet<Node>();
-        Node startNode = new Node(_startNode);
-        Node targetNode = new Node(_targetNode);
+        Node startNode = new Node(startCoord);
+        Node targetNode = new Node(targetCoord);
 
         openSet.Add(startNode);
-        int fail = 100;
+        int iterationsLeft = 100;
         while (openSet.Count > 0) {
-            fail--;
-            if (fail == 0)
+            iterationsLeft--;
+            if (iterationsLeft == 0)
                 return;
 
             Node currentNode = openSet[0];
