@@ -1897,7 +1897,7 @@ public class PlayerManager : MonoBehaviour
     public void feralBattle(int battleID)
     {
         bool isStoryBattle = false;
-        // IDs above 500 count as wild battles. Monster contacts pass NPC ID minus 400, so only NPC
+        // IDs above 500 are the scripted battles. Monster contacts pass NPC ID minus 400, so only NPC
         // IDs above 900 qualify.
         if(battleID > 500)
         {

@@ -7,7 +7,7 @@ using System.Linq;
 public partial class mapEngine : MonoBehaviour
 {
     /// <summary>
-    /// Drops a barrel onto tile tag over about half a second plus 40 frames, then replaces that
+    /// Drops a barrel onto the cell tag over about half a second plus 40 frames, then replaces that
     /// floor tile with tile 70. The FALLINGBARREL flag makes a second call return at once while one
     /// drop is still running.
     /// </summary>
